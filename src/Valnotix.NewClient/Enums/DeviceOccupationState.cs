@@ -1,0 +1,10 @@
+namespace Valnotix.NewClient
+{
+    public enum DeviceOccupationState : short
+    {
+        Free,
+        Recording,
+        Runing,
+        CloudTesting
+    }
+}

@@ -1,0 +1,13 @@
+namespace Valnotix.NewClient
+{
+    public enum LogLevel
+    {
+        All,
+        Verbose,
+        Debug,
+        Info,
+        Warning,
+        Error,
+        Assert
+    }
+}

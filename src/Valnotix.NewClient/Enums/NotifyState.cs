@@ -1,0 +1,11 @@
+namespace Valnotix.NewClient
+{
+    public enum NotifyState : short
+    {
+        Stantand,
+        Connecting,
+        Connected,
+        Disconnet,
+        Busying
+    }
+}

@@ -1,0 +1,4 @@
+namespace Valnotix.Client.CheckUpdate
+{
+    public delegate void ShowHandler();
+}
