@@ -10,7 +10,6 @@ using Valnotix.NewClient.Util;
 
 using Valnotix.Business.Entitys;
 using Valnotix.Business.DeviceController;
-using Valnotix.NewClient.Core;
 
 using Valnotix.Business.Global;
 using Valnotix.Business.ScriptEvents;

@@ -10,11 +10,8 @@ using Valnotix.Business;
 using Valnotix.Business.Global;
 using Valnotix.Business.Entitys;
 using Valnotix.Business.FileHelper;
-using Valnotix.Business.PngHelper;
-using Valnotix.Business.PowerPointHelper;
 using Valnotix.Business.ScriptHelper;
 using Valnotix.NewClient.Controls;
-using Valnotix.NewClient.Components;
 using Valnotix.NewClient.Util;
 using Valnotix.NewClient.Properties;
 

@@ -1089,5 +1089,49 @@ namespace Valnotix.NewClient.Properties
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>
+        ///   查找类似 批量添加图片失败 的本地化字符串。
+        /// </summary>
+        internal static string ErrorAddImag2e
+        {
+            get
+            {
+                return ResourceManager.GetString("ErrorAddImag2e", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找类似 添加图片失败 的本地化字符串。
+        /// </summary>
+        internal static string ErrorAddImage
+        {
+            get
+            {
+                return ResourceManager.GetString("ErrorAddImage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找类似 截图_{0}.{1} 的本地化字符串。
+        /// </summary>
+        internal static string ImageDefultName
+        {
+            get
+            {
+                return ResourceManager.GetString("ImageDefultName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   查找类似 步骤 {0} 的本地化字符串。
+        /// </summary>
+        internal static string ImageSaveTime
+        {
+            get
+            {
+                return ResourceManager.GetString("ImageSaveTime", resourceCulture);
+            }
+        }
     }
 }

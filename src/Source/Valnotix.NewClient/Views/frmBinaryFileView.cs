@@ -16,7 +16,6 @@ using Valnotix.Business.ScriptHelper;
 
 using Valnotix.NewClient.Controls;
 using Valnotix.NewClient.Controls.Commons;
-using Valnotix.NewClient.Domain;
 using Valnotix.NewClient.Util;
 
 namespace Valnotix.NewClient

@@ -5,13 +5,9 @@ using System.Windows.Forms;
 using Valnotix.Business.DeviceController;
 using Valnotix.Business.Entitys;
 using Valnotix.Business.Global;
-using Valnotix.NewClient.Commands;
 using Valnotix.NewClient.Util;
-using Valnotix.Business.ScriptHelper.Compiler;
 using Valnotix.Business.ScriptHelper.Runner;
 using Valnotix.NewClient.Events;
-using Valnotix.Business.ScriptHelper.Generator;
-using Valnotix.Business.ScriptHelper.Generator.Generator;
 using Valnotix.Business.ScriptHelper;
 
 namespace Valnotix.NewClient.Controls

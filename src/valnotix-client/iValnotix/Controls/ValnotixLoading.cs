@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Valnotix.Business.Controllers;
 using Valnotix.Business.DeviceController;
-using Valnotix.Business.Model;
 using Valnotix.NewClient.Properties;
 
 namespace Valnotix.NewClient.Controls

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Valnotix.Business.Global
+{
+    /// <summary>
+    /// 公共方法
+    /// </summary>
+    public static class Common
+    {
+        /// <summary>
+        /// 设备日志所在目录
+        /// </summary>
+        public static string SysDevicesLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs") + Path.DirectorySeparatorChar;
+
+        /// <summary>
+        /// 本机指纹：机器名、用户名与网卡地址的MD5
+        /// </summary>
+        public static string GetFingerMark()
+        {
+            StringBuilder sb = new StringBuilder(Environment.MachineName + Environment.UserName);
+            foreach (System.Net.NetworkInformation.NetworkInterface ni in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
+                sb.Append(ni.GetPhysicalAddress());
+            return Md5(Encoding.UTF8.GetBytes(sb.ToString()));
+        }
+
+        public static string Md5(byte[] data)
+        {
+            using (MD5 md5 = MD5.Create())
+                return BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLower();
+        }
+
+        /// <summary>
+        /// 记录本程序启动的adb进程，下次启动时只结束这些进程
+        /// </summary>
+        public static void AddMyAdbProcess(Process process)
+        {
+            try
+            {
+                CreateDir(GetConfigDirPath());
+                File.AppendAllText(Path.Combine(GetConfigDirPath(), "adb.pid"), process.Id + Environment.NewLine);
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// 结束本程序启动过的adb进程
+        /// </summary>
+        public static void KillMyAdbProcess()
+        {
+            string pidFile = Path.Combine(GetConfigDirPath(), "adb.pid");
+            if (!File.Exists(pidFile))
+                return;
+            foreach (string line in File.ReadAllLines(pidFile))
+            {
+                int pid;
+                if (!int.TryParse(line.Trim(), out pid))
+                    continue;
+                try
+                {
+                    Process p = Process.GetProcessById(pid);
+                    if (p.ProcessName.IndexOf("adb", StringComparison.OrdinalIgnoreCase) >= 0)
+                        p.Kill();
+                }
+                catch
+                {
+                }
+            }
+            File.Delete(pidFile);
+        }
+
+        /// <summary>
+        /// 获取服务器地理位置
+        /// </summary>
+        public static void GetLocation()
+        {
+        }
+
+        /// <summary>
+        /// 获取PC本机IP
+        /// </summary>
+        public static void GetPCIPAddress()
+        {
+            try
+            {
+                foreach (IPAddress ip in Dns.GetHostAddresses(Dns.GetHostName()))
+                {
+                    if (ip.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(ip))
+                    {
+                        GlobalVars.m_pc_ipaddress = ip.ToString();
+                        return;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            GlobalVars.m_pc_ipaddress = IPAddress.Loopback.ToString();
+        }
+
+        /// <summary>
+        /// 当前时间戳（毫秒）
+        /// </summary>
+        public static long GetTimeStamp()
+        {
+            return (DateTime.UtcNow.Ticks - new DateTime(1970, 1, 1).Ticks) / TimeSpan.TicksPerMillisecond;
+        }
+
+        public static Image BytesToImage(byte[] data)
+        {
+            if (data == null || data.Length == 0)
+                return null;
+            try
+            {
+                using (MemoryStream ms = new MemoryStream(data))
+                    return new Bitmap(Image.FromStream(ms));
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public static byte[] ImageToBytes(Image image, ImageFormat format)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (Bitmap bmp = new Bitmap(image))
+                    bmp.Save(ms, format);
+                return ms.ToArray();
+            }
+        }
+
+        public static string GetAppDirPath()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        public static string GetConfigDirPath()
+        {
+            return Path.Combine(GlobalVars.m_sys_config.FileAppPath, "Config");
+        }
+
+        public static string GetUsersDirPath()
+        {
+            return Path.Combine(GlobalVars.m_sys_config.FileAppPath, "Users");
+        }
+
+        public static string GetLocalScriptsDirPath()
+        {
+            return GlobalVars.m_sys_config.FileScriptPath;
+        }
+
+        public static string GetRunResultDirPath()
+        {
+            return GlobalVars.m_sys_config.FileRunPath;
+        }
+
+        public static void CreateDir(string path)
+        {
+            if (!string.IsNullOrEmpty(path) && !Directory.Exists(path))
+                Directory.CreateDirectory(path);
+        }
+    }
+}
