@@ -1,0 +1,6 @@
+using Valnotix.NewClient.Controls;
+
+namespace Valnotix.NewClient
+{
+    public class frmMain : BaseForm { }
+}
