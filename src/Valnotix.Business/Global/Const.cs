@@ -11,6 +11,7 @@ namespace Valnotix.Business.Global
 
         // 后台线程通知主窗口的消息
         public const int MSG_DEVICE_CHANGED = 1300;
+        public const int MSG_DEVICE_SELECTED = 1307;
         public const int MSG_RECORD_LOG = 1301;
         public const int MSG_RECORD_TIMEOUT = 1302;
         public const int MSG_RECORD_ERROR = 1303;
