@@ -48,7 +48,6 @@ namespace Valnotix.NewClient
         /// <param name="e"></param>
         private void frmSysSet_Load(object sender, EventArgs e)
         {
-            this.ReadConfig();
             try
             {
                 WebProxy wx = WebProxy.GetDefaultProxy();
@@ -58,6 +57,7 @@ namespace Valnotix.NewClient
                     cbNetProxy.SelectedIndex = 0;
             }
             catch { }
+            this.ReadConfig();
             switch (lbOptions.SelectedIndex)
             {
                 case 0:
@@ -132,8 +132,8 @@ namespace Valnotix.NewClient
                 {
                     String sPath = m.SelectedPath; //获取选择的目录
                     //末尾是否存在\\
-                    if (sPath.Substring(sPath.Length - 1, 1) != "\\")
-                        sPath += "\\";
+                    if (sPath.Substring(sPath.Length - 1, 1) != Path.DirectorySeparatorChar.ToString())
+                        sPath += Path.DirectorySeparatorChar;
                     tbFileAppPath.Text = sPath;
                 }
             }
@@ -302,9 +302,9 @@ namespace Valnotix.NewClient
                 pNode = XmlHelper.GetNodeByName(doc, "ParaFile");
                 if (pNode == null)
                     pNode = XmlHelper.CreateNewNode(doc, rootNode, "ParaFile", null);
-                XmlHelper.SetNodeValue(doc, pNode, "AppPath", tbFileAppPath.Text.Trim() + @"\");
-                XmlHelper.SetNodeValue(doc, pNode, "ScriptPath", tbFileAppPath.Text.Trim() + @"\UnitData\UnitScripts\");
-                XmlHelper.SetNodeValue(doc, pNode, "RunPath", tbFileAppPath.Text.Trim() + @"\RunScript\");
+                XmlHelper.SetNodeValue(doc, pNode, "AppPath", tbFileAppPath.Text.Trim() + Path.DirectorySeparatorChar);
+                XmlHelper.SetNodeValue(doc, pNode, "ScriptPath", Path.Combine(tbFileAppPath.Text.Trim(), "UnitData", "UnitScripts"));
+                XmlHelper.SetNodeValue(doc, pNode, "RunPath", Path.Combine(tbFileAppPath.Text.Trim(), "RunScript"));
 
                 //定义网络配置
                 pNode = XmlHelper.GetNodeByName(doc, "ParaNet");
@@ -337,9 +337,9 @@ namespace Valnotix.NewClient
                 else
                     GlobalVars.m_sys_config.CommonExitNotify = 0;
                 //设置文件配置
-                GlobalVars.m_sys_config.FileAppPath = tbFileAppPath.Text.Trim() + @"\";
-                GlobalVars.m_sys_config.FileScriptPath = tbFileAppPath.Text.Trim() + @"\utabmethod\bin\UnitScripts\";
-                GlobalVars.m_sys_config.FileRunPath = tbFileAppPath.Text.Trim() + @"\RunScript\";
+                GlobalVars.m_sys_config.FileAppPath = tbFileAppPath.Text.Trim() + Path.DirectorySeparatorChar;
+                GlobalVars.m_sys_config.FileScriptPath = Path.Combine(tbFileAppPath.Text.Trim(), "UnitData", "UnitScripts");
+                GlobalVars.m_sys_config.FileRunPath = Path.Combine(tbFileAppPath.Text.Trim(), "RunScript");
                 //设置网络配置
                 GlobalVars.m_sys_config.NetUseProxy = cbNetProxy.SelectedIndex;
                 GlobalVars.m_sys_config.NetAddress = tbNetAddr.Text.Trim();
@@ -379,9 +379,7 @@ namespace Valnotix.NewClient
             {
                 //文件配置
                 String fPath = GlobalVars.m_sys_config.FileAppPath;
-                fPath = fPath.Substring(0, fPath.Length - 1); //去掉末尾字符
-                int nIndex = fPath.LastIndexOf(@"\");
-                fPath = fPath.Substring(0, nIndex + 1); //去掉“\\**”
+                fPath = fPath.TrimEnd(Path.DirectorySeparatorChar); //去掉末尾字符
                 tbFileAppPath.Text = fPath;
             }
             catch (Exception)

@@ -16,6 +16,10 @@ namespace Valnotix.Business.DeviceController
             get { return _instance; }
         }
 
+        public void Start()
+        {
+        }
+
         public List<DeviceInfo> GetDevicesList()
         {
             return GlobalVars.m_device_list;

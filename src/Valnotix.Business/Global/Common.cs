@@ -148,7 +148,9 @@ namespace Valnotix.Business.Global
 
         public static string GetConfigDirPath()
         {
-            return Path.Combine(GlobalVars.m_sys_config.FileAppPath, "Config");
+            string dir = Path.Combine(GlobalVars.m_sys_config.FileAppPath, "Config");
+            CreateDir(dir);
+            return dir;
         }
 
         public static string GetUsersDirPath()
