@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Valnotix.Business.Global;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Valnotix.Tests
 {
     /// <summary>
