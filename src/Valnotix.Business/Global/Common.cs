@@ -38,15 +38,32 @@ namespace Valnotix.Business.Global
                 return BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLower();
         }
 
+        private static readonly Dictionary<int, long> m_adb_processes = new Dictionary<int, long>();
+
         /// <summary>
-        /// 记录本程序启动的adb进程，下次启动时只结束这些进程
+        /// 记录本程序启动的adb进程（进程号与启动时间，只留仍在运行的），下次启动时只结束这些进程
         /// </summary>
         public static void AddMyAdbProcess(Process process)
         {
             try
             {
-                CreateDir(GetConfigDirPath());
-                File.AppendAllText(Path.Combine(GetConfigDirPath(), "adb.pid"), process.Id + Environment.NewLine);
+                lock (m_adb_processes)
+                {
+                    m_adb_processes[process.Id] = process.StartTime.ToUniversalTime().Ticks;
+                    StringBuilder sb = new StringBuilder();
+                    foreach (int pid in new List<int>(m_adb_processes.Keys))
+                    {
+                        using (Process p = GetMyAdbProcess(pid, m_adb_processes[pid]))
+                        {
+                            if (p == null)
+                                m_adb_processes.Remove(pid);
+                            else
+                                sb.AppendLine(pid + " " + m_adb_processes[pid]);
+                        }
+                    }
+                    CreateDir(GetConfigDirPath());
+                    File.WriteAllText(Path.Combine(GetConfigDirPath(), "adb.pid"), sb.ToString());
+                }
             }
             catch
             {
@@ -54,7 +71,7 @@ namespace Valnotix.Business.Global
         }
 
         /// <summary>
-        /// 结束本程序启动过的adb进程
+        /// 结束本程序启动过的adb进程（进程号相同且启动时间相同的才是）
         /// </summary>
         public static void KillMyAdbProcess()
         {
@@ -63,20 +80,42 @@ namespace Valnotix.Business.Global
                 return;
             foreach (string line in File.ReadAllLines(pidFile))
             {
+                string[] parts = line.Split(' ');
                 int pid;
-                if (!int.TryParse(line.Trim(), out pid))
+                long ticks;
+                if (parts.Length != 2 || !int.TryParse(parts[0], out pid) || !long.TryParse(parts[1], out ticks))
                     continue;
                 try
                 {
-                    Process p = Process.GetProcessById(pid);
-                    if (p.ProcessName.IndexOf("adb", StringComparison.OrdinalIgnoreCase) >= 0)
-                        p.Kill();
+                    using (Process p = GetMyAdbProcess(pid, ticks))
+                    {
+                        if (p != null)
+                            p.Kill();
+                    }
                 }
                 catch
                 {
                 }
             }
             File.Delete(pidFile);
+        }
+
+        /// <summary>
+        /// 进程号为pid、启动时间（UTC Ticks）相符的进程；已结束或进程号已被别的程序使用时返回null
+        /// </summary>
+        private static Process GetMyAdbProcess(int pid, long startTicks)
+        {
+            try
+            {
+                Process p = Process.GetProcessById(pid);
+                if (Math.Abs(p.StartTime.ToUniversalTime().Ticks - startTicks) < TimeSpan.TicksPerSecond)
+                    return p;
+                p.Dispose();
+            }
+            catch
+            {
+            }
+            return null;
         }
 
         /// <summary>

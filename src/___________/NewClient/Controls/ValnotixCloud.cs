@@ -58,7 +58,7 @@ namespace Valnotix.NewClient.Controls
 
                 if (!IsLinking)
                 {
-                    if ("Android".Equals(deviceInfo.SummaryDevice.SyspfName))
+                    if ("android".Equals(deviceInfo.SummaryDevice.SyspfName))
                     {
                         if (lblCloudNet.Text.Equals("未知"))
                         {
@@ -153,7 +153,7 @@ namespace Valnotix.NewClient.Controls
                     {
 
                         String netType = deviceInfo.SummaryDevice.NetType;
-                        if ("Android".Equals(deviceInfo.SummaryDevice.SyspfName))
+                        if ("android".Equals(deviceInfo.SummaryDevice.SyspfName))
                         {
                             if (string.IsNullOrEmpty(netType) || netType.Equals("none"))
                             {
