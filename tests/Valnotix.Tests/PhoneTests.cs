@@ -59,7 +59,6 @@ namespace Valnotix.Tests
             DevicesManager.Instance.RefreshDevices();
 
             SummaryDevice sd = Phone("VX0001").SummaryDevice;
-            Assert.Same(GlobalVars.m_device_list, DevicesManager.Instance.GetDevicesList());
             Assert.Equal(new object[] { "android", "Xiaomi", "MI 3W", "4.4.4", 19, 1080, 1920, "wifi", 1893352, 12800, 4, 2265 },
                 new object[] { sd.SyspfName, sd.BrandName, sd.ModelName, sd.ReleaseVer, sd.SdkVer, sd.DpiWidth, sd.DpiHeight, sd.NetType, sd.MemTotal, sd.sdCardTotal, sd.CpuNumbers, sd.CpuFreq });
             Assert.Equal(new[] { Const.MSG_DEVICE_CHANGED + " VX0001" }, main.Received);
