@@ -23,10 +23,6 @@ namespace Valnotix.Business.DeviceController
             get { return _instance; }
         }
 
-        public void Start()
-        {
-        }
-
         public List<DeviceInfo> GetDevicesList()
         {
             return GlobalVars.m_device_list;
