@@ -84,6 +84,15 @@ namespace Valnotix.Business.Global
         /// </summary>
         public static void GetLocation()
         {
+            try
+            {
+                HttpWebRequest request = Valnotix.Business.JSONHelper.JsonProxy.CreateRequest("GET", "/api/location", 3000);
+                GlobalVars.m_Position = Valnotix.Business.JSONHelper.JsonProxy.ReadJson(request).ToObject<Position>();
+            }
+            catch (Exception ex)
+            {
+                Log4.LogError(typeof(Common), ex);
+            }
         }
 
         /// <summary>
