@@ -79,6 +79,10 @@ namespace Valnotix.NewClient
                         {
                             this.lblInfo.Text = Strings.LOGIN_VISIT_TO_MUCH_INVALID;
                         }
+                        else
+                        {
+                            this.lblInfo.Text = data2.StrParam1;
+                        }
                         this.tb1979.Focus();
                         this.btnOk.Enabled = true;
                         this.btnCancel.Enabled = true;
@@ -103,11 +107,11 @@ namespace Valnotix.NewClient
                     {
                         this.cbAutoLogin.Checked = true;
                     }
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "users");
+                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
                     bool flag = false;
                     foreach (XmlNode node2 in nodeByName.ChildNodes)
                     {
-                        if (node2.Name == "user")
+                        if (node2.Name == "users")
                         {
                             foreach (XmlNode node3 in node2.ChildNodes)
                             {
@@ -373,11 +377,11 @@ namespace Valnotix.NewClient
                 string str2 = XmlHelper.GetNodeValue(doc, "auto_login");
                 if (str2.Equals("1"))
                 {
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "users");
+                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
                     bool flag = false;
                     foreach (XmlNode node2 in nodeByName.ChildNodes)
                     {
-                        if (node2.Name == "user")
+                        if (node2.Name == "users")
                         {
                             foreach (XmlNode node3 in node2.ChildNodes)
                             {
