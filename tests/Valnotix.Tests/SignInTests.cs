@@ -1,0 +1,180 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Valnotix.Business.Constant;
+using Valnotix.Business.Global;
+using Valnotix.Business.JSONHelper;
+using Valnotix.NewClient;
+using Xunit;
+
+// GlobalVars (settings, session, main window) are shared by every test: run the tests one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Valnotix.Tests
+{
+    public class SignInTests
+    {
+        public SignInTests()
+        {
+            TestEnv.UseTempDataRoot();
+            GlobalVars.m_login_ok = false;
+            GlobalVars.m_user_email = string.Empty;
+            JsonProxy.Instance.Start();
+        }
+
+        private static T Get<T>(frmLogin form, string field)
+        {
+            return (T)typeof(frmLogin).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Call(frmLogin form, string method)
+        {
+            MethodInfo m = typeof(frmLogin).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
+            m.Invoke(form, m.GetParameters().Length == 0 ? null : new object[] { null, null });
+        }
+
+        private static frmLogin Fill(string email, string password)
+        {
+            frmLogin form = new frmLogin();
+            Get<TextBox>(form, "tb1979").Text = email;
+            Get<TextBox>(form, "tb0813").Text = password;
+            return form;
+        }
+
+        /// <summary>Shows the dialog, presses OK and waits for the answer; returns the text shown.</summary>
+        private static string SignIn(frmLogin form)
+        {
+            if (!form.Visible)
+                form.Show();
+            Call(form, "btnOk_Click");
+            Assert.False(Get<Button>(form, "btnOk").Enabled);
+            Assert.True(TestEnv.WaitFor(() => form.IsDisposed || Get<Button>(form, "btnOk").Enabled, 20000));
+            return form.IsDisposed ? null : Get<Label>(form, "lblInfo").Text;
+        }
+
+        [Fact]
+        public void SignInOpensTheSession()
+        {
+            using (new TestEnv.Cloud())
+            {
+                frmLogin form = Fill("tester@valnotix.example", "secret123");
+                Assert.Null(SignIn(form));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.True(GlobalVars.m_login_ok);
+                Assert.Equal("tester@valnotix.example", GlobalVars.m_user_email);
+                Assert.NotEmpty(GlobalVars.m_web_authtoken);
+                Assert.True(GlobalVars.m_has_permission);
+            }
+        }
+
+        [Fact]
+        public void FailedSignInSaysWhyAndStaysUsable()
+        {
+            using (new TestEnv.Cloud())
+            using (frmLogin form = Fill("nobody@valnotix.example", "free123"))
+            {
+                Assert.Equal(Strings.LOGIN_FAILT_USER_UNEXIST, SignIn(form));
+                Get<TextBox>(form, "tb1979").Text = "free@valnotix.example";
+                Get<TextBox>(form, "tb0813").Text = "wrong";
+                for (int i = 1; i < 5; i++)
+                    Assert.Equal(Strings.LOGIN_FAILT_PWD_ERR, SignIn(form));
+                Assert.Equal(Strings.LOGIN_VISIT_TO_MUCH_INVALID, SignIn(form));
+                Get<TextBox>(form, "tb0813").Text = "free123";
+                Assert.Equal(Strings.LOGIN_VISIT_TO_MUCH_INVALID, SignIn(form));
+                Assert.False(GlobalVars.m_login_ok);
+            }
+        }
+
+        /// <summary>A server that takes the connection and never answers; ServerUrl points at it.</summary>
+        private static TcpListener SilentServer()
+        {
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            GlobalVars.m_sys_config.ServerUrl = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port;
+            return silent;
+        }
+
+        [Fact]
+        public void ServerThatDoesNotAnswerEndsInAFailure()
+        {
+            TcpListener silent = SilentServer();
+            try
+            {
+                using (frmLogin form = Fill("tester@valnotix.example", "secret123"))
+                {
+                    Assert.Contains("无法连接服务器", SignIn(form));
+                    Assert.True(Get<Button>(form, "btnCancel").Enabled);
+                    Assert.False(GlobalVars.m_login_ok);
+                }
+            }
+            finally
+            {
+                silent.Stop();
+            }
+        }
+
+        [Fact]
+        public void LocationComesFromTheServerOrStaysEmptyQuickly()
+        {
+            GlobalVars.m_Position = new Position();
+            TcpListener silent = SilentServer();
+            Stopwatch sw = Stopwatch.StartNew();
+            Common.GetLocation();
+            silent.Stop();
+            Assert.True(sw.ElapsedMilliseconds < 5000);
+            Assert.Empty(GlobalVars.m_Position.City);
+            using (new TestEnv.Cloud())
+            {
+                Common.GetLocation();
+                Assert.Equal("Beijing", GlobalVars.m_Position.City);
+                Assert.Equal("39.91", GlobalVars.m_Position.Latitude);
+            }
+        }
+
+        [Fact]
+        public void SignInGoesThroughTheProxyOfTheSettings()
+        {
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
+            {
+                GlobalVars.m_sys_config.ServerUrl = "http://www.cloudtest.example";
+                GlobalVars.m_sys_config.NetUseProxy = 1;
+                GlobalVars.m_sys_config.NetAddress = "127.0.0.1";
+                GlobalVars.m_sys_config.NetPort = new System.Uri(cloud.Url).Port;
+                Assert.Null(SignIn(Fill("free@valnotix.example", "free123")));
+                Assert.True(GlobalVars.m_login_ok);
+                Assert.False(GlobalVars.m_has_permission);
+            }
+        }
+
+        [Fact]
+        public void RememberedPasswordIsFoundAgain()
+        {
+            using (frmLogin first = Fill("free@valnotix.example", "free123"))
+            {
+                Get<CheckBox>(first, "cbRememberPwd").Checked = true;
+                Call(first, "SaveUserInfo");
+            }
+            using (frmLogin second = Fill("tester@valnotix.example", "secret123"))
+            {
+                Get<CheckBox>(second, "cbAutoLogin").Checked = true;
+                Call(second, "SaveUserInfo");
+            }
+            using (frmLogin form = new frmLogin())
+            {
+                Call(form, "readUserInfo");
+                Assert.Equal("tester@valnotix.example", Get<TextBox>(form, "tb1979").Text);
+                Assert.Equal("secret123", Get<TextBox>(form, "tb0813").Text);
+                Assert.True(Get<CheckBox>(form, "cbRememberPwd").Checked);
+                Assert.True(Get<CheckBox>(form, "cbAutoLogin").Checked);
+            }
+            using (new TestEnv.Cloud())
+            {
+                Assert.True(frmLogin.autoLogin());
+                Assert.True(TestEnv.WaitFor(() => GlobalVars.m_login_ok));
+                Assert.Equal("tester@valnotix.example", GlobalVars.m_user_email);
+            }
+        }
+    }
+}
