@@ -10,7 +10,6 @@ using Valnotix.NewClient;
 using Xunit;
 
 // GlobalVars (settings, session, main window) are shared by every test: run the tests one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Valnotix.Tests
 {
