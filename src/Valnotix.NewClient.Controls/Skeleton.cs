@@ -98,6 +98,17 @@ namespace aQSS7fFi4R2sm6MPls
 {
     public static class rmoCFk73NInM98RqPB
     {
-        public static string HBd7lfG1g(int id) { return string.Empty; }
+        public static string HBd7lfG1g(int id)
+        {
+            switch (id)
+            {
+                case 44820: return "Path";
+                case 44832: return "Url";
+                case 44842: return "LastVer";
+                case 44860: return "Size";
+                case 44872: return "NeedRestart";
+            }
+            return string.Empty;
+        }
     }
 }

@@ -81,7 +81,7 @@ namespace Valnotix.Client.CheckUpdate
                         localFileLastVer = new System.Version(localfile.LastVer);
                         if (LastVer > localFileLastVer)
                         {
-                            if (localfile.Path.ToUpper().Equals("AUTOUP.XML"))
+                            if (localfile.Path.ToUpper().Equals("AUTOUP.XML") || localfile.Path.ToUpper().Equals(Constants.CS_UPDATER))
                                 continue;
                             else
                             {
@@ -143,8 +143,8 @@ namespace Valnotix.Client.CheckUpdate
         /// <param name="remoteFile">远程文件</param>
         private void DownloadUpdater(RemoteFile remoteFile)
         {
-            string tempName = Common.GetAppDirPath() + @"\Count\" + remoteFile.Path;
-            string srcName = Common.GetAppDirPath() + remoteFile.Path;
+            string tempName = Path.Combine(Common.GetAppDirPath(), "Count", remoteFile.Path);
+            string srcName = Path.Combine(Common.GetAppDirPath(), remoteFile.Path);
             string baseDir = string.Empty;
             try
             {
@@ -179,6 +179,7 @@ namespace Valnotix.Client.CheckUpdate
                 }
                 FileInfo fiRead = new FileInfo(tempName);
                 FileStream fsRead = fiRead.OpenRead();
+                Directory.CreateDirectory(Path.GetDirectoryName(srcName));
                 FileStream fsWrite = File.Create(srcName);
                 long totalBytes = fiRead.Length;
                 int bytes = 0;

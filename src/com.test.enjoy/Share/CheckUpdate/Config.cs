@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Valnotix.Client.CheckUpdate
 {
+    [XmlRoot("Root")]
     public class Config
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,6 +108,7 @@ namespace Valnotix.Client.CheckUpdate
             }
         }
 
+        [XmlArray("LocalConfigList"), XmlArrayItem("LocalConfig")]
         public UpdateFileList UpdateFileList
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,7 +12,7 @@ namespace Valnotix.Client.CheckUpdate
         private string lastver = "";
         //文件大小
         private int size;
-        [XmlAttribute("path")]
+        [XmlAttribute("Path")]
         public string Path
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -26,7 +26,7 @@ namespace Valnotix.Client.CheckUpdate
                 path = value;
             }
         }
-        [XmlAttribute("lastver")]
+        [XmlAttribute("LastVer")]
         public string LastVer
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,7 +40,7 @@ namespace Valnotix.Client.CheckUpdate
                 lastver = value;
             }
         }
-        [XmlAttribute("size")]
+        [XmlAttribute("Size")]
         public int Size
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Valnotix.Client.CheckUpdate;
+using Xunit;
+
+namespace Valnotix.Tests
+{
+    public class UpdateTests
+    {
+        private static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string Autoup = Path.Combine(AppDir, "autoup.xml");
+        private static readonly string Updater = Path.Combine(AppDir, "Data", "Update", "Updater.exe");
+
+        /// <summary>AutoUpdater works in the program folder (the test bin folder): puts back what a test changed there.</summary>
+        private sealed class AppDirScope : IDisposable
+        {
+            private readonly HashSet<string> before = new HashSet<string>(Directory.GetFileSystemEntries(AppDir, "*", SearchOption.AllDirectories));
+            private readonly string autoup = File.Exists(Autoup) ? File.ReadAllText(Autoup) : null;
+
+            public AppDirScope() { File.Delete(Autoup); }
+
+            public void Dispose()
+            {
+                foreach (string e in Directory.GetFileSystemEntries(AppDir, "*", SearchOption.AllDirectories).Where(e => !before.Contains(e)).OrderByDescending(e => e.Length))
+                    if (Directory.Exists(e)) Directory.Delete(e, true); else if (File.Exists(e)) File.Delete(e);
+                if (autoup != null) File.WriteAllText(Autoup, autoup);
+                else File.Delete(Autoup);
+            }
+        }
+
+        /// <summary>The default autoup.xml (written by the updater) with the list address and versions set.</summary>
+        private static void SetLocal(string listUrl, string clientVer, string updaterVer)
+        {
+            new AutoUpdater();
+            Config c = Config.LoadConfig(Autoup);
+            c.ServerUrl = listUrl;
+            c.UpdateFileList.Find(f => f.Path == "APP/Valnotix.exe").LastVer = clientVer;
+            LocalFile up = c.UpdateFileList.Find(f => f.Path == "Data/Update/Updater.exe");
+            if (updaterVer == null) c.UpdateFileList.Remove(up); else up.LastVer = updaterVer;
+            c.SaveConfig(Autoup);
+        }
+
+        private static TestEnv.Cloud CloudOffering(string clientVer, string updaterVer)
+        {
+            TestEnv.UseTempDataRoot();
+            var cloud = new TestEnv.Cloud();
+            foreach (var f in new[] { new[] { "APP/Valnotix.exe", clientVer, "client" }, new[] { "Data/Update/Updater.exe", updaterVer, "updater " + updaterVer } })
+            {
+                string file = Path.Combine(cloud.DataDir, "update", f[0]);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, f[2]);
+                File.WriteAllText(file + ".ver", f[1]);
+            }
+            File.WriteAllText(Path.Combine(cloud.DataDir, "update", "notes.txt"), "修复录制时手机断开的问题\n");
+            return cloud;
+        }
+
+        private static string LocalVer(string path)
+        {
+            LocalFile f = Config.LoadConfig(Autoup).UpdateFileList.Find(l => l.Path == path);
+            return f == null ? null : f.LastVer;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void NewerClientIsOfferedWithVersionAndNotes()
+        {
+            using (new AppDirScope())
+            using (var cloud = CloudOffering("1.2.0.0", "0.0.0.4"))
+            {
+                new AutoUpdater();
+                File.WriteAllText(Autoup, File.ReadAllText(Autoup).Replace(Valnotix.Core.Constants.SERVERCONFIG_URL, cloud.Url + "/update/list.xml"));
+
+                Assert.True(new AutoUpdater().Update());
+
+                Assert.Equal("updater 0.0.0.4", File.ReadAllText(Updater));
+                Assert.Equal("0.0.0.4", LocalVer("Data/Update/Updater.exe"));
+                using (var frm = new frmUpdateConfirm())
+                {
+                    Assert.Contains("1.2.0.0", Field<Control>(frm, "lblVersion").Text);
+                    Assert.Contains("修复录制时手机断开的问题", Field<Control>(frm, "tbNotes").Text);
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData("1.1.0.0", "0.0.0.4", true)]   // older client
+        [InlineData("1.2.0.0", "0.0.0.4", false)]  // same versions: nothing
+        [InlineData("1.3.0.0", "0.0.0.4", false)]  // local newer
+        [InlineData("1.2.0.0", "0.0.0.3", false)]  // only the updater is newer: fetched, no question
+        [InlineData("1.2.0.0", null, true)]        // the updater is missing from the local list: fetched
+        public void VersionsDecide(string clientVer, string updaterVer, bool offered)
+        {
+            using (new AppDirScope())
+            using (var cloud = CloudOffering("1.2.0.0", "0.0.0.4"))
+            {
+                SetLocal(cloud.Url + "/update/list.xml", clientVer, updaterVer);
+
+                Assert.Equal(offered, new AutoUpdater().Update());
+
+                Assert.Equal(updaterVer != "0.0.0.4", File.Exists(Updater));
+                Assert.Equal("0.0.0.4", LocalVer("Data/Update/Updater.exe"));
+            }
+        }
+
+        [Fact]
+        public void NoServerOrFailedDownloadChangesNothing()
+        {
+            using (new AppDirScope())
+            {
+                SetLocal("http://127.0.0.1:1/update/list.xml", "1.2.0.0", "0.0.0.3");
+                var sw = Stopwatch.StartNew();
+                Assert.False(new AutoUpdater().Update());
+                Assert.True(sw.ElapsedMilliseconds < 5000);
+
+                // the list names a newer updater that cannot be fetched: the old one and its version stay
+                string list = Path.Combine(TestEnv.NewTempDir(), "list.xml");
+                File.WriteAllText(list, "<Root><ServerUrl/><RemoteConfigList><RemoteFile Path=\"Data/Update/Updater.exe\" Url=\"http://127.0.0.1:1/Updater.exe\" LastVer=\"0.0.0.9\" Size=\"3\" NeedRestart=\"false\" /></RemoteConfigList></Root>");
+                SetLocal(list, "1.2.0.0", "0.0.0.3");
+                Directory.CreateDirectory(Path.GetDirectoryName(Updater));
+                File.WriteAllText(Updater, "old");
+
+                Assert.False(new AutoUpdater().Update());
+
+                Assert.Equal("old", File.ReadAllText(Updater));
+                Assert.Equal("0.0.0.3", LocalVer("Data/Update/Updater.exe"));
+            }
+        }
+    }
+}
