@@ -174,7 +174,9 @@ namespace Valnotix.NewClient
             switch (m.Msg)
             {
                 case 1247:
-                    lblVersion.Text = "版本 " + Messages.GetStruct4MsgParam(m.WParam).StrParam1;
+                    string version = Messages.GetStruct4MsgParam(m.WParam).StrParam1;
+                    if (!string.IsNullOrEmpty(version))
+                        lblVersion.Text = "版本 " + version;
                     break;
                 case 1252:
                     string script = Messages.GetStruct4MsgParam(m.WParam).StrParam1;
