@@ -94,8 +94,8 @@ namespace Valnotix.NewClient
                 links[i].ForeColor = Color.White;
                 links[i].Cursor = Cursors.Hand;
                 links[i].Text = linkTexts[i];
-                links[i].Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                links[i].Location = new Point(620 + i * 90, 40);
+                links[i].Dock = DockStyle.Right;
+                links[i].Padding = new Padding(12, 40, 12, 0);
             }
             lblLogin.Click += lblLogin_Click;
             lblSysSet.Click += lblSysSet_Click;
@@ -105,7 +105,7 @@ namespace Valnotix.NewClient
             pnlHeader.BackColor = Color.FromArgb(36, 103, 142);
             pnlHeader.Dock = DockStyle.Top;
             pnlHeader.Height = 70;
-            pnlHeader.Controls.AddRange(new Control[] { btnMenuRecord, btnMenuRun, btnMenuCloud, lblLogin, lblSysSet, lblScripts });
+            pnlHeader.Controls.AddRange(new Control[] { btnMenuRecord, btnMenuRun, btnMenuCloud, lblScripts, lblSysSet, lblLogin });
             // 状态栏
             lblVersion.Dock = DockStyle.Left;
             lblVersion.AutoSize = true;
@@ -138,7 +138,8 @@ namespace Valnotix.NewClient
             Name = "frmMain";
             Padding = new Padding(2, 30, 2, 2);
             StartPosition = FormStartPosition.CenterScreen;
-            TitleColor = Color.White;
+            TitleColor = Color.Black;
+            MaximizeBox = true;
             Load += frmMain_Load;
             FormClosing += frmMain_FormClosing;
             FormClosed += frmMain_FormClosed;
