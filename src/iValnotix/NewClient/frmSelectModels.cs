@@ -894,8 +894,8 @@ namespace Valnotix.NewClient
                 dpiList.Add(
                     new AddAdaptReq.DpiScriptInfoReqData()
                     {
-                        dpiHeight = this.deviceInfo.SummaryDevice.DpiWidth,
-                        dpiWidth = this.deviceInfo.SummaryDevice.DpiHeight,
+                        dpiHeight = this.deviceInfo.SummaryDevice.DpiHeight,
+                        dpiWidth = this.deviceInfo.SummaryDevice.DpiWidth,
                         scriptUrl = scriptUrl
                     });
 
@@ -945,15 +945,15 @@ namespace Valnotix.NewClient
                 {
                     fileName = Encoding.Default.GetString( info.FileName).Replace("../", "");
 
-                    if (fileName.Equals("app_parameters"))
+                    if (fileName.Equals("devstate"))
                     {
                         document = new XmlDocument();
                         document.XmlResolver = null;
                         document.InnerXml = Encoding.UTF8.GetString(info.FileData);
 
-                        node = XmlHelper.GetNodeByName(document, "Config");
+                        node = XmlHelper.GetNodeByName(document, "Application");
 
-                        XmlHelper.SetNodeValue(document, node, "Project.DownloadUrl", url);
+                        XmlHelper.SetNodeValue(document, node, "appRemoteUrl", url);
                         break;
                     }
                 }

@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using Newtonsoft.Json.Linq;
+using Valnotix.Business.Entitys;
+using Valnotix.Business.FileHelper;
+using Valnotix.Business.Global;
+using Valnotix.Business.JSONHelper;
+using Valnotix.Business.JSONHelper.Entitys;
+using Valnotix.Business.ScriptHelper;
+using Valnotix.NewClient;
+using Valnotix.NewClient.Controls;
+using Xunit;
+
+namespace Valnotix.Tests
+{
+    public class SubmitTests
+    {
+        private const string Steps = "{\"dpiWidth\":1080,\"dpiHeight\":1920,\"steps\":[{\"id\":1,\"type\":\"tap\",\"x\":100,\"y\":200,\"time\":1200,\"duration\":80,\"shot\":true}]}";
+        private readonly string dir;
+
+        public SubmitTests()
+        {
+            dir = TestEnv.UseTempDataRoot();
+            GlobalVars.m_login_ok = true;
+            GlobalVars.m_user_email = "free@valnotix.example";
+            GlobalVars.m_web_authtoken = "token";
+            GlobalVars.m_has_permission = false;
+            JsonProxy.Instance.Start();
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        private static string Info(frmSelectModels frm)
+        {
+            return ((Label)Field(frm, "lblInfo")).Text;
+        }
+
+        private static List<DeviceCheck> FreeTiles(frmSelectModels frm)
+        {
+            return ((Control)Field(frm, "flpModelsFree")).Controls.Cast<DeviceCheck>().ToList();
+        }
+
+        private static byte[] Jpeg()
+        {
+            using (Bitmap bmp = new Bitmap(40, 60))
+                return Common.ImageToBytes(bmp, ImageFormat.Jpeg);
+        }
+
+        private static string Md5(string file)
+        {
+            using (MD5 md5 = MD5.Create())
+                return BitConverter.ToString(md5.ComputeHash(File.ReadAllBytes(file))).Replace("-", "").ToLower();
+        }
+
+        private string BuildApk()
+        {
+            File.WriteAllText(Path.Combine(dir, "AndroidManifest.xml"), "<manifest xmlns:android=\"http://schemas.android.com/apk/res/android\" package=\"com.example.demo\" android:versionName=\"1.0\"><application><activity android:name=\".Main\"/></application></manifest>");
+            string apk = Path.Combine(dir, "app.apk");
+            using (Process p = Process.Start(new ProcessStartInfo("aapt", "package -M AndroidManifest.xml -I /usr/share/android-framework-res/framework-res.apk -F app.apk") { WorkingDirectory = dir, UseShellExecute = false }))
+                p.WaitForExit();
+            return apk;
+        }
+
+        /// <summary>Saves a script as frmRecordSave.SaveData does (3 screenshots) and returns the phone and app as the viewer reads them.</summary>
+        private DeviceInfo Record(string tri, string apk, string steps = Steps)
+        {
+            DeviceInfo di = new DeviceInfo();
+            di.SummaryDevice = new SummaryDevice { SerialNumber = "VX0001", SyspfName = "android", ModelName = "MI 6", DpiWidth = 1080, DpiHeight = 1920 };
+            di.SummaryRequire.TestId = "t1";
+            string app = "";
+            if (apk != null)
+            {
+                di.SummaryApplication = new SummaryApplication { AppLocalPath = apk, FileMd5Value = Md5(apk), AppName = "Demo", AppVersion = "1.0", AppFileSize = new FileInfo(apk).Length, AppMinSdkVer = 19 };
+                app = "<Application><packageName>com.example.demo</packageName><appLocalPath>" + apk + "</appLocalPath><appRemoteUrl></appRemoteUrl><fileMd5>" + di.SummaryApplication.FileMd5Value + "</fileMd5></Application>";
+            }
+            BinaryFile bf = new BinaryFile();
+            bf.Summary2Bytes("<?xml version=\"1.0\" encoding=\"GBK\"?><Info><Device><serialNumber>VX0001</serialNumber><sysPF>android</sysPF><dpiWidth>1080</dpiWidth><dpiHeight>1920</dpiHeight></Device><Test><testID>t1</testID></Test>" + app + "</Info>");
+            bf.Text2Bytes("<RecordInfo><SnapShots/></RecordInfo>", "RecordText.txt", 1);
+            bf.Text2Bytes(steps, "data1", 2);
+            bf.Text2Bytes("type= raw events\ncount= 1\nspeed= 1.0\nstart data >>\nTap(100,200)\n", "monkey.js", 9);
+            bf.Text2Bytes("log", "runlog", 3);
+            for (int i = 1; i <= 3; i++)
+                bf.Image2Bytes(Jpeg(), i + ".jpg", 4);
+            bf.MergeAllBytes(tri);
+            return di;
+        }
+
+        /// <summary>Opens the dialog as the viewer does, with the script's screenshots, and waits for the models and the screenshots.</summary>
+        private static frmSelectModels Open(string tri, DeviceInfo di)
+        {
+            ValnotixRotation ir = new ValnotixRotation();
+            for (int i = 0; i < 3; i++)
+                ir.ShowImage(new ScriptImageInfo { ShowImage = Jpeg() }, false);
+            frmSelectModels frm = new frmSelectModels(tri, ir, di);
+            frm.Show();
+            ValnotixRotation shots = (ValnotixRotation)Field(frm, "ucIR");
+            Assert.True(TestEnv.WaitFor(() => Info(frm) == "已获取到机型列表。" && shots.GetFlowLayoutPanel().Controls.Count == 3 && !((Control)Field(shots, "pnlLoad")).Visible));
+            return frm;
+        }
+
+        private static List<string> Names(string file)
+        {
+            return new BinaryFile().ReadAllFiles(File.ReadAllBytes(file), "BA").Select(f => Encoding.UTF8.GetString(f.FileName)).ToList();
+        }
+
+        /// <summary>GET /api/tasks off the window thread, which keeps pumping meanwhile.</summary>
+        private static JArray Tasks(TestEnv.Cloud cloud)
+        {
+            var get = System.Threading.Tasks.Task.Run(() => new WebClient().DownloadString(cloud.Url + "/api/tasks"));
+            Assert.True(TestEnv.WaitFor(() => get.IsCompleted));
+            return (JArray)JObject.Parse(get.Result)["tasks"];
+        }
+
+        [Fact]
+        public void SubmittingARecordedScriptUploadsAppAndScriptAndCreatesTheTasks()
+        {
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
+            using (var boxes = TestEnv.AnswerMessageBoxes())
+            {
+                string apk = BuildApk(), tri = Path.Combine(dir, "demo.tri");
+                DeviceInfo di = Record(tri, apk);
+                using (frmSelectModels frm = Open(tri, di))
+                {
+                    Assert.Equal(new[] { 101, 102, 103 }, GlobalVars.m_model_list.Select(m => m.modelId));
+                    Assert.Equal(new[] { "Xiaomi/MI 6", "Samsung/SM-G9350" }, FreeTiles(frm).Select(t => t.BrandModelName));
+                    Assert.Equal("2", ((Label)Field(frm, "lblSelDeviceCount")).Text);
+
+                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                    Assert.True(TestEnv.WaitFor(() => frm.DialogResult == DialogResult.OK, 30000), Info(frm));
+                }
+
+                string appUrl = cloud.Url + "/files/apps/" + di.SummaryApplication.FileMd5Value + ".apk";
+                Assert.True(File.Exists(Path.Combine(cloud.DataDir, "uploads", "apps", di.SummaryApplication.FileMd5Value + ".apk")));
+                string script = Directory.GetFiles(Path.Combine(cloud.DataDir, "uploads", "scripts")).Single();
+                Assert.Equal(new[] { "devstate", "data1", "monkey.js", "1.jpg", "2.jpg", "3.jpg" }, Names(script));
+
+                JArray tasks = Tasks(cloud);
+                Assert.Equal(new[] { 101, 102 }, tasks.Select(t => (int)t["modelId"]));
+                Assert.All(tasks, t => Assert.Equal(appUrl, (string)t["appUrl"]));
+                Assert.All(tasks, t => Assert.EndsWith(Path.GetFileName(script), (string)t["scriptUrl"]));
+
+                BinaryFile saved = new BinaryFile();
+                saved.ReadAllFiles(File.ReadAllBytes(tri), "BA");
+                Assert.Equal(8, saved.FileIndexInfoList.Count);
+                XmlDocument summary = new XmlDocument();
+                summary.LoadXml(Encoding.UTF8.GetString(saved.FileIndexInfoList[0].FileData));
+                Assert.Equal(appUrl, XmlHelper.GetNodeValue(summary, "appRemoteUrl"));
+                Assert.Equal("1080", XmlHelper.GetNodeValue(summary, "dpiWidth"));
+                Assert.Single(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void ModelsAreFilteredByResolutionAndOneMustBeChosen()
+        {
+            DeviceModelInfo[] models =
+            {
+                new DeviceModelInfo { modelId = 1, modelName = "MI 6", dpiWidth = 1080, dpiHeight = 1920 },
+                new DeviceModelInfo { modelId = 2, modelName = "Redmi 4A", dpiWidth = 720, dpiHeight = 1280 },
+                new DeviceModelInfo { modelId = 3, modelName = "iPod touch 6", dpiWidth = 640, dpiHeight = 1136 },
+                new DeviceModelInfo { modelId = 4, modelName = "iPhone 7", dpiWidth = 750, dpiHeight = 1334 },
+                new DeviceModelInfo { modelId = 5, modelName = "iPhone 5s", dpiWidth = 640, dpiHeight = 960, isfree = 1 },
+            };
+            Func<string, string, int, int, IEnumerable<int>> filter = (pf, model, w, h) =>
+            {
+                DeviceInfo di = new DeviceInfo { SummaryDevice = new SummaryDevice { SyspfName = pf, ModelName = model, DpiWidth = w, DpiHeight = h } };
+                using (frmSelectModels frm = new frmSelectModels("", new ValnotixRotation(), di))
+                {
+                    GlobalVars.m_model_list.Clear();
+                    GlobalVars.m_model_list.AddRange(models);
+                    Call(frm, "FilterDevcieModel");
+                    return GlobalVars.m_model_list.Select(m => m.modelId).ToList();
+                }
+            };
+            Assert.Equal(new[] { 1 }, filter("android", "MI 6", 1080, 1920));
+            Assert.Equal(new[] { 3, 5 }, filter("ios", "iPod touch 4", 640, 960));
+            Assert.Equal(new[] { 5 }, filter("ios", "iPhone 4s", 640, 960));
+
+            using (var boxes = TestEnv.AnswerMessageBoxes())
+            using (frmSelectModels frm = new frmSelectModels("", new ValnotixRotation(), new DeviceInfo()))
+            {
+                Call(frm, "AddModels");
+                FreeTiles(frm).Single().IsSelected = false;
+                Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "请至少选择一款机型。" }, boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void RefusedUploadIsShownAndOkWorksAgain()
+        {
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
+            {
+                string apk = Path.Combine(dir, "empty.apk"), tri = Path.Combine(dir, "demo.tri");
+                File.WriteAllBytes(apk, new byte[0]);
+                using (frmSelectModels frm = Open(tri, Record(tri, apk)))
+                {
+                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                    Assert.True(TestEnv.WaitFor(() => Info(frm) == "上传APP遭遇错误！", 20000), Info(frm));
+                    Assert.True(((Button)Field(frm, "btnOK")).Enabled);
+                    Assert.Empty(Tasks(cloud));
+                }
+            }
+        }
+
+        [Fact]
+        public void AppTheServerHasIsNotUploadedAgain()
+        {
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
+            using (TestEnv.AnswerMessageBoxes())
+            {
+                string apk = BuildApk(), tri = Path.Combine(dir, "demo.tri");
+                DeviceInfo di = Record(tri, apk);
+                string stored = Path.Combine(cloud.DataDir, "uploads", "apps", di.SummaryApplication.FileMd5Value + ".apk");
+                Directory.CreateDirectory(Path.GetDirectoryName(stored));
+                File.WriteAllText(stored, "stored earlier");
+                using (frmSelectModels frm = Open(tri, di))
+                {
+                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                    Assert.True(TestEnv.WaitFor(() => frm.DialogResult == DialogResult.OK, 30000), Info(frm));
+                }
+                Assert.Equal("stored earlier", File.ReadAllText(stored));
+                Assert.Single(Directory.GetFiles(Path.Combine(cloud.DataDir, "uploads", "scripts")));
+                Assert.Equal(2, Tasks(cloud).Count);
+            }
+        }
+
+        /// <summary>A window that keeps the conversion replies.</summary>
+        private class Receiver : Form
+        {
+            public readonly List<Messages.MessageData> Replies = new List<Messages.MessageData>();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == 1251)
+                    Replies.Add(Messages.GetStruct4MsgParam(m.WParam));
+                base.WndProc(ref m);
+            }
+        }
+
+        [Fact]
+        public void ConversionKeepsTheChosenScreenshotsAndRefusesWhatCannotBeSubmitted()
+        {
+            string apk = Path.Combine(dir, "app.apk"), tri = Path.Combine(dir, "demo.tri");
+            File.WriteAllText(apk, "apk");
+            using (Receiver r = new Receiver())
+            {
+                IntPtr handle = r.Handle;
+                Func<Action, Messages.MessageData> convert = start =>
+                {
+                    r.Replies.Clear();
+                    start();
+                    Assert.True(TestEnv.WaitFor(() => r.Replies.Count == 1));
+                    return r.Replies[0];
+                };
+
+                Record(tri, apk);
+                Messages.MessageData md = convert(() => new ConvertBinaryFile(handle, tri, 3, new List<int> { 2 }));
+                Assert.Equal(0, md.Type);
+                Assert.Equal(new[] { "devstate", "data1", "monkey.js", "2.jpg" }, Names(md.StrParam1));
+
+                Record(tri, null);
+                md = convert(() => new ConvertBinaryFile(handle, tri));
+                Assert.Equal(new object[] { 1, "脚本中没有录制应用，无法提交。" }, new object[] { md.Type, md.StrParam1 });
+
+                Record(tri, apk, "{\"dpiWidth\":1080,\"dpiHeight\":1920,\"steps\":[]}");
+                md = convert(() => new ConvertBinaryFile(handle, tri));
+                Assert.Equal(new object[] { 1, "脚本中没有操作步骤，无法提交。" }, new object[] { md.Type, md.StrParam1 });
+
+                File.WriteAllText(tri, "not a script");
+                md = convert(() => new ConvertBinaryFile(handle, tri));
+                Assert.Equal(new object[] { 1, "不是脚本文件：demo.tri" }, new object[] { md.Type, md.StrParam1 });
+            }
+        }
+    }
+}
