@@ -112,42 +112,42 @@ namespace Valnotix.NewClient
 
                 XmlNode xn = xmlSummary.CreateElement("Device");
                 xmlRoot.AppendChild(xn);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "SerialNumber", deviceInfo.SummaryDevice.SerialNumber);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "IMEI", deviceInfo.SummaryDevice.Imei);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "Sysname", deviceInfo.SummaryDevice.SyspfName);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "serialNumber", deviceInfo.SummaryDevice.SerialNumber);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "imei", deviceInfo.SummaryDevice.Imei);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "sysPF", deviceInfo.SummaryDevice.SyspfName);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "FingerMark", deviceInfo.SummaryDevice.FingerMark);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "DeviceMark", deviceInfo.SummaryDevice.DeviceMark);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "SdkVer", deviceInfo.SummaryDevice.SdkVer);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "Release", deviceInfo.SummaryDevice.ReleaseVer);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "Brand", deviceInfo.SummaryDevice.BrandName);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "Model", deviceInfo.SummaryDevice.ModelName);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "deviceMark", deviceInfo.SummaryDevice.DeviceMark);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "sdkver", deviceInfo.SummaryDevice.SdkVer);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "release", deviceInfo.SummaryDevice.ReleaseVer);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "brand", deviceInfo.SummaryDevice.BrandName);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "model", deviceInfo.SummaryDevice.ModelName);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "ClientIp", GlobalVars.m_pc_ipaddress);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "DpiWidth", deviceInfo.SummaryDevice.DpiWidth);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "DpiHeight", deviceInfo.SummaryDevice.DpiHeight);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "dpiWidth", deviceInfo.SummaryDevice.DpiWidth);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "dpiHeight", deviceInfo.SummaryDevice.DpiHeight);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "NetType", deviceInfo.SummaryDevice.NetType);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "OperatorCode", deviceInfo.SummaryDevice.OperatorCode);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "operatorcode", deviceInfo.SummaryDevice.OperatorCode);
 
-                XmlHelper.CreateNewNode(xmlSummary, xn, "MemTotal", deviceInfo.SummaryDevice.MemTotal);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "MemFree", deviceInfo.SummaryDevice.MemFree);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "totalMem", deviceInfo.SummaryDevice.MemTotal);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "freeMem", deviceInfo.SummaryDevice.MemFree);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "RamTotal", deviceInfo.SummaryDevice.RamTotal);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "RamAvail", deviceInfo.SummaryDevice.RamAvail);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "freeRam", deviceInfo.SummaryDevice.RamAvail);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "RomTotal", deviceInfo.SummaryDevice.RomTotal);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "RomAvail", deviceInfo.SummaryDevice.RomAvail);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "sdCardTotal", deviceInfo.SummaryDevice.sdCardTotal);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "SdCardAvail", deviceInfo.SummaryDevice.SdCardAvail);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "CpuInfo", deviceInfo.SummaryDevice.CpuInfo);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "CpuFreq", deviceInfo.SummaryDevice.CpuFreq);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "CpuNumbers", deviceInfo.SummaryDevice.CpuNumbers);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "MacAddress", deviceInfo.SummaryDevice.MacAddress);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "freeRom", deviceInfo.SummaryDevice.RomAvail);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "totalSd", deviceInfo.SummaryDevice.sdCardTotal);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "freesd", deviceInfo.SummaryDevice.SdCardAvail);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "cpuinfo", deviceInfo.SummaryDevice.CpuInfo);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "cpufrequency", deviceInfo.SummaryDevice.CpuFreq);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "cpunum", deviceInfo.SummaryDevice.CpuNumbers);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "macAddress", deviceInfo.SummaryDevice.MacAddress);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "DeviceTimeUTC", deviceInfo.SummaryDevice.DeviceUserTime);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "NetworkType", deviceInfo.SummaryDevice.NetType);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "networkType", deviceInfo.SummaryDevice.NetType);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "PhoneType", deviceInfo.SummaryDevice.PhoneType);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "SimCountryIso", deviceInfo.SummaryDevice.SimCountryIso);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "NetworkCountryIso", deviceInfo.SummaryDevice.NetworkCountryIso);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "SimOperator", deviceInfo.SummaryDevice.SimOperator);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "NetworkOperator", deviceInfo.SummaryDevice.NetworkOperator);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "SimOperatorName", deviceInfo.SummaryDevice.SimOperatorName);
-                XmlHelper.CreateNewNode(xmlSummary, xn, "NetworkOperatorName", deviceInfo.SummaryDevice.NetworkOperatorName);
+                XmlHelper.CreateNewNode(xmlSummary, xn, "networkOperatorName", deviceInfo.SummaryDevice.NetworkOperatorName);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "SubscriberId", deviceInfo.SummaryDevice.SubscriberId);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "SimSerialNumber", deviceInfo.SummaryDevice.SimSerialNumber);
                 XmlHelper.CreateNewNode(xmlSummary, xn, "Line1Number", deviceInfo.SummaryDevice.Line1Number);
@@ -165,14 +165,14 @@ namespace Valnotix.NewClient
 
                 XmlNode xnRequire = xmlSummary.CreateElement("Test");
                 xmlRoot.AppendChild(xnRequire);
-                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "Id", deviceInfo.SummaryRequire.TestId);
-                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "Name", deviceInfo.SummaryRequire.TestName);
+                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "testID", deviceInfo.SummaryRequire.TestId);
+                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "testName", deviceInfo.SummaryRequire.TestName);
                 XmlHelper.CreateNewNode(xmlSummary, xnRequire, "Testlevel", 1);
                 XmlHelper.CreateNewNode(xmlSummary, xnRequire, "Email", GlobalVars.m_user_email);
-                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "Timespan", deviceInfo.SummaryRequire.RecordTimeLen);
+                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "recordTimeLen", deviceInfo.SummaryRequire.RecordTimeLen);
                 XmlHelper.CreateNewNode(xmlSummary, xnRequire, "ShotCount", deviceInfo.SummaryRequire.RecordShotImageCount);
                 deviceInfo.SummaryRequire.TestType = 2;
-                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "Type", deviceInfo.SummaryRequire.TestType);
+                XmlHelper.CreateNewNode(xmlSummary, xnRequire, "testType", deviceInfo.SummaryRequire.TestType);
 
                 XmlNode xnVideo = xmlSummary.CreateElement("VideoLocation");
                 xmlRoot.AppendChild(xnVideo);
@@ -184,17 +184,17 @@ namespace Valnotix.NewClient
                 {
                     XmlNode xnApp = xmlSummary.CreateElement("Application");
                     xmlRoot.AppendChild(xnApp);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "install_always", deviceInfo.SummaryApplication.InstallAlways);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "PackageName", deviceInfo.SummaryApplication.PackageName);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "StartPath", deviceInfo.SummaryApplication.StartPath);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "LocalPath", deviceInfo.SummaryApplication.AppLocalPath);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "RemoteUrl", deviceInfo.SummaryApplication.AppRemoteUrl);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "Md5", deviceInfo.SummaryApplication.FileMd5Value);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "Name", deviceInfo.SummaryApplication.AppName);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "IosBundleName", deviceInfo.SummaryApplication.IosBundleName);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "Version", deviceInfo.SummaryApplication.AppVersion);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "Size", deviceInfo.SummaryApplication.AppFileSize);
-                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "MinSdkVer", deviceInfo.SummaryApplication.AppMinSdkVer);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "installalways", deviceInfo.SummaryApplication.InstallAlways);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "packageName", deviceInfo.SummaryApplication.PackageName);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "fileStartPath", deviceInfo.SummaryApplication.StartPath);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "appLocalPath", deviceInfo.SummaryApplication.AppLocalPath);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "appRemoteUrl", deviceInfo.SummaryApplication.AppRemoteUrl);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "fileMd5", deviceInfo.SummaryApplication.FileMd5Value);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "appName", deviceInfo.SummaryApplication.AppName);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "bundleName", deviceInfo.SummaryApplication.IosBundleName);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "appVer", deviceInfo.SummaryApplication.AppVersion);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "appSize", deviceInfo.SummaryApplication.AppFileSize);
+                    XmlHelper.CreateNewNode(xmlSummary, xnApp, "minSdkVer", deviceInfo.SummaryApplication.AppMinSdkVer);
                     XmlHelper.CreateNewNode(xmlSummary, xnApp, "TestMode", (string.IsNullOrEmpty(deviceInfo.SummaryApplication.StartPath)) ? 2 : 1);
                     XmlHelper.CreateNewNode(xmlSummary, xnApp, "Path", null);
                 }
@@ -236,7 +236,7 @@ namespace Valnotix.NewClient
                     int snapshotId = 1;
                     foreach (ValnotixScreenshot image in fp.Controls)
                     {
-                        XmlNode xnData = xmlRecord.CreateElement("SnapShot");
+                        XmlNode xnData = xmlRecord.CreateElement("horpair");
                         xmlSnapshot.AppendChild(xnData);
                         XmlHelper.CreateNewNode(xmlRecord, xnData, "Id", snapshotId);
                         XmlHelper.CreateNewNode(xmlRecord, xnData, "ElapsedTime", image.ShotTimestamp);
@@ -254,7 +254,7 @@ namespace Valnotix.NewClient
 
                         XmlHelper.CreateNewNode(xmlRecord, xnData, "LogRecord.Message", "");
 
-                        XmlHelper.CreateNewNode(xmlRecord, xnData, "LogRecord.ClusterSnapshots", image.ImageNode);
+                        XmlHelper.CreateNewNode(xmlRecord, xnData, "note", image.ImageNode);
 
                         snapshotId++;
                     }
@@ -357,9 +357,9 @@ namespace Valnotix.NewClient
                 deviceInfo.ScriptRecorder.RecordCmd.GetScriptInfo();
                 binFile.Summary2Bytes(xmlSummary.InnerXml);
                 binFile.Text2Bytes(xmlRecord.InnerXml, "RecordText.txt", 1);
-                binFile.Text2Bytes(deviceInfo.ScriptRecorder.RecordCmd.JsScript, "TestText.json", 2);
+                binFile.Text2Bytes(deviceInfo.ScriptRecorder.RecordCmd.JsScript, "data1", 2);
                 binFile.Text2Bytes(deviceInfo.ScriptRecorder.RecordCmd.MonkeyScript, "monkey.js", 9);
-                binFile.Text2Bytes(sbLog, "runtime.log", 3);
+                binFile.Text2Bytes(sbLog, "runlog", 3);
                 System.Windows.Forms.FlowLayoutPanel fp = imageRT.GetFlowLayoutPanel();
                 int fileId = 1;
                 foreach (ValnotixScreenshot image in fp.Controls)

@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using Newtonsoft.Json.Linq;
+using Valnotix.Business.Entitys;
+using Valnotix.Business.FileHelper;
+using Valnotix.Business.Global;
+using Valnotix.Business.ScriptEvents;
+using Valnotix.Business.ScriptHelper;
+using Valnotix.Business.Shell;
+using Valnotix.NewClient;
+using Valnotix.NewClient.Controls;
+using Xunit;
+
+namespace Valnotix.Tests
+{
+    public class RecordTests
+    {
+        /// <summary>Stands in for the main window: keeps the record messages it gets.</summary>
+        private class MainWindow : Form
+        {
+            public readonly List<KeyValuePair<int, Messages.MessageData>> Got = new List<KeyValuePair<int, Messages.MessageData>>();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg >= Const.MSG_RECORD_LOG && m.Msg <= Const.MSG_RECORD_END)
+                    Got.Add(new KeyValuePair<int, Messages.MessageData>(m.Msg, Messages.GetStruct4MsgParam(m.WParam)));
+                base.WndProc(ref m);
+            }
+
+            public bool Has(int id, int value = int.MinValue)
+            {
+                return Got.Any(g => g.Key == id && (value == int.MinValue || g.Value.IntParam1 == value));
+            }
+        }
+
+        private static MainWindow UseMainWindow()
+        {
+            var main = new MainWindow();
+            GlobalVars.m_main_hwd = main.Handle;
+            return main;
+        }
+
+        private static DeviceInfo NewPhone()
+        {
+            TestEnv.UseTempDataRoot();
+            TestEnv.UseAdbStub();
+            GlobalVars.m_login_ok = true;
+            var di = new DeviceInfo { DeviceShell = new DeviceShell("VX0001") };
+            di.SummaryDevice.SerialNumber = "VX0001";
+            di.SummaryDevice.SyspfName = "Android";
+            di.SummaryDevice.DpiWidth = 1080;
+            di.SummaryDevice.DpiHeight = 1920;
+            GlobalVars.m_device_list.Clear();
+            GlobalVars.m_device_list.Add(di);
+            di.ScriptRecorder = new ScriptRecorder(di);
+            return di;
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static string Entry(List<MemFileInfo> entries, string name)
+        {
+            return Encoding.UTF8.GetString(entries.Single(e => Encoding.UTF8.GetString(e.FileName) == name).FileData);
+        }
+
+        [Fact]
+        public void RecordOnPhoneAndSave()
+        {
+            DeviceInfo di = NewPhone();
+            di.RecordShotType = 1;
+            using (MainWindow main = UseMainWindow())
+            using (var page = new Form())
+            {
+                var rotation = new ValnotixRotation();
+                page.Controls.Add(rotation);
+                page.Show();
+                di.ScriptRecorder.RecordShotImage += (s, e) =>
+                {
+                    var shot = (RecordScriptsShotImageEvent)e;
+                    rotation.AddImage(shot.StepID, shot.ImageData, shot.TimeStamp, false);
+                };
+                di.ScriptRecorder.IsStopRecord = false;
+                di.StartRecord();
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_SHOT_ENABLE, 1)));
+
+                TestEnv.Adb("feed VX0001 tap 100 200");
+                TestEnv.Adb("feed VX0001 swipe 100 1500 100 300 300");
+                TestEnv.Adb("feed VX0001 longpress 500 600 1000");
+                TestEnv.Adb("feed VX0001 key KEYCODE_BACK");
+                FlowLayoutPanel shots = rotation.GetFlowLayoutPanel();
+                Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 4, 20000));
+                rotation.AddRecordImage(di);
+                Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 5));
+                ((ValnotixScreenshot)shots.Controls[4]).ImageNode = "登录页";
+
+                di.IsPause = true;
+                using (var save = new frmRecordSave(di, rotation))
+                {
+                    save.Show();
+                    Field<TextBox>(save, "tbTestName").Text = "demo";
+                    Call(save, "btnOk_Click");
+                    Assert.True(TestEnv.WaitFor(() => save.DialogResult == DialogResult.OK));
+                }
+                di.StopRecord();
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_END)));
+                Assert.True(main.Has(Const.MSG_RECORD_TIMEOUT));
+                Assert.False(main.Has(Const.MSG_RECORD_ERROR));
+            }
+
+            string path = Path.Combine(Common.GetLocalScriptsDirPath(), "demo.tri");
+            List<MemFileInfo> entries = new BinaryFile().ReadAllFiles(File.ReadAllBytes(path), Constant.SCRIPT_FILE_HEADER);
+            Assert.Equal(new[] { "devstate", "RecordText.txt", "data1", "monkey.js", "runlog", "1.jpg", "2.jpg", "3.jpg", "4.jpg", "5.jpg" },
+                entries.Select(e => Encoding.UTF8.GetString(e.FileName)));
+
+            JArray steps = (JArray)JObject.Parse(Entry(entries, "data1"))["steps"];
+            Assert.Equal(new[] { "tap", "swipe", "longpress", "key", "shot" }, steps.Select(s => (string)s["type"]));
+            Assert.Equal(new[] { 100, 200 }, new[] { (int)steps[0]["x"], (int)steps[0]["y"] });
+            Assert.Equal(300, (int)steps[1]["y2"]);
+            Assert.Equal("KEYCODE_BACK", (string)steps[3]["key"]);
+            Assert.All(steps.Take(4), s => Assert.True((bool)s["shot"]));
+            Assert.Equal(steps.Select(s => (long)s["time"]).OrderBy(t => t), steps.Select(s => (long)s["time"]));
+            Assert.Contains("Tap(100,200)", Entry(entries, "monkey.js"));
+            Assert.Contains("第4步：按键 KEYCODE_BACK", Entry(entries, "runlog"));
+
+            var record = new XmlDocument();
+            record.LoadXml(Entry(entries, "RecordText.txt"));
+            XmlNode last = record.GetElementsByTagName("horpair")[4];
+            Assert.Equal("5", last.FirstChild.InnerText);
+            Assert.Equal("登录页", last["note"].InnerText);
+            var summary = new XmlDocument();
+            summary.LoadXml(Entry(entries, "devstate"));
+            Assert.Equal("VX0001", XmlHelper.GetNodeValue(summary, "serialNumber"));
+            Assert.Equal("demo", XmlHelper.GetNodeValue(summary, "testName"));
+            Assert.Equal(di.SummaryRequire.TestId, XmlHelper.GetNodeValue(summary, "testID"));
+        }
+
+        private static string Ev(double t, string type, string code, string value)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0,12:F6}] /dev/input/event1: {1,-12} {2,-20} {3}", t, type, code, value);
+        }
+
+        private static IEnumerable<string> Touch(double down, double up, params int[] points)
+        {
+            yield return Ev(down, "EV_ABS", "ABS_MT_TRACKING_ID", "00000007");
+            yield return Ev(down, "EV_ABS", "ABS_MT_POSITION_X", points[0].ToString("x8"));
+            yield return Ev(down, "EV_ABS", "ABS_MT_POSITION_Y", points[1].ToString("x8"));
+            yield return Ev(down, "EV_KEY", "BTN_TOUCH", "DOWN");
+            yield return Ev(down, "EV_SYN", "SYN_REPORT", "00000000");
+            for (int i = 2; i < points.Length; i += 2)
+            {
+                yield return Ev(down + (up - down) * i / points.Length, "EV_ABS", "ABS_MT_POSITION_X", points[i].ToString("x8"));
+                yield return Ev(down + (up - down) * i / points.Length, "EV_ABS", "ABS_MT_POSITION_Y", points[i + 1].ToString("x8"));
+                yield return Ev(down + (up - down) * i / points.Length, "EV_SYN", "SYN_REPORT", "00000000");
+            }
+            yield return Ev(up, "EV_ABS", "ABS_MT_TRACKING_ID", "ffffffff");
+            yield return Ev(up, "EV_KEY", "BTN_TOUCH", "UP");
+            yield return Ev(up, "EV_SYN", "SYN_REPORT", "00000000");
+        }
+
+        private static IEnumerable<string> Key(double down, double up, string key)
+        {
+            yield return Ev(down, "EV_KEY", key, "DOWN");
+            yield return Ev(down, "EV_SYN", "SYN_REPORT", "00000000");
+            yield return Ev(up, "EV_KEY", key, "UP");
+            yield return Ev(up, "EV_SYN", "SYN_REPORT", "00000000");
+        }
+
+        [Fact]
+        public void EventStreamBecomesSteps()
+        {
+            var cmd = new RecordCommand(1080, 1920);
+            var lines = new[] { "add device 1: /dev/input/event1", "  name:     \"touchscreen\"" }
+                .Concat(Touch(100.0, 100.08, 100, 200))                     // tap
+                .Concat(Touch(101.0, 101.3, 100, 1500, 100, 900, 100, 300))  // swipe
+                .Concat(Touch(103.0, 103.7, 50, 60, 55, 64))                // held 700 ms, small jitter: tap
+                .Concat(Touch(104.0, 105.2, 500, 600, 510, 605))            // held 1200 ms: long press
+                .Concat(Key(106.0, 106.08, "KEY_BACK"));
+            foreach (string line in lines)
+                cmd.AddEvent(line, 500);
+
+            Assert.Equal(new[] { "tap", "swipe", "tap", "longpress", "key" }, cmd.Steps.Select(s => s.Type));
+            Assert.Equal(new long[] { 500, 1500, 3500, 4500, 6500 }, cmd.Steps.Select(s => s.Time));
+            Assert.Equal(new int?[] { 80, 300, 700, 1200, null }, cmd.Steps.Select(s => s.Duration));
+            Assert.True(cmd.HasTouchCommand && cmd.HasKeyCommand);
+            Assert.Throws<NotSupportedException>(() => cmd.AddEvent(Ev(107, "EV_KEY", "KEY_F13", "DOWN"), 0));
+
+            cmd.GetScriptInfo();
+            Assert.Equal("{\"dpiWidth\":1080,\"dpiHeight\":1920,\"steps\":[" +
+                "{\"id\":1,\"type\":\"tap\",\"x\":100,\"y\":200,\"time\":500,\"duration\":80,\"shot\":false}," +
+                "{\"id\":2,\"type\":\"swipe\",\"x\":100,\"y\":1500,\"x2\":100,\"y2\":300,\"time\":1500,\"duration\":300,\"shot\":false},",
+                cmd.JsScript.Substring(0, cmd.JsScript.IndexOf("{\"id\":3", StringComparison.Ordinal)));
+            Assert.Contains("{\"id\":5,\"type\":\"key\",\"key\":\"KEYCODE_BACK\",\"code\":4,\"time\":6500,\"shot\":false}", cmd.JsScript);
+            Assert.Equal("type= raw events\ncount= 10\nspeed= 1.0\nstart data >>\n" +
+                "UserWait(500)\nTap(100,200)\nUserWait(920)\nDrag(100,1500,100,300,15)\nUserWait(1700)\nTap(50,60)\n" +
+                "UserWait(300)\nTap(500,600,1200)\nUserWait(800)\nDispatchPress(KEYCODE_BACK)\n", cmd.MonkeyScript);
+        }
+
+        [Fact]
+        public void PausedEventsAreDroppedAndUnusableOnesReported()
+        {
+            var di = new DeviceInfo();
+            var recorder = new ScriptRecorder(di);
+            using (MainWindow main = UseMainWindow())
+            {
+                List<string> tap = Touch(10.0, 10.1, 300, 400).ToList();
+                tap.Take(5).ToList().ForEach(recorder.ReadEvent);  // finger down, then the save dialog pauses
+                di.IsPause = true;
+                tap.Skip(5).Concat(Touch(11.0, 11.1, 1, 2)).ToList().ForEach(recorder.ReadEvent);
+                di.IsPause = false;
+                tap.Skip(5).ToList().ForEach(recorder.ReadEvent);  // a lift whose touch began while paused
+                Assert.Empty(recorder.RecordCmd.Steps);
+                Touch(12.0, 12.1, 5, 6).ToList().ForEach(recorder.ReadEvent);
+                Assert.Equal(5, recorder.RecordCmd.Steps.Single().X);
+
+                Key(13.0, 13.1, "KEY_PROG1").ToList().ForEach(recorder.ReadEvent);
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_COMMON)));
+                Assert.Single(recorder.RecordCmd.Steps);
+            }
+        }
+
+        [Fact]
+        public void SaveRefusesEmptyScriptAndEmptyName()
+        {
+            DeviceInfo di = NewPhone();
+            using (var w = TestEnv.AnswerMessageBoxes())
+            using (var save = new frmRecordSave(di, new ValnotixRotation()))
+            {
+                save.Show();
+                Field<TextBox>(save, "tbTestName").Text = "empty";
+                Call(save, "btnOk_Click");
+                Assert.True(TestEnv.WaitFor(() => w.Texts.Count == 1));
+                Assert.Contains("脚本中触控数防止为0", w.Texts[0]);
+                Assert.Equal(DialogResult.OK, save.DialogResult);
+            }
+            Touch(1.0, 1.1, 5, 6).ToList().ForEach(di.ScriptRecorder.ReadEvent);
+            using (var w = TestEnv.AnswerMessageBoxes())
+            using (var save = new frmRecordSave(di, new ValnotixRotation()))
+            {
+                save.Show();
+                Field<TextBox>(save, "tbTestName").Text = "  ";
+                Call(save, "btnOk_Click");
+                Assert.True(TestEnv.WaitFor(() => w.Texts.Count == 1));
+                Assert.Equal("请先输入当前脚本名。", w.Texts[0]);
+                Assert.Equal(DialogResult.None, save.DialogResult);
+            }
+            Assert.False(Directory.Exists(Common.GetLocalScriptsDirPath()) && Directory.GetFiles(Common.GetLocalScriptsDirPath()).Length > 0);
+        }
+
+        [Fact]
+        public void AppIsInstalledAndStartedOrReported()
+        {
+            DeviceInfo di = NewPhone();
+            string dir = TestEnv.NewTempDir();
+            Directory.CreateDirectory(Path.Combine(dir, "res", "values"));
+            File.WriteAllText(Path.Combine(dir, "res", "values", "strings.xml"), "<resources><string name=\"app_name\">Demo App</string></resources>");
+            File.WriteAllText(Path.Combine(dir, "AndroidManifest.xml"),
+                "<manifest xmlns:android=\"http://schemas.android.com/apk/res/android\" package=\"com.example.demo\" android:versionName=\"1.2.3\">" +
+                "<uses-sdk android:minSdkVersion=\"15\"/><application android:label=\"@string/app_name\"><activity android:name=\".MainActivity\">" +
+                "<intent-filter><action android:name=\"android.intent.action.MAIN\"/><category android:name=\"android.intent.category.LAUNCHER\"/>" +
+                "</intent-filter></activity></application></manifest>");
+            string apk = Path.Combine(dir, "demo.apk");
+            var psi = new System.Diagnostics.ProcessStartInfo("aapt", "package -M AndroidManifest.xml -S res -I /usr/share/android-framework-res/framework-res.apk -F demo.apk")
+            { WorkingDirectory = dir, UseShellExecute = false };
+            System.Diagnostics.Process.Start(psi).WaitForExit();
+
+            using (var set = new frmRecordSet(di))
+            {
+                set.Show();
+                Field<TextBox>(set, "tbAppPath").Text = apk;
+                Field<CheckBox>(set, "cbShotStep").Checked = true;
+                Call(set, "btnOk_Click");
+                Assert.Equal(DialogResult.OK, set.DialogResult);
+            }
+            SummaryApplication app = di.SummaryApplication;
+            Assert.Equal(new object[] { "Demo App", "com.example.demo", "com.example.demo.MainActivity", "1.2.3", 15, 0, new FileInfo(apk).Length },
+                new object[] { app.AppName, app.PackageName, app.StartPath, app.AppVersion, app.AppMinSdkVer, app.InstallAlways, app.AppFileSize });
+            Assert.Equal(1, di.RecordShotType);
+            Assert.Contains("package:com.example.demo", TestEnv.Adb("-s VX0001 shell pm list packages"));
+
+            using (MainWindow main = UseMainWindow())
+            {
+                di.StartRecord();
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_SHOT_ENABLE, 1)));
+                di.StopRecord();
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_END)));
+                Assert.False(main.Has(Const.MSG_RECORD_ERROR));
+
+                main.Got.Clear();
+                app.PackageName = "com.example.missing";
+                di.StartRecord();
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_SCRIPT)));
+                TestEnv.Adb("unplug VX0001");
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_DEVICE)));
+                Assert.False(main.Has(Const.MSG_RECORD_END));
+                di.StopRecord();
+                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_END)));
+            }
+        }
+    }
+}
