@@ -54,31 +54,31 @@ namespace Valnotix.NewClient.Controls
             {
                 if (e.ItemIndex % 3 == 0 && e.ItemIndex % 6 == 0)
                 {
-                    lvi.BackColor = clrBackOdd;
-                    e.SubItem.BackColor = clrBackOdd;
+                    if (lvi.BackColor != clrBackOdd) lvi.BackColor = clrBackOdd;
+                    if (e.SubItem.BackColor != clrBackOdd) e.SubItem.BackColor = clrBackOdd;
                 }
                 else if (e.ItemIndex % 3 == 0)
                 {
-                    lvi.BackColor = clrBackSelOdd;
-                    e.SubItem.BackColor = clrBackSelOdd;
+                    if (lvi.BackColor != clrBackSelOdd) lvi.BackColor = clrBackSelOdd;
+                    if (e.SubItem.BackColor != clrBackSelOdd) e.SubItem.BackColor = clrBackSelOdd;
                 }
                 else
                 {
-                    lvi.BackColor = clrBack;
-                    e.SubItem.BackColor = clrBack;
+                    if (lvi.BackColor != clrBack) lvi.BackColor = clrBack;
+                    if (e.SubItem.BackColor != clrBack) e.SubItem.BackColor = clrBack;
                 }
             }
             else
             {
                 if (lvi.Selected)
                 {
-                    lvi.BackColor = clrBackSel;
-                    e.SubItem.BackColor = clrBackSel;
+                    if (lvi.BackColor != clrBackSel) lvi.BackColor = clrBackSel;
+                    if (e.SubItem.BackColor != clrBackSel) e.SubItem.BackColor = clrBackSel;
                 }
             }
             e.DrawBackground();
             ListViewItem lviItem = this.Items[e.ItemIndex];
-            e.SubItem.ForeColor = lviItem.ForeColor;
+            if (e.SubItem.ForeColor != lviItem.ForeColor) e.SubItem.ForeColor = lviItem.ForeColor;
             e.DrawText();
         }
         protected override void OnMouseMove(MouseEventArgs e)
