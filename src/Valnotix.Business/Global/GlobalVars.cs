@@ -124,6 +124,35 @@ namespace Valnotix.Business.Global
             }
         }
 
+        /// <summary>
+        /// 把IsFirstUseCloud写入data.config（ParaCommon/FirstUseCloud），其它设置不变
+        /// </summary>
+        public void SaveFirstUseCloud()
+        {
+            string path = Path.Combine(Common.GetConfigDirPath(), "data.config");
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                if (File.Exists(path))
+                    doc.Load(path);
+                else
+                {
+                    doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
+                    doc.AppendChild(doc.CreateElement("valnotix"));
+                }
+                XmlNode pNode = XmlHelper.GetNodeByName(doc, "ParaCommon");
+                if (pNode == null)
+                    pNode = XmlHelper.CreateNewNode(doc, doc.DocumentElement, "ParaCommon", null);
+                XmlHelper.SetNodeValue(doc, pNode, "FirstUseCloud", IsFirstUseCloud);
+                doc.Save(path);
+            }
+            catch (Exception ex)
+            {
+                Log4.LogError(this, ex);
+            }
+        }
+
         private static int ReadInt(XmlDocument doc, string name, int defaultValue)
         {
             int value;

@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Valnotix.Business.Entitys;
 using Valnotix.Business.Global;
 using Valnotix.Business.JSONHelper.Entitys;
 
@@ -253,6 +254,57 @@ namespace Valnotix.Business.JSONHelper
                 }
                 Messages.SendMessageToOpenForms(MSG_ADAPT, md);
             });
+        }
+
+        /// <summary>
+        /// 云测试：领取适合该设备的下一个任务（taskId, appUrl, packageName, startActivity, scriptUrl），没有时返回null
+        /// </summary>
+        public static JObject GetNextTask(SummaryDevice device)
+        {
+            JObject res = PostJson("/api/task/next", new
+            {
+                serial = device.SerialNumber,
+                model = device.ModelName,
+                brand = device.BrandName,
+                syspfName = device.SyspfName,
+                dpiWidth = device.DpiWidth,
+                dpiHeight = device.DpiHeight
+            });
+            if ((int)res["code"] != 0)
+                throw new WebException((string)res["msg"]);
+            return res["task"] as JObject;
+        }
+
+        /// <summary>
+        /// 下载文件（任务的应用与脚本）
+        /// </summary>
+        public static void DownloadFile(string url, string filePath)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Timeout = REQUEST_TIMEOUT;
+            request.ReadWriteTimeout = REQUEST_TIMEOUT;
+            ProxySetting(request);
+            using (WebResponse response = request.GetResponse())
+            using (Stream stream = response.GetResponseStream())
+            using (FileStream file = File.Create(filePath))
+                stream.CopyTo(file);
+        }
+
+        /// <summary>
+        /// 上报任务的执行结果（status ok/fail），resultPath为执行结果文件，失败时可为null
+        /// </summary>
+        public static void TaskResult(string taskId, string status, string resultPath)
+        {
+            byte[] data = resultPath == null ? new byte[0] : File.ReadAllBytes(resultPath);
+            HttpWebRequest request = CreateRequest("POST", string.Format("/api/task/result?taskId={0}&status={1}",
+                Uri.EscapeDataString(taskId), status), REQUEST_TIMEOUT);
+            request.ContentType = "application/octet-stream";
+            request.ContentLength = data.Length;
+            using (Stream stream = request.GetRequestStream())
+                stream.Write(data, 0, data.Length);
+            JObject res = ReadJson(request);
+            if ((int)res["code"] != 0)
+                throw new WebException((string)res["msg"]);
         }
 
         /// <summary>
