@@ -440,7 +440,7 @@ namespace Valnotix.NewClient
             this.lblSdkVer2.AutoSize = true;
             this.lblSdkVer2.BackColor = System.Drawing.Color.Transparent;
             this.lblSdkVer2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lblSdkVer2.Location = new System.Drawing.Point(78, 48);
+            this.lblSdkVer2.Location = new System.Drawing.Point(78, 29);
             this.lblSdkVer2.Margin = new System.Windows.Forms.Padding(0);
             this.lblSdkVer2.Name = "lblSdkVer2";
             this.lblSdkVer2.Size = new System.Drawing.Size(0, 17);
@@ -452,7 +452,7 @@ namespace Valnotix.NewClient
             this.lblBrandName2.AutoSize = true;
             this.lblBrandName2.BackColor = System.Drawing.Color.Transparent;
             this.lblBrandName2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lblBrandName2.Location = new System.Drawing.Point(79, 29);
+            this.lblBrandName2.Location = new System.Drawing.Point(79, 48);
             this.lblBrandName2.Margin = new System.Windows.Forms.Padding(0);
             this.lblBrandName2.Name = "lblBrandName2";
             this.lblBrandName2.Size = new System.Drawing.Size(0, 17);
@@ -897,7 +897,7 @@ namespace Valnotix.NewClient
             this.lblSdkVer1.AutoSize = true;
             this.lblSdkVer1.BackColor = System.Drawing.Color.Transparent;
             this.lblSdkVer1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lblSdkVer1.Location = new System.Drawing.Point(80, 51);
+            this.lblSdkVer1.Location = new System.Drawing.Point(80, 32);
             this.lblSdkVer1.Margin = new System.Windows.Forms.Padding(0);
             this.lblSdkVer1.Name = "lblSdkVer1";
             this.lblSdkVer1.Size = new System.Drawing.Size(0, 17);
@@ -909,7 +909,7 @@ namespace Valnotix.NewClient
             this.lblBrandName1.AutoSize = true;
             this.lblBrandName1.BackColor = System.Drawing.Color.Transparent;
             this.lblBrandName1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lblBrandName1.Location = new System.Drawing.Point(81, 32);
+            this.lblBrandName1.Location = new System.Drawing.Point(81, 51);
             this.lblBrandName1.Margin = new System.Windows.Forms.Padding(0);
             this.lblBrandName1.Name = "lblBrandName1";
             this.lblBrandName1.Size = new System.Drawing.Size(0, 17);

@@ -596,7 +596,7 @@ namespace Valnotix.NewClient
                     catch { }
                     try
                     {
-                        di.SummaryApplication.AppMinSdkVer = int.Parse(XmlHelper.GetNodeValue(doc, "sdkver"));
+                        di.SummaryApplication.AppMinSdkVer = int.Parse(XmlHelper.GetNodeValue(doc, "minSdkVer"));
                     }
                     catch { } 
                 }
@@ -1248,7 +1248,7 @@ namespace Valnotix.NewClient
                         XmlNodeList segmentNodeList = doc.GetElementsByTagName("horpair");
                         foreach (XmlNode node in segmentNodeList)
                         {
-                            if ((node.FirstChild.InnerText + Constant.FILE_NAME_EXTENSION).Equals(imageName))
+                            if ((node.FirstChild.InnerText + ".jpg").Equals(imageName))
                             {
                                 foreach (XmlNode subnode in node.ChildNodes)
                                 {
@@ -1530,7 +1530,7 @@ namespace Valnotix.NewClient
                 return;
             }
 
-            tvFiles.Nodes.Remove(node);
+            node.Remove();
         }
 
         //打开文件
