@@ -14,6 +14,8 @@ namespace Valnotix.NewClient
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void Main(string[] args)
         {
+            // Mono: 后台线程创建控件时不安装WinForms同步上下文，否则该线程上之后的网络请求无法完成
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Log4Config.Debug = false;
             Log4Config.Error = true;
             Log4Config.Warn = false;

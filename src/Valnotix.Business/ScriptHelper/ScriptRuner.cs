@@ -240,7 +240,7 @@ namespace Valnotix.Business.ScriptHelper
             while (!IsStopRun && runWatch.ElapsedMilliseconds < time)
             {
                 UpdateTimeout();
-                Thread.Sleep((int)Math.Min(50, time - runWatch.ElapsedMilliseconds + 1));
+                Thread.Sleep((int)Math.Max(0, Math.Min(50, time - runWatch.ElapsedMilliseconds + 1)));
             }
         }
 
