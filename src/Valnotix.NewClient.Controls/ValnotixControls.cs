@@ -6,6 +6,25 @@ namespace Valnotix.NewClient.Controls
 {
     public class ValnotixLabel : Label
     {
+        /// <summary>
+        /// Mono不绘制内边距内放不下一行的文字（按字体缩放后标签变矮），此时在整个高度内居中绘制
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (AutoSize || ClientSize.Height - Padding.Vertical >= Font.Height)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix;
+            int align = (int)TextAlign;
+            if ((align & 0x222) != 0)
+                flags |= TextFormatFlags.HorizontalCenter;
+            else if ((align & 0x444) != 0)
+                flags |= TextFormatFlags.Right;
+            Rectangle r = new Rectangle(Padding.Left, 0, ClientSize.Width - Padding.Horizontal, ClientSize.Height);
+            TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, flags);
+        }
     }
 
     public class ValnotixPictureBox : PictureBox

@@ -722,7 +722,6 @@ namespace Valnotix.NewClient
             TreeNode node = tvFiles.GetNodeAt(e.X, e.Y);
 
             if (node == null) return;
-            if (node == tvFiles.SelectedNode) return;
 
             tvFiles.SelectedNode = node;
             if (node != null)
