@@ -294,6 +294,9 @@ namespace Valnotix.NewClient
             btnMenuRecord.IsSelected = page == valnotixRecord;
             btnMenuRun.IsSelected = page == valnotixRun;
             btnMenuCloud.IsSelected = page == valnotixCloud;
+            GlobalVars.m_cloud_form_show = visible == valnotixCloud;
+            if (visible == valnotixCloud)
+                valnotixCloud.SetTimerEnable(true);
             if (visible == valnotixCloud && !cloudShown)
             {
                 cloudShown = true;

@@ -16,6 +16,12 @@ namespace Valnotix.Tests
     public static class TestEnv
     {
         public static readonly string RepoDir = FindRepo();
+
+        static TestEnv()
+        {
+            // as Program.Main does: no WinForms synchronization context on worker threads that create controls
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
         public static readonly string StubsDir = Path.Combine(RepoDir, "stubs");
 
         private static string FindRepo()
@@ -51,7 +57,7 @@ namespace Valnotix.Tests
             foreach (string serial in serials.Length == 0 ? new[] { "VX0001" } : serials)
             {
                 Directory.CreateDirectory(Path.Combine(home, serial));
-                File.Copy(Path.Combine(StubsDir, "phones", "VX0001", "phone.json"), Path.Combine(home, serial, "phone.json"));
+                File.WriteAllBytes(Path.Combine(home, serial, "phone.json"), File.ReadAllBytes(Path.Combine(StubsDir, "phones", "VX0001", "phone.json")));
             }
             Environment.SetEnvironmentVariable("ADB_STUB_HOME", home);
             string path = Environment.GetEnvironmentVariable("PATH") ?? "";
