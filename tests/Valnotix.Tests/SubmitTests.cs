@@ -33,9 +33,9 @@ namespace Valnotix.Tests
         {
             dir = TestEnv.UseTempDataRoot();
             GlobalVars.m_login_ok = true;
-            GlobalVars.m_user_email = "free@valnotix.example";
+            GlobalVars.m_user_email = "tester@valnotix.example";
             GlobalVars.m_web_authtoken = "token";
-            GlobalVars.m_has_permission = false;
+            GlobalVars.m_has_permission = true;
             JsonProxy.Instance.Start();
         }
 
@@ -122,12 +122,10 @@ namespace Valnotix.Tests
             return new BinaryFile().ReadAllFiles(File.ReadAllBytes(file), "BA").Select(f => Encoding.UTF8.GetString(f.FileName)).ToList();
         }
 
-        /// <summary>GET /api/tasks off the window thread, which keeps pumping meanwhile.</summary>
         private static JArray Tasks(TestEnv.Cloud cloud)
         {
-            var get = System.Threading.Tasks.Task.Run(() => new WebClient().DownloadString(cloud.Url + "/api/tasks"));
-            Assert.True(TestEnv.WaitFor(() => get.IsCompleted));
-            return (JArray)JObject.Parse(get.Result)["tasks"];
+            using (WebClient wc = new WebClient())
+                return (JArray)JObject.Parse(wc.DownloadString(cloud.Url + "/api/tasks"))["tasks"];
         }
 
         [Fact]

@@ -104,7 +104,7 @@ namespace Valnotix.NewClient
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(56, 17);
             this.label2.TabIndex = 30028;
-            this.label2.Text = "";
+            this.label2.Text = "分辨率：";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label4
@@ -117,7 +117,7 @@ namespace Valnotix.NewClient
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(44, 17);
             this.label4.TabIndex = 30032;
-            this.label4.Text = "";
+            this.label4.Text = "款机型";
             this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label1
@@ -130,7 +130,7 @@ namespace Valnotix.NewClient
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(48, 17);
             this.label1.TabIndex = 30027;
-            this.label1.Text = "";
+            this.label1.Text = "已选择";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // cbAll
@@ -143,7 +143,7 @@ namespace Valnotix.NewClient
             this.cbAll.Name = "cbAll";
             this.cbAll.Size = new System.Drawing.Size(51, 21);
             this.cbAll.TabIndex = 30029;
-            this.cbAll.Text = "";
+            this.cbAll.Text = "全选";
             this.cbAll.UseVisualStyleBackColor = true;
             this.cbAll.CheckedChanged += new System.EventHandler(this.cbAll_CheckedChanged);
             // 
@@ -203,7 +203,7 @@ namespace Valnotix.NewClient
             this.valnotixLabel4.Name = "valnotixLabel4";
             this.valnotixLabel4.Size = new System.Drawing.Size(92, 17);
             this.valnotixLabel4.TabIndex = 5;
-            this.valnotixLabel4.Text = "";
+            this.valnotixLabel4.Text = "选择测试机型";
             this.valnotixLabel4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // plImages
@@ -261,7 +261,7 @@ namespace Valnotix.NewClient
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(44, 17);
             this.label3.TabIndex = 30030;
-            this.label3.Text = "";
+            this.label3.Text = "最多";
             this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblPicMax
@@ -289,7 +289,7 @@ namespace Valnotix.NewClient
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(44, 17);
             this.label7.TabIndex = 30032;
-            this.label7.Text = "";
+            this.label7.Text = "张";
             this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label8
@@ -302,7 +302,7 @@ namespace Valnotix.NewClient
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(48, 17);
             this.label8.TabIndex = 30026;
-            this.label8.Text = "";
+            this.label8.Text = "已选择";
             this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblSelectImageCount
@@ -330,7 +330,7 @@ namespace Valnotix.NewClient
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(44, 17);
             this.label5.TabIndex = 30028;
-            this.label5.Text = "";
+            this.label5.Text = "张截图";
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // cbRandom
@@ -341,7 +341,7 @@ namespace Valnotix.NewClient
             this.cbRandom.Name = "cbRandom";
             this.cbRandom.Size = new System.Drawing.Size(75, 21);
             this.cbRandom.TabIndex = 30029;
-            this.cbRandom.Text = "";
+            this.cbRandom.Text = "随机选取";
             this.cbRandom.UseVisualStyleBackColor = true;
             this.cbRandom.CheckedChanged += new System.EventHandler(this.cbRandom_CheckedChanged);
             // 
@@ -366,7 +366,7 @@ namespace Valnotix.NewClient
             this.rdbNoFree.Size = new System.Drawing.Size(239, 21);
             this.rdbNoFree.TabIndex = 30018;
             this.rdbNoFree.TabStop = true;
-            this.rdbNoFree.Text = "";
+            this.rdbNoFree.Text = "收费测试（最多20张截图）";
             this.rdbNoFree.UseVisualStyleBackColor = false;
             this.rdbNoFree.CheckedChanged += new System.EventHandler(this.rdbNoFree_CheckedChanged);
             // 
@@ -379,7 +379,7 @@ namespace Valnotix.NewClient
             this.rdbFree.Size = new System.Drawing.Size(232, 21);
             this.rdbFree.TabIndex = 30017;
             this.rdbFree.TabStop = true;
-            this.rdbFree.Text = "";
+            this.rdbFree.Text = "免费测试（最多6张截图）";
             this.rdbFree.UseVisualStyleBackColor = false;
             this.rdbFree.CheckedChanged += new System.EventHandler(this.rdbFree_CheckedChanged);
             // 
@@ -408,7 +408,7 @@ namespace Valnotix.NewClient
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(93, 30);
             this.btnCancel.TabIndex = 30015;
-            this.btnCancel.Text = "";
+            this.btnCancel.Text = "取消";
             this.btnCancel.UseVisualStyleBackColor = false;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -423,7 +423,7 @@ namespace Valnotix.NewClient
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(93, 30);
             this.btnOK.TabIndex = 30014;
-            this.btnOK.Text = "";
+            this.btnOK.Text = "确定";
             this.btnOK.UseVisualStyleBackColor = false;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
@@ -479,7 +479,7 @@ namespace Valnotix.NewClient
             this.valnotixLabel2.Name = "valnotixLabel2";
             this.valnotixLabel2.Size = new System.Drawing.Size(68, 17);
             this.valnotixLabel2.TabIndex = 6;
-            this.valnotixLabel2.Text = "";
+            this.valnotixLabel2.Text = "选择截图";
             this.valnotixLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // frmSelectModels
@@ -496,7 +496,7 @@ namespace Valnotix.NewClient
             this.MaximumSize = new System.Drawing.Size(660, 692);
             this.MinimumSize = new System.Drawing.Size(660, 692);
             this.Name = "frmSelectModels";
-            this.Title = "";
+            this.Title = "遥测 - 创建适配任务";
             this.TitleColor = System.Drawing.Color.Black;
             this.Load += new System.EventHandler(this.frmSelectModels_Load);
             this.Controls.SetChildIndex(this.valnotixPanel1, 0);

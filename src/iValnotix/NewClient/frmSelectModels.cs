@@ -111,6 +111,8 @@ namespace Valnotix.NewClient
                     this.rdbFree.Checked = true;
                 }
             }
+            else
+                this.rdbFree.Checked = true;
             
         }
         #endregion
