@@ -39,6 +39,7 @@ namespace Valnotix.NewClient
 
         private DeviceInfo deviceInfo;
         private Control currentPage;
+        private Control busyPage;
         private bool cloudShown;
 
         public frmMain()
@@ -252,12 +253,12 @@ namespace Valnotix.NewClient
         }
 
         /// <summary>
-        /// 设备连接或断开：一台设备时直接使用，多台时由设备列表选择
+        /// 设备连接或断开：一台设备时直接使用，多台时由设备列表选择；页面忙时等它结束
         /// </summary>
         private void OnDevicesChanged()
         {
             var list = DevicesManager.Instance.GetDevicesList();
-            if (deviceInfo != null && list.Contains(deviceInfo))
+            if (busyPage != null || (deviceInfo != null && list.Contains(deviceInfo)))
                 return;
             if (list.Count == 1)
             {
@@ -342,9 +343,12 @@ namespace Valnotix.NewClient
         private void Page_DeviceStateChange(object sender, DeviceStateChangeEvent e)
         {
             bool free = e.DeviceState == DeviceOccupationState.Free;
+            busyPage = free ? null : (Control)sender;
             btnMenuRecord.Enabled = free || sender == valnotixRecord;
             btnMenuRun.Enabled = free || sender == valnotixRun;
             btnMenuCloud.Enabled = free || sender == valnotixCloud;
+            if (free)
+                BeginInvoke(new MethodInvoker(OnDevicesChanged));
         }
 
         private void lblLogin_Click(object sender, EventArgs e)
