@@ -4,9 +4,11 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Valnotix.Business.Entitys;
 using Valnotix.Business.FileHelper;
 using Valnotix.Business.Global;
 using Valnotix.NewClient;
+using Valnotix.NewClient.Controls;
 using Xunit;
 
 namespace Valnotix.Tests
@@ -130,6 +132,41 @@ namespace Valnotix.Tests
                 var tree = Field<TreeView>(viewer, "tvFiles");
                 Assert.Equal(file, tree.Nodes[0].Name);
             }
+        }
+
+        [Fact]
+        public void MainWindowWaitsForAPhoneAndLetsTheTesterChooseOne()
+        {
+            TestEnv.UseTempDataRoot();
+            var phones = GlobalVars.m_device_list;
+            phones.Clear();
+            using (var main = new frmMain())
+            {
+                GlobalVars.m_main_hwd = main.Handle;
+                var loading = Field<ValnotixLoading>(main, "valnotixLoading");
+                var record = Field<ValnotixRecord>(main, "valnotixRecord");
+                Func<string, DeviceInfo> phone = serial => new DeviceInfo { SummaryDevice = new SummaryDevice { SerialNumber = serial } };
+                DeviceInfo first = phone("A1"), second = phone("B2");
+
+                phones.Add(first);
+                Messages.SendMessage(main.Handle, Const.MSG_DEVICE_CHANGED, new Messages.MessageData { StrParam1 = "A1" }, "");
+                Assert.Same(first, record.DeviceInfo);
+
+                phones.Clear();
+                Messages.SendMessage(main.Handle, Const.MSG_DEVICE_CHANGED, new Messages.MessageData { StrParam1 = "A1" }, "");
+                Assert.Null(record.DeviceInfo);
+                Assert.Contains("连接手机", loading.GetlblDeviceWaitText());
+
+                phones.Add(first);
+                phones.Add(second);
+                Messages.SendMessage(main.Handle, Const.MSG_DEVICE_CHANGED, new Messages.MessageData { StrParam1 = "B2" }, "");
+                Assert.Null(record.DeviceInfo);
+                Assert.Contains("2台设备", loading.GetlblDeviceWaitText());
+                Messages.SendMessage(main.Handle, Const.MSG_DEVICE_SELECTED, new Messages.MessageData { StrParam1 = "B2" }, "");
+                Assert.Same(second, record.DeviceInfo);
+            }
+            phones.Clear();
+            GlobalVars.m_main_hwd = IntPtr.Zero;
         }
 
         [Fact]
