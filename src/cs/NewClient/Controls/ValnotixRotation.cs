@@ -292,11 +292,19 @@ namespace Valnotix.NewClient.Controls
         /// <param name="bCanModifyNote">是否可修改备注</param>
         public void AddImage(int stepid, byte[] imagedata, long timestamp, bool bCanModifyNote = false)
         {
-            ValnotixScreenshot LittleImg = new ValnotixScreenshot(bCanModifyNote);
+            ValnotixScreenshot LittleImg = CreateOnUiThread(() => new ValnotixScreenshot(bCanModifyNote));
             LittleImg.BgImage = Business.Global.Common.BytesToImage(imagedata);
             LittleImg.IsSave = false;
             DelegateAddImage2Control delegateControl = new DelegateAddImage2Control(this.AddImage2Control);
             valnotixFlowLayoutPanel.Invoke(delegateControl, new object[] { LittleImg });
+        }
+
+        /// <summary>
+        /// 在界面线程创建截图控件（后台线程创建的右键菜单在Mono下弹不出来）
+        /// </summary>
+        private ValnotixScreenshot CreateOnUiThread(Func<ValnotixScreenshot> create)
+        {
+            return InvokeRequired ? (ValnotixScreenshot)Invoke(create) : create();
         }
 
         /// <summary>
@@ -325,7 +333,7 @@ namespace Valnotix.NewClient.Controls
                 {
                     count++;
                     SetPanelState(true, (count * 100) / flp.Controls.Count);
-                    img = new ValnotixScreenshot(false);
+                    img = CreateOnUiThread(() => new ValnotixScreenshot(false));
                     img.ImageRotated = timg.ImageRotated;
                     img.BgImage = timg.BgImage;
                     img.IsSave = false;
@@ -369,7 +377,7 @@ namespace Valnotix.NewClient.Controls
                 SetPanelState(true, 0);
             }
 
-            ValnotixScreenshot img = new ValnotixScreenshot(bCanModifyViewNote);
+            ValnotixScreenshot img = CreateOnUiThread(() => new ValnotixScreenshot(bCanModifyViewNote));
             img.BgImage = image;
             img.IsSave = false;
             img.ImageNode = imageNote;
@@ -457,11 +465,11 @@ namespace Valnotix.NewClient.Controls
 
                 if (!di.IsAddImageNote)
                 {
-                    ts = new ValnotixScreenshot(false);
+                    ts = CreateOnUiThread(() => new ValnotixScreenshot(false));
                 }
                 else
                 {
-                    ts = new ValnotixScreenshot(bitmap);
+                    ts = CreateOnUiThread(() => new ValnotixScreenshot(bitmap));
                 }
                 ts.ImageRotated = iRotateFlag;
                 ts.BgImage = bitmap;
@@ -503,7 +511,7 @@ namespace Valnotix.NewClient.Controls
                     return;
                 }
 
-                ValnotixScreenshot ts = new ValnotixScreenshot(false);
+                ValnotixScreenshot ts = CreateOnUiThread(() => new ValnotixScreenshot(false));
 
                 ts.ImageRotated = 0;
                 ts.BgImage = bitmap;
