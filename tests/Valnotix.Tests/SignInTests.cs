@@ -56,8 +56,11 @@ namespace Valnotix.Tests
         [Fact]
         public void SignInOpensTheSession()
         {
-            using (new TestEnv.Cloud())
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
             {
+                // the stand-in's users have no paid permission; this test grants it in its own data
+                System.IO.File.WriteAllText(System.IO.Path.Combine(cloud.DataDir, "users.json"),
+                    "[{\"email\": \"tester@valnotix.example\", \"password\": \"secret123\", \"permission\": true}]");
                 frmLogin form = Fill("tester@valnotix.example", "secret123");
                 Assert.Null(SignIn(form));
                 Assert.Equal(DialogResult.OK, form.DialogResult);
