@@ -42,9 +42,7 @@ namespace Valnotix.NewClient
         {
             if (lvDevices.SelectedItems.Count == 0)
                 return;
-            Messages.MessageData data = new Messages.MessageData();
-            data.StrParam1 = (string)lvDevices.SelectedItems[0].Tag;
-            Messages.SendMessage(GlobalVars.m_main_hwd, Const.MSG_DEVICE_SELECTED, data, "");
+            Messages.SendToMain(Const.MSG_DEVICE_SELECTED, (string)lvDevices.SelectedItems[0].Tag);
             Close();
         }
 

@@ -95,11 +95,7 @@ namespace Valnotix.Business.DeviceController
                 }
             }
             foreach (string serial in changed)
-            {
-                Messages.MessageData data = new Messages.MessageData();
-                data.StrParam1 = serial;
-                Messages.SendMessage(GlobalVars.m_main_hwd, Const.MSG_DEVICE_CHANGED, data, "");
-            }
+                Messages.SendToMain(Const.MSG_DEVICE_CHANGED, serial);
         }
 
         /// <summary>

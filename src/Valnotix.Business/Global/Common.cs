@@ -61,7 +61,6 @@ namespace Valnotix.Business.Global
                                 sb.AppendLine(pid + " " + m_adb_processes[pid]);
                         }
                     }
-                    CreateDir(GetConfigDirPath());
                     File.WriteAllText(Path.Combine(GetConfigDirPath(), "adb.pid"), sb.ToString());
                 }
             }

@@ -72,6 +72,16 @@ namespace Valnotix.Business.Global
         }
 
         /// <summary>
+        /// 后台线程通知主窗口（StrParam1为文本）
+        /// </summary>
+        public static void SendToMain(int msg, string text)
+        {
+            MessageData data = new MessageData();
+            data.StrParam1 = text;
+            SendMessage(GlobalVars.m_main_hwd, msg, data, "");
+        }
+
+        /// <summary>
         /// 发送消息到所有打开的窗体
         /// </summary>
         public static void SendMessageToOpenForms(int msg, MessageData data)

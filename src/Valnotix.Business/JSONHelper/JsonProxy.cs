@@ -296,13 +296,8 @@ namespace Valnotix.Business.JSONHelper
         public static void TaskResult(string taskId, string status, string resultPath)
         {
             byte[] data = resultPath == null ? new byte[0] : File.ReadAllBytes(resultPath);
-            HttpWebRequest request = CreateRequest("POST", string.Format("/api/task/result?taskId={0}&status={1}",
-                Uri.EscapeDataString(taskId), status), REQUEST_TIMEOUT);
-            request.ContentType = "application/octet-stream";
-            request.ContentLength = data.Length;
-            using (Stream stream = request.GetRequestStream())
-                stream.Write(data, 0, data.Length);
-            JObject res = ReadJson(request);
+            JObject res = Post(string.Format("/api/task/result?taskId={0}&status={1}", Uri.EscapeDataString(taskId), status),
+                data, "application/octet-stream");
             if ((int)res["code"] != 0)
                 throw new WebException((string)res["msg"]);
         }
@@ -348,9 +343,13 @@ namespace Valnotix.Business.JSONHelper
 
         private static JObject PostJson(string path, object req)
         {
-            byte[] data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(req));
+            return Post(path, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(req)), "application/json; charset=utf-8");
+        }
+
+        private static JObject Post(string path, byte[] data, string contentType)
+        {
             HttpWebRequest request = CreateRequest("POST", path, REQUEST_TIMEOUT);
-            request.ContentType = "application/json; charset=utf-8";
+            request.ContentType = contentType;
             request.ContentLength = data.Length;
             using (Stream stream = request.GetRequestStream())
                 stream.Write(data, 0, data.Length);

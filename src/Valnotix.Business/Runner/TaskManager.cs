@@ -114,7 +114,7 @@ namespace Valnotix.Business.ScriptHelper.Runner
                     WaitNext();
                 }
             }
-            SendToMain(Const.MSG_CLOUD_END, null);
+            Messages.SendToMain(Const.MSG_CLOUD_END, null);
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace Valnotix.Business.ScriptHelper.Runner
                     ok = false;
                 }
                 if (ok)
-                    SendToMain(Const.MSG_CLOUD_TASK_OK, null);
+                    Messages.SendToMain(Const.MSG_CLOUD_TASK_OK, null);
                 SendInfo("任务" + taskId + (ok ? "执行完成" : "执行失败"));
             }
             finally
@@ -226,14 +226,7 @@ namespace Valnotix.Business.ScriptHelper.Runner
 
         private static void SendInfo(string text)
         {
-            SendToMain(Const.MSG_CLOUD_INFO, text);
-        }
-
-        private static void SendToMain(int msg, string text)
-        {
-            Messages.MessageData data = new Messages.MessageData();
-            data.StrParam1 = text;
-            Messages.SendMessage(GlobalVars.m_main_hwd, msg, data, "");
+            Messages.SendToMain(Const.MSG_CLOUD_INFO, text);
         }
     }
 }

@@ -94,19 +94,18 @@ namespace Valnotix.Business.ScriptHelper
                     AddLog("设备连接已断开，录制中止", 2);
                     SendMessage(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_DEVICE, null);
                 }
-                while (!IsStopRecord)
-                    Thread.Sleep(100);
             }
             catch (Exception ex)
             {
                 Log4.LogError(this, ex);
                 AddLog("录制出错：" + ex.Message, 2);
                 SendMessage(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_DEVICE, null);
-                while (!IsStopRecord)
-                    Thread.Sleep(100);
             }
             finally
             {
+                // 出错后等到页面结束录制（Stop）
+                while (!IsStopRecord)
+                    Thread.Sleep(100);
                 if (timer != null)
                     timer.Dispose();
                 Stop();

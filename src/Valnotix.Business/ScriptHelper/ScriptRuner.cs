@@ -71,9 +71,9 @@ namespace Valnotix.Business.ScriptHelper
                     {
                         if (IsStopRun)
                             break;
-                        SendToMain(Const.MSG_RUN_SCRIPT_NAME, Path.GetFileNameWithoutExtension(file));
-                        SendToMain(Const.MSG_RUN_TIMES, string.Format("{0}/{1}", i, loopCount));
-                        SendToMain(Const.MSG_RUN_CLEAR_IMAGES, null);
+                        Messages.SendToMain(Const.MSG_RUN_SCRIPT_NAME, Path.GetFileNameWithoutExtension(file));
+                        Messages.SendToMain(Const.MSG_RUN_TIMES, string.Format("{0}/{1}", i, loopCount));
+                        Messages.SendToMain(Const.MSG_RUN_CLEAR_IMAGES, null);
                         if (RunScript(file) == null)
                         {
                             IsStopRun = true;
@@ -87,7 +87,7 @@ namespace Valnotix.Business.ScriptHelper
                 Log4.LogError(this, ex);
                 WriteLog("FATAL", "RunScripts", ex.Message);
             }
-            SendToMain(Const.MSG_RUN_END, null);
+            Messages.SendToMain(Const.MSG_RUN_END, null);
         }
 
         /// <summary>
@@ -125,13 +125,13 @@ namespace Valnotix.Business.ScriptHelper
             catch (Exception ex)
             {
                 WriteLog("ERROR", "RunScript", "脚本文件已损坏，无法执行：" + ex.Message);
-                SendToMain(Const.MSG_RUN_MYLOG, "脚本文件已损坏，无法执行：" + scriptName);
+                Messages.SendToMain(Const.MSG_RUN_MYLOG, "脚本文件已损坏，无法执行：" + scriptName);
                 return null;
             }
 
             if (!StartApplication(summary) || !PlaySteps(steps))
             {
-                SendToMain(Const.MSG_RUN_MYLOG, "设备操作失败，脚本执行中止：" + scriptName);
+                Messages.SendToMain(Const.MSG_RUN_MYLOG, "设备操作失败，脚本执行中止：" + scriptName);
                 return null;
             }
 
@@ -146,7 +146,7 @@ namespace Valnotix.Business.ScriptHelper
                 startTime = startTime.AddSeconds(1);
             WriteLog("INFO", "RunScript", "执行结果：" + path);
             SaveResult(path, summary);
-            SendToMain(Const.MSG_RUN_MYLOG, string.Format("脚本{0}执行{1}，共截图{2}张", scriptName, IsStopRun ? "已停止" : "完成", runImages.Count));
+            Messages.SendToMain(Const.MSG_RUN_MYLOG, string.Format("脚本{0}执行{1}，共截图{2}张", scriptName, IsStopRun ? "已停止" : "完成", runImages.Count));
             return path;
         }
 
@@ -337,7 +337,7 @@ namespace Valnotix.Business.ScriptHelper
             if (seconds == shownSeconds)
                 return;
             shownSeconds = seconds;
-            SendToMain(Const.MSG_RUN_TIMEOUT, TimeSpan.FromSeconds(seconds).ToString(@"hh\:mm\:ss"));
+            Messages.SendToMain(Const.MSG_RUN_TIMEOUT, TimeSpan.FromSeconds(seconds).ToString(@"hh\:mm\:ss"));
         }
 
         /// <summary>
@@ -349,20 +349,13 @@ namespace Valnotix.Business.ScriptHelper
             string line = string.Format("{0} {1}  {2} {3}::{4}  -  .{5}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), levelNo, level, GetType().Name, method, text);
             if (runLogs != null)
                 runLogs.AppendLine(line);
-            SendToMain(Const.MSG_RUN_LOG, line);
+            Messages.SendToMain(Const.MSG_RUN_LOG, line);
         }
 
         protected void OnRunShotImage(EventArgs e)
         {
             if (RunShotImage != null)
                 RunShotImage(this, e);
-        }
-
-        private static void SendToMain(int msg, string text)
-        {
-            Messages.MessageData data = new Messages.MessageData();
-            data.StrParam1 = text;
-            Messages.SendMessage(GlobalVars.m_main_hwd, msg, data, "");
         }
     }
 
