@@ -8,8 +8,8 @@
 # DIR defaults to the folder "cloud" beside this script. Port 0 picks a free port.
 # Prints "cloud stand-in listening on http://127.0.0.1:PORT smtp PORT" when ready.
 # Data: users.json, models.json (read from DIR, else from the shipped stubs/cloud/),
-# update/ (files offered by /update/list.xml; "<file>.ver" holds a file's version,
-# update/notes.txt the notes), and what it writes: uploads/, results/, mail/, tasks.json.
+# update/ (files offered by /update/list.xml; "<file>.ver" holds a file's version),
+# and what it writes: uploads/, results/, mail/, tasks.json.
 import argparse
 import hashlib
 import json
@@ -194,7 +194,7 @@ def update_list():
         for name in sorted(files):
             full = os.path.join(d, name)
             rel = os.path.relpath(full, root).replace(os.sep, "/")
-            if name.endswith(".ver") or rel == "notes.txt":
+            if name.endswith(".ver"):
                 continue
             ver = "1.0.0.0"
             if os.path.isfile(full + ".ver"):
@@ -255,10 +255,6 @@ class Http(BaseHTTPRequestHandler):
             self.file(path("uploads"), p[len("/files/"):])
         elif p == "/update/list.xml":
             self.send(200, update_list().encode("utf-8"), "text/xml; charset=utf-8")
-        elif p == "/update/notes":
-            notes = path("update", "notes.txt")
-            text = open(notes, "rb").read() if os.path.isfile(notes) else b""
-            self.send(200, text, "text/plain; charset=utf-8")
         elif p.startswith("/update/files/"):
             self.file(path("update"), p[len("/update/files/"):])
         else:

@@ -163,7 +163,12 @@ namespace Valnotix.NewClient
             try
             {
                 if (new AutoUpdater().Update())
-                    BeginInvoke(new MethodInvoker(delegate { new frmUpdateConfirm().ShowDialog(this); }));
+                    BeginInvoke(new MethodInvoker(delegate
+                    {
+                        using (frmUpdateConfirm frm = new frmUpdateConfirm())
+                            if (frm.ShowDialog(this) == DialogResult.OK)
+                                Application.Exit();
+                    }));
             }
             catch (Exception ex)
             {

@@ -56,7 +56,6 @@ namespace Valnotix.Tests
                 File.WriteAllText(file, f[2]);
                 File.WriteAllText(file + ".ver", f[1]);
             }
-            File.WriteAllText(Path.Combine(cloud.DataDir, "update", "notes.txt"), "修复录制时手机断开的问题\n");
             return cloud;
         }
 
@@ -72,22 +71,25 @@ namespace Valnotix.Tests
         }
 
         [Fact]
-        public void NewerClientIsOfferedWithVersionAndNotes()
+        public void NewerClientIsOfferedWithItsVersionAndUpdateStartsTheUpdater()
         {
             using (new AppDirScope())
-            using (var cloud = CloudOffering("1.2.0.0", "0.0.0.4"))
+            using (var cloud = CloudOffering("1.2.0.0", "3.0.0.0"))
             {
                 new AutoUpdater();
                 File.WriteAllText(Autoup, File.ReadAllText(Autoup).Replace(Valnotix.Core.Constants.SERVERCONFIG_URL, cloud.Url + "/update/list.xml"));
 
                 Assert.True(new AutoUpdater().Update());
 
-                Assert.Equal("updater 0.0.0.4", File.ReadAllText(Updater));
-                Assert.Equal("0.0.0.4", LocalVer("Data/Update/Updater.exe"));
+                Assert.Equal("updater 3.0.0.0", File.ReadAllText(Updater));
+                Assert.Equal("3.0.0.0", LocalVer("Data/Update/Updater.exe"));
+                File.WriteAllText(Updater, "echo started > \"$(dirname \"$0\")/updater.log\"\n");
                 using (var frm = new frmUpdateConfirm())
                 {
-                    Assert.Contains("1.2.0.0", Field<Control>(frm, "lblVersion").Text);
-                    Assert.Contains("修复录制时手机断开的问题", Field<Control>(frm, "tbNotes").Text);
+                    Assert.Equal("最新版本：1.2.0.0", Field<Control>(frm, "lblVersion").Text);
+                    frm.GetType().GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    Assert.True(TestEnv.WaitFor(() => File.Exists(Path.Combine(Path.GetDirectoryName(Updater), "updater.log"))));
                 }
             }
         }

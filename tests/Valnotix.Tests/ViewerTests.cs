@@ -93,13 +93,23 @@ namespace Valnotix.Tests
             return lines;
         }
 
+        /// <summary>Clicks a node through the tree's own mouse handler and waits for its screenshots and log button.</summary>
+        static void Click(Form frm, TreeNode node, string strip, int shots, string logButton)
+        {
+            var tree = (TreeView)Get(frm, "tvFiles");
+            Call(frm, "tvFiles_MouseDown", tree, new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2, 0));
+            var panel = ((ValnotixRotation)Get(frm, strip)).GetFlowLayoutPanel().Controls;
+            Assert.True(TestEnv.WaitFor(() => panel.Count == shots && ((Control)Get(frm, logButton)).Enabled && frm.Cursor == Cursors.Default), node.Text);
+        }
+
         [Fact]
-        public void SavedScriptAndItsResultShowInTheViewer()
+        public void SavedScriptsAndTheirResultsShowInTheViewer()
         {
             TestEnv.UseTempDataRoot();
-            string script = Path.Combine(Common.GetLocalScriptsDirPath(), "demo.tri");
-            WriteFile(script, new[] { "登录页", "", "结果页" }, "step 1 tap\nstep 2 swipe\n");
+            WriteFile(Path.Combine(Common.GetLocalScriptsDirPath(), "demo.tri"), new[] { "登录页", "", "结果页" }, "step 1 tap\nstep 2 swipe\n");
+            WriteFile(Path.Combine(Common.GetLocalScriptsDirPath(), "more.tri"), new[] { "a", "b" }, "step 1 tap\n");
             WriteFile(Path.Combine(Common.GetRunResultDirPath(), "demo", "demo_20240101120000.trr"), new[] { "" }, "run ok\n");
+            WriteFile(Path.Combine(Common.GetRunResultDirPath(), "more", "more_20240101120000.trr"), new[] { "", "" }, "run ok\n");
 
             var frm = new frmBinaryFileView(Common.GetLocalScriptsDirPath());
             frm.Show();
@@ -109,9 +119,8 @@ namespace Valnotix.Tests
                 Assert.Equal("demo", tree.Nodes[0].Text);
                 Assert.Equal("demo_20240101120000", tree.Nodes[0].Nodes[0].Text);
 
-                Call(frm, "ShowTestFileInfo", tree.Nodes[0]);
+                Click(frm, tree.Nodes[0], "irRecord", 3, "btnRecordLogsView");
                 var shots = ((ValnotixRotation)Get(frm, "irRecord")).GetFlowLayoutPanel().Controls;
-                Assert.True(TestEnv.WaitFor(() => shots.Count == 3 && ((Control)Get(frm, "btnRecordLogsView")).Enabled));
                 Assert.Equal(new[] { "登录页", "", "结果页" }, shots.Cast<ValnotixScreenshot>().Select(s => s.ImageNode));
                 Assert.Equal("Vendor Phone X", Text(frm, "lblBrandName1"));
                 Assert.Equal("1080 x 1920", Text(frm, "lblScreenDpi1"));
@@ -123,8 +132,12 @@ namespace Valnotix.Tests
                 Assert.Contains("分辨率 1080 x 1920", ModalLines<frmDetailDevice>(() => Call(frm, "btnDetailDevice1_Click", null, EventArgs.Empty)));
                 Assert.Contains("com.example.demo", ModalLines<frmDetailApp>(() => Call(frm, "lblDetailApp_Click", null, EventArgs.Empty)));
 
-                Call(frm, "ShowTestFileInfo", tree.Nodes[0].Nodes[0]);
-                Assert.True(TestEnv.WaitFor(() => ((ValnotixRotation)Get(frm, "irRun")).GetFlowLayoutPanel().Controls.Count == 1 && Text(frm, "lblBrandName2") == "Vendor Phone X"));
+                Click(frm, tree.Nodes[0].Nodes[0], "irRun", 1, "btnRunLogsView");
+                Assert.Equal("Vendor Phone X", Text(frm, "lblBrandName2"));
+                Click(frm, tree.Nodes[1], "irRecord", 2, "btnRecordLogsView");
+                Click(frm, tree.Nodes[1].Nodes[0], "irRun", 2, "btnRunLogsView");
+                Click(frm, tree.Nodes[0], "irRecord", 3, "btnRecordLogsView");
+                Click(frm, tree.Nodes[0].Nodes[0], "irRun", 1, "btnRunLogsView");
             }
             finally { CloseWhenIdle(frm); }
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Valnotix.Business;
@@ -13,7 +11,7 @@ using Valnotix.NewClient.Util;
 namespace Valnotix.Client.CheckUpdate
 {
     /// <summary>
-    /// 发现新版本：显示服务器的版本和更新说明，确定则启动更新程序并退出客户端
+    /// 发现新版本：显示服务器上客户端的版本，确定则启动更新程序并答复OK（由主窗口退出客户端）
     /// </summary>
     public class frmUpdateConfirm : BaseForm
     {
@@ -26,43 +24,20 @@ namespace Valnotix.Client.CheckUpdate
         {
             InitializeComponent();
             lblVersion.Text = "最新版本：" + GetServerVersion();
-            tbNotes.Text = GetNotes();
         }
 
         /// <summary>
-        /// 服务器列表中最高的文件版本
+        /// 服务器列表中客户端（APP/Valnotix.exe）的版本
         /// </summary>
         private static string GetServerVersion()
         {
-            Version version = new Version(0, 0, 0, 0);
             foreach (XmlNode node in ServerConfig.DocumentElement.ChildNodes[1].ChildNodes)
             {
-                Version ver = new Version(new RemoteFile(node).LastVer);
-                if (ver > version)
-                    version = ver;
+                RemoteFile file = new RemoteFile(node);
+                if (file.Path == "APP/Valnotix.exe")
+                    return file.LastVer;
             }
-            return version.ToString();
-        }
-
-        /// <summary>
-        /// 更新说明：与更新列表同一目录下的 notes
-        /// </summary>
-        private static string GetNotes()
-        {
-            try
-            {
-                Uri uri = new Uri(new Uri(ServerConfig.DocumentElement["ServerUrl"].InnerText), "notes");
-                using (WebClient client = new WebClient())
-                {
-                    client.Encoding = Encoding.UTF8;
-                    return client.DownloadString(uri).Replace("\r\n", "\n").Replace("\n", "\r\n");
-                }
-            }
-            catch (Exception ex)
-            {
-                Log4.LogError(typeof(frmUpdateConfirm), ex);
-                return string.Empty;
-            }
+            return string.Empty;
         }
 
         private void btnOk_Click(object sender, EventArgs e)
@@ -77,7 +52,7 @@ namespace Valnotix.Client.CheckUpdate
                     if (Environment.OSVersion.Platform == PlatformID.Unix && fs.ReadByte() != 'M')
                         info = new ProcessStartInfo("/bin/sh", "\"" + updater + "\"") { UseShellExecute = false };
                 Process.Start(info);
-                Application.Exit();
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
@@ -95,7 +70,6 @@ namespace Valnotix.Client.CheckUpdate
         private void InitializeComponent()
         {
             this.lblVersion = new Valnotix.NewClient.Controls.ValnotixLabel();
-            this.tbNotes = new System.Windows.Forms.TextBox();
             this.btnOk = new Valnotix.NewClient.Controls.ValnotixButtonDefault();
             this.btnCancel = new Valnotix.NewClient.Controls.ValnotixButtonDefault();
             this.SuspendLayout();
@@ -111,24 +85,12 @@ namespace Valnotix.Client.CheckUpdate
             this.lblVersion.TabIndex = 0;
             this.lblVersion.Text = "最新版本：";
             // 
-            // tbNotes
-            // 
-            this.tbNotes.BackColor = System.Drawing.Color.White;
-            this.tbNotes.Location = new System.Drawing.Point(26, 76);
-            this.tbNotes.Multiline = true;
-            this.tbNotes.Name = "tbNotes";
-            this.tbNotes.ReadOnly = true;
-            this.tbNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.tbNotes.Size = new System.Drawing.Size(380, 130);
-            this.tbNotes.TabIndex = 1;
-            this.tbNotes.TabStop = false;
-            // 
             // btnOk
             // 
             this.btnOk.BackColor = System.Drawing.Color.Transparent;
             this.btnOk.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnOk.Font = new System.Drawing.Font(this.Font.FontFamily, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnOk.Location = new System.Drawing.Point(216, 220);
+            this.btnOk.Location = new System.Drawing.Point(216, 86);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(93, 30);
             this.btnOk.TabIndex = 2;
@@ -141,7 +103,7 @@ namespace Valnotix.Client.CheckUpdate
             this.btnCancel.BackColor = System.Drawing.Color.Transparent;
             this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnCancel.Font = new System.Drawing.Font(this.Font.FontFamily, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnCancel.Location = new System.Drawing.Point(313, 220);
+            this.btnCancel.Location = new System.Drawing.Point(313, 86);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(93, 30);
             this.btnCancel.TabIndex = 3;
@@ -153,19 +115,17 @@ namespace Valnotix.Client.CheckUpdate
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(432, 268);
+            this.ClientSize = new System.Drawing.Size(432, 134);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.tbNotes);
             this.Controls.Add(this.lblVersion);
-            this.MaximumSize = new System.Drawing.Size(432, 268);
-            this.MinimumSize = new System.Drawing.Size(432, 268);
+            this.MaximumSize = new System.Drawing.Size(432, 134);
+            this.MinimumSize = new System.Drawing.Size(432, 134);
             this.Name = "frmUpdateConfirm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Title = "发现新版本";
             this.TitleColor = System.Drawing.Color.DimGray;
             this.Controls.SetChildIndex(this.lblVersion, 0);
-            this.Controls.SetChildIndex(this.tbNotes, 0);
             this.Controls.SetChildIndex(this.btnOk, 0);
             this.Controls.SetChildIndex(this.btnCancel, 0);
             this.ResumeLayout(false);
@@ -173,7 +133,6 @@ namespace Valnotix.Client.CheckUpdate
         }
 
         private Valnotix.NewClient.Controls.ValnotixLabel lblVersion;
-        private System.Windows.Forms.TextBox tbNotes;
         private Valnotix.NewClient.Controls.ValnotixButtonDefault btnOk;
         private Valnotix.NewClient.Controls.ValnotixButtonDefault btnCancel;
     }

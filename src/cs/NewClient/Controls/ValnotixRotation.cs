@@ -186,7 +186,7 @@ namespace Valnotix.NewClient.Controls
         /// <param name="process"></param>
         private void SetPanelState(bool visible, int process)
         {
-            if (!pnlLoad.InvokeRequired)
+            if (!InvokeRequired)
             {
                 pnlLoad.Visible = visible;
                 pnlLoad.Left = (Width - pnlLoad.Width) / 2;
@@ -196,7 +196,7 @@ namespace Valnotix.NewClient.Controls
             else
             {
                 DelegateSetPanelState setpanel = new DelegateSetPanelState(this.SetPanelState);
-                pnlLoad.Invoke(setpanel, new object[] { visible, process });
+                Invoke(setpanel, new object[] { visible, process });
             }
         }
 
