@@ -159,15 +159,15 @@ namespace Valnotix.NewClient
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(this.filePath);
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "codes");
+                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
                     bool flag = false;
                     foreach (XmlNode node2 in nodeByName.ChildNodes)
                     {
-                        if (node2.Name == "code")
+                        if (node2.Name == "users")
                         {
                             foreach (XmlNode node3 in node2.ChildNodes)
                             {
-                                if ((node3.Name == "code") && (node3.InnerText == code))
+                                if ((node3.Name == "email") && (node3.InnerText == code))
                                 {
                                     flag = true;
                                 }

@@ -88,7 +88,7 @@ namespace aQSS7fFi4R2sm6MPls
                 case 44722: return "15";
                 case 44730: return "Android 4.0.3";
                 case 44760: return "最低支持的系统版本：{0}";
-                case 44790: return "Android";
+                case 44790: return "android";
                 case 44808: return "微软雅黑";
                 case 44820: return "Path";
                 case 44832: return "Url";

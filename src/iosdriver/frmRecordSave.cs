@@ -83,7 +83,7 @@ namespace Valnotix.NewClient
         {
             try
             {
-                frmSelectModels dlg = new frmSelectModels(tbLocalPath.Text.Trim(), imageRT, deviceInfo);
+                using (frmSelectModels dlg = new frmSelectModels(tbLocalPath.Text.Trim(), imageRT, deviceInfo))
                 if (dlg.ShowDialog() != DialogResult.OK)
                     return;
             }

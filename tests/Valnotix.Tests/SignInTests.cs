@@ -170,6 +170,10 @@ namespace Valnotix.Tests
                 Assert.Equal("secret123", Get<TextBox>(form, "tb0813").Text);
                 Assert.True(Get<CheckBox>(form, "cbRememberPwd").Checked);
                 Assert.True(Get<CheckBox>(form, "cbAutoLogin").Checked);
+                // typing the other remembered email and leaving the box fills its password
+                Get<TextBox>(form, "tb1979").Text = "free@valnotix.example";
+                Call(form, "tb1979_Leave");
+                Assert.Equal("free123", Get<TextBox>(form, "tb0813").Text);
             }
             using (new TestEnv.Cloud())
             {

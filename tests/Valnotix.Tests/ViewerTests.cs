@@ -72,7 +72,7 @@ namespace Valnotix.Tests
             {
                 if (c is ListBox) lines.AddRange(((ListBox)c).Items.Cast<object>().Select(i => i.ToString()));
                 else if (c is ListView) lines.AddRange(((ListView)c).Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
-                else if (c is Label) lines.Add(c.Text);
+                else if (c is Label && c.Visible) lines.Add(c.Text);
                 foreach (Control child in c.Controls) read(child);
             };
             using (var timer = new Timer { Interval = 100 })
@@ -130,7 +130,9 @@ namespace Valnotix.Tests
                 Assert.Equal("V Android 4.4 以上", Text(frm, "lblMinVer"));
                 Assert.Contains("step 2 swipe", ModalLines<frmShowLogs>(() => Call(frm, "btnRecordLogsView_Click", null, EventArgs.Empty)));
                 Assert.Contains("分辨率 1080 x 1920", ModalLines<frmDetailDevice>(() => Call(frm, "btnDetailDevice1_Click", null, EventArgs.Empty)));
-                Assert.Contains("com.example.demo", ModalLines<frmDetailApp>(() => Call(frm, "lblDetailApp_Click", null, EventArgs.Empty)));
+                var app = ModalLines<frmDetailApp>(() => Call(frm, "lblDetailApp_Click", null, EventArgs.Empty));
+                Assert.Contains("com.example.demo", app);
+                Assert.Contains("最低支持的系统版本：19", app);
 
                 Click(frm, tree.Nodes[0].Nodes[0], "irRun", 1, "btnRunLogsView");
                 Assert.Equal("Vendor Phone X", Text(frm, "lblBrandName2"));

@@ -205,7 +205,7 @@ namespace Valnotix.NewClient.Controls {
         }
         public ValnotixScreenshot(Image bgImage) {
             InitializeComponent();
-            Valnotix.NewClient.Controls.frmImageNote f = new frmImageNote(bgImage, ImageNode, true);
+            using (Valnotix.NewClient.Controls.frmImageNote f = new frmImageNote(bgImage, ImageNode, true))
             if (f.ShowDialog() == DialogResult.OK) {
                 ImageNode = f.Discription;
             }
@@ -284,7 +284,7 @@ namespace Valnotix.NewClient.Controls {
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e) {
             try {
-                SaveFileDialog saveFile = new SaveFileDialog();
+                using (SaveFileDialog saveFile = new SaveFileDialog()) {
                 saveFile.FileName = ImageNameTime;
                 saveFile.DefaultExt = ".jpg";
                 saveFile.Filter = "JPEG|*.jpg|PNG|*.png|BMP|*.bmp";
@@ -311,6 +311,7 @@ namespace Valnotix.NewClient.Controls {
                             break;
                     }
                 }
+                }
             }
             catch (Exception ex) {
                 Logger.LogError(typeof(ValnotixScreenshot), ex.Message, ex);
@@ -319,14 +320,15 @@ namespace Valnotix.NewClient.Controls {
         }
         //放大显示截图
         private void showToolStripMenuItem_Click(object sender, EventArgs e) {
-            frmShowImage f = new frmShowImage(this.Parent, this.StepId);
+            using (frmShowImage f = new frmShowImage(this.Parent, this.StepId)) {
             f.ShowDialog();
             f.Close();
+            }
         }
 
         private void ModifyNoteToolStripMenuItem_Click(object sender, EventArgs e) {
             bool isModify = ModifyNoteToolStripMenuItem.Text.Equals("修改备注") ? true : false;
-            Valnotix.NewClient.Controls.frmImageNote f = new frmImageNote(this.BgImage, this.ImageNode, isModify);
+            using (Valnotix.NewClient.Controls.frmImageNote f = new frmImageNote(this.BgImage, this.ImageNode, isModify))
             if (f.ShowDialog() == DialogResult.OK) {
                 ImageNode = f.Discription;
             }

@@ -103,13 +103,18 @@ namespace Valnotix.Business.ScriptHelper
             }
             finally
             {
-                // 出错后等到页面结束录制（Stop）
-                while (!IsStopRecord)
+                // 出错后等到页面结束录制（Stop）；设备已拔出则自行结束，由页面的提示框恢复界面
+                while (!IsStopRecord && DeviceController.DevicesManager.Instance.GetDevicesList().Contains(deviceInfo))
                     Thread.Sleep(100);
                 if (timer != null)
                     timer.Dispose();
-                Stop();
             }
+            if (!IsStopRecord)
+            {
+                Stop();
+                return;
+            }
+            Stop();
             deviceInfo.SummaryRequire.RecordTimeLen = (int)watch.ElapsedMilliseconds;
             AddLog("录制结束", 0);
             SendMessage(Const.MSG_RECORD_SHOT_ENABLE, 1, null);

@@ -433,7 +433,7 @@ namespace Valnotix.NewClient.Controls
                     valnotixRotation.Clear();
                     lbLogcat.Items.Clear();
 
-                    frmRecordSet fset = new frmRecordSet(deviceInfo);
+                    using (frmRecordSet fset = new frmRecordSet(deviceInfo))
                     //脚本录制设置窗口
                     if (fset.ShowDialog() == DialogResult.OK)
                     {
@@ -483,8 +483,9 @@ namespace Valnotix.NewClient.Controls
                     if (deviceInfo != null)
                         deviceInfo.IsPause = true;
 
-                    frmRecordSave fsave = new frmRecordSave(deviceInfo, valnotixRotation);
-                    DialogResult result = fsave.ShowDialog();
+                    DialogResult result;
+                    using (frmRecordSave fsave = new frmRecordSave(deviceInfo, valnotixRotation))
+                        result = fsave.ShowDialog();
 
                     if (result != DialogResult.Ignore)
                     {
@@ -708,8 +709,8 @@ namespace Valnotix.NewClient.Controls
         {
             string scriptsDirPath = Common.GetLocalScriptsDirPath();
             Common.CreateDir(scriptsDirPath);
-            frmBinaryFileView fbfv = new frmBinaryFileView(scriptsDirPath, "", false);
-            fbfv.ShowDialog();
+            using (frmBinaryFileView fbfv = new frmBinaryFileView(scriptsDirPath, "", false))
+                fbfv.ShowDialog();
         }
 
         public void SetShotImageButtonEnable(bool enable)
