@@ -7,7 +7,8 @@
 # Run:  python3 stubs/cloud.py [--port 8088] [--smtp-port 8025] [--data DIR]
 # DIR defaults to the folder "cloud" beside this script. Port 0 picks a free port.
 # Prints "cloud stand-in listening on http://127.0.0.1:PORT smtp PORT" when ready.
-# Data: users.json, models.json (read from DIR, else from the shipped stubs/cloud/),
+# Data: users.json, models.json, locations.json (client address, or a prefix ending in ".", to its
+# position; read from DIR, else from the shipped stubs/cloud/),
 # update/ (files offered by /update/list.xml; "<file>.ver" holds a file's version),
 # and what it writes: uploads/, results/, mail/, tasks.json.
 import argparse
@@ -30,8 +31,6 @@ LOCK = threading.Lock()
 TASKS = []
 FAILS = {}  # email -> [wrong tries in a row, locked until]
 MAX_TRIES, LOCK_SECONDS = 5, 60
-LOCATION = {"countryCode": "CN", "countryName": "China", "region": "11", "regionName": "Beijing",
-            "city": "Beijing", "longitude": "116.39", "latitude": "39.91"}
 
 
 def path(*parts):
@@ -82,6 +81,11 @@ def login(req):
         return {"code": 2, "msg": "wrong password"}
 
 
+def location(ip):
+    return next((v for k, v in load_json("locations.json").items()
+                 if ip == k or (k.endswith(".") and ip.startswith(k))), None)
+
+
 def app_model_num(req):
     md5 = str(req.get("md5", "")).lower()
     with LOCK:
@@ -122,7 +126,10 @@ def adapt(req):
     adapts = req.get("adapts") or []
     if not adapts:
         return {"code": 1, "msg": "no adapts"}
+    paid = {u["email"].lower() for u in load_json("users.json") if u.get("permission")}
     for a in adapts:
+        if a.get("charge") == 1 and str(a.get("userEmail") or "").lower() not in paid:
+            return {"code": 2, "msg": "no paid permission"}
         scripts = a.get("dpiScript") or [{}]
         if not a.get("packageUrl") or not scripts[0].get("scriptUrl") or not a.get("modelIds"):
             return {"code": 1, "msg": "packageUrl, scriptUrl and modelIds are required"}
@@ -247,7 +254,8 @@ class Http(BaseHTTPRequestHandler):
     def do_GET(self):
         p = urlsplit(self.path).path
         if p == "/api/location":
-            self.json(dict(code=0, **LOCATION))
+            place = location(self.client_address[0])
+            self.json(dict(code=0, **place) if place else {"code": 1, "msg": "not found"}, 200 if place else 404)
         elif p == "/api/tasks":
             with LOCK:
                 self.json({"code": 0, "tasks": TASKS})

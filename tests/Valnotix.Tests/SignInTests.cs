@@ -127,8 +127,12 @@ namespace Valnotix.Tests
             silent.Stop();
             Assert.True(sw.ElapsedMilliseconds < 5000);
             Assert.Empty(GlobalVars.m_Position.City);
-            using (new TestEnv.Cloud())
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
             {
+                Common.GetLocation();
+                Assert.Empty(GlobalVars.m_Position.City);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(cloud.DataDir, "locations.json"),
+                    "{\"127.0.0.1\": {\"city\": \"Beijing\", \"latitude\": \"39.91\"}}");
                 Common.GetLocation();
                 Assert.Equal("Beijing", GlobalVars.m_Position.City);
                 Assert.Equal("39.91", GlobalVars.m_Position.Latitude);

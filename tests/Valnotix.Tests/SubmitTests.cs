@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -124,8 +123,8 @@ namespace Valnotix.Tests
 
         private static JArray Tasks(TestEnv.Cloud cloud)
         {
-            using (WebClient wc = new WebClient())
-                return (JArray)JObject.Parse(wc.DownloadString(cloud.Url + "/api/tasks"))["tasks"];
+            string file = Path.Combine(cloud.DataDir, "tasks.json");
+            return File.Exists(file) ? JArray.Parse(File.ReadAllText(file)) : new JArray();
         }
 
         [Fact]
@@ -164,6 +163,26 @@ namespace Valnotix.Tests
                 Assert.Equal(appUrl, XmlHelper.GetNodeValue(summary, "appRemoteUrl"));
                 Assert.Equal("1080", XmlHelper.GetNodeValue(summary, "dpiWidth"));
                 Assert.Single(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void PaidTestIsRefusedForAUserWithoutPaidPermission()
+        {
+            GlobalVars.m_has_permission = false;
+            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
+            using (TestEnv.AnswerMessageBoxes())
+            {
+                string apk = BuildApk(), tri = Path.Combine(dir, "demo.tri");
+                using (frmSelectModels frm = Open(tri, Record(tri, apk)))
+                {
+                    ((RadioButton)Field(frm, "rdbNoFree")).Checked = true;
+                    ((Control)Field(frm, "flpModelsNoFree")).Controls.Cast<DeviceCheck>().First().IsSelected = true;
+                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                    Assert.True(TestEnv.WaitFor(() => Info(frm) == "请添加秒数适配任务过程中发生未知错误。", 30000), Info(frm));
+                    Assert.True(((Button)Field(frm, "btnOK")).Enabled);
+                    Assert.Empty(Tasks(cloud));
+                }
             }
         }
 
