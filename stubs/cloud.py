@@ -222,16 +222,6 @@ class Http(BaseHTTPRequestHandler):
         sys.stderr.write("cloud: " + (fmt % args) + "\n")
 
     def body(self):
-        if "chunked" in self.headers.get("Transfer-Encoding", "").lower():
-            out = b""
-            while True:
-                size = int(self.rfile.readline().split(b";")[0].strip() or b"0", 16)
-                if size == 0:
-                    while self.rfile.readline() not in (b"\r\n", b"\n", b""):
-                        pass
-                    return out
-                out += self.rfile.read(size)
-                self.rfile.readline()
         return self.rfile.read(int(self.headers.get("Content-Length") or 0))
 
     def send(self, code, data, ctype):
@@ -256,9 +246,6 @@ class Http(BaseHTTPRequestHandler):
         if p == "/api/location":
             place = location(self.client_address[0])
             self.json(dict(code=0, **place) if place else {"code": 1, "msg": "not found"}, 200 if place else 404)
-        elif p == "/api/tasks":
-            with LOCK:
-                self.json({"code": 0, "tasks": TASKS})
         elif p.startswith("/files/"):
             self.file(path("uploads"), p[len("/files/"):])
         elif p == "/update/list.xml":
@@ -324,11 +311,6 @@ class Smtp(socketserver.StreamRequestHandler):
                 store_mail(b"".join(lines))
                 sender, rcpts = None, []
                 self.reply("250 OK stored")
-            elif verb == "RSET":
-                sender, rcpts = None, []
-                self.reply("250 OK")
-            elif verb == "NOOP":
-                self.reply("250 OK")
             elif verb == "QUIT":
                 self.reply("221 bye")
                 return

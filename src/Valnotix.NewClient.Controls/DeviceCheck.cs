@@ -81,11 +81,7 @@ namespace Valnotix.NewClient.Controls
             if (!_isSelected)
                 return;
             Bitmap check = Resources.Checkbox;
-            if (check != null)
-                g.DrawImage(check, this.Width - check.Width - 4, 4, check.Width, check.Height);
-            else
-                using (Pen p = new Pen(line, 2))
-                    g.DrawLines(p, new Point[] { new Point(this.Width - 20, 12), new Point(this.Width - 15, 17), new Point(this.Width - 7, 7) });
+            g.DrawImage(check, this.Width - check.Width - 4, 4, check.Width, check.Height);
         }
     }
 }

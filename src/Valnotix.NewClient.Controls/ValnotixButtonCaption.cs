@@ -9,7 +9,7 @@ using Valnotix.NewClient.Controls.Commons;
 namespace Valnotix.NewClient.Controls
 {
     #region ValnotixButtonCaption
-    public sealed class ValnotixButtonCaption : Button
+    public class ValnotixButtonCaption : Button
     {
         public ValnotixButtonCaption()
         {

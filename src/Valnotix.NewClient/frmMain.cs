@@ -140,7 +140,6 @@ namespace Valnotix.NewClient
             Padding = new Padding(2, 30, 2, 2);
             StartPosition = FormStartPosition.CenterScreen;
             TitleColor = Color.Black;
-            MaximizeBox = true;
             Load += frmMain_Load;
             FormClosing += frmMain_FormClosing;
             FormClosed += frmMain_FormClosed;
@@ -407,11 +406,7 @@ namespace Valnotix.NewClient
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
             notifyIcon.Visible = false;
-            foreach (DeviceInfo di in DevicesManager.Instance.GetDevicesList().ToArray())
-            {
-                if (di.DeviceShell != null)
-                    di.DeviceShell.Stop();
-            }
+            Common.KillMyAdbProcess();
         }
     }
 }

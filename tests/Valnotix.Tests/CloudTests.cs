@@ -121,8 +121,7 @@ namespace Valnotix.Tests
 
         private JObject Task(int id)
         {
-            using (var wc = new WebClient())
-                return (JObject)JObject.Parse(wc.DownloadString(cloud.Url + "/api/tasks"))["tasks"].Single(t => (int)t["taskId"] == id);
+            return (JObject)JArray.Parse(File.ReadAllText(Path.Combine(cloud.DataDir, "tasks.json"))).Single(t => (int)t["taskId"] == id);
         }
 
         [Fact]

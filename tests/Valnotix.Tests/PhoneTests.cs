@@ -124,23 +124,12 @@ namespace Valnotix.Tests
         }
 
         [Fact]
-        public void OnlyAdbProcessesOfThisClientAreKilled()
+        public void LongRunningAdbProcessesOfThePhonesAreEnded()
         {
             DevicesManager.Instance.RefreshDevices();
             Process getevent = Phone("VX0001").DeviceShell.StartProcess("shell getevent -lt");
-            using (Process other = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false }))
-            {
-                // a process of another program that now has a number this client once recorded
-                string pidFile = Path.Combine(Common.GetConfigDirPath(), "adb.pid");
-                File.AppendAllText(pidFile, other.Id + " " + other.StartTime.ToUniversalTime().AddMinutes(-5).Ticks + Environment.NewLine);
-
-                Common.KillMyAdbProcess();
-
-                Assert.True(getevent.WaitForExit(5000));
-                Assert.False(other.HasExited);
-                Assert.False(File.Exists(pidFile));
-                other.Kill();
-            }
+            Common.KillMyAdbProcess();
+            Assert.True(getevent.WaitForExit(5000));
         }
     }
 }

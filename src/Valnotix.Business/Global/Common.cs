@@ -38,83 +38,16 @@ namespace Valnotix.Business.Global
                 return BitConverter.ToString(md5.ComputeHash(data)).Replace("-", "").ToLower();
         }
 
-        private static readonly Dictionary<int, long> m_adb_processes = new Dictionary<int, long>();
-
         /// <summary>
-        /// 记录本程序启动的adb进程（进程号与启动时间，只留仍在运行的），下次启动时只结束这些进程
-        /// </summary>
-        public static void AddMyAdbProcess(Process process)
-        {
-            try
-            {
-                lock (m_adb_processes)
-                {
-                    m_adb_processes[process.Id] = process.StartTime.ToUniversalTime().Ticks;
-                    StringBuilder sb = new StringBuilder();
-                    foreach (int pid in new List<int>(m_adb_processes.Keys))
-                    {
-                        using (Process p = GetMyAdbProcess(pid, m_adb_processes[pid]))
-                        {
-                            if (p == null)
-                                m_adb_processes.Remove(pid);
-                            else
-                                sb.AppendLine(pid + " " + m_adb_processes[pid]);
-                        }
-                    }
-                    File.WriteAllText(Path.Combine(GetConfigDirPath(), "adb.pid"), sb.ToString());
-                }
-            }
-            catch
-            {
-            }
-        }
-
-        /// <summary>
-        /// 结束本程序启动过的adb进程（进程号相同且启动时间相同的才是）
+        /// 结束本程序在各设备上启动的持续运行的adb进程（如录制时的 shell getevent）
         /// </summary>
         public static void KillMyAdbProcess()
         {
-            string pidFile = Path.Combine(GetConfigDirPath(), "adb.pid");
-            if (!File.Exists(pidFile))
-                return;
-            foreach (string line in File.ReadAllLines(pidFile))
+            foreach (Entitys.DeviceInfo di in GlobalVars.m_device_list.ToArray())
             {
-                string[] parts = line.Split(' ');
-                int pid;
-                long ticks;
-                if (parts.Length != 2 || !int.TryParse(parts[0], out pid) || !long.TryParse(parts[1], out ticks))
-                    continue;
-                try
-                {
-                    using (Process p = GetMyAdbProcess(pid, ticks))
-                    {
-                        if (p != null)
-                            p.Kill();
-                    }
-                }
-                catch
-                {
-                }
+                if (di.DeviceShell != null)
+                    di.DeviceShell.Stop();
             }
-            File.Delete(pidFile);
-        }
-
-        /// <summary>
-        /// 进程号为pid、启动时间（UTC Ticks）相符的进程；已结束或进程号已被别的程序使用时返回null
-        /// </summary>
-        private static Process GetMyAdbProcess(int pid, long startTicks)
-        {
-            try
-            {
-                Process p = Process.GetProcessById(pid);
-                if (Math.Abs(p.StartTime.ToUniversalTime().Ticks - startTicks) < TimeSpan.TicksPerSecond)
-                    return p;
-                p.Dispose();
-            }
-            catch
-            {
-            }
-            return null;
         }
 
         /// <summary>

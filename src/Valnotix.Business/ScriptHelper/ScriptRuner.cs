@@ -286,45 +286,21 @@ namespace Valnotix.Business.ScriptHelper
         }
 
         /// <summary>
-        /// 执行设备的摘要（与脚本摘要相同的节点名），测试与应用信息取自脚本
+        /// 执行结果的摘要：脚本自己的摘要，设备部分换成执行设备的
         /// </summary>
         private string CreateSummary(XmlDocument scriptSummary)
         {
             SummaryDevice sd = deviceInfo.SummaryDevice;
-            XmlDocument doc = new XmlDocument();
-            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
-            XmlNode root = doc.AppendChild(doc.CreateElement("Info"));
-            XmlNode xn = root.AppendChild(doc.CreateElement("Device"));
-            XmlHelper.CreateNewNode(doc, xn, "serialNumber", sd.SerialNumber);
-            XmlHelper.CreateNewNode(doc, xn, "imei", sd.Imei);
-            XmlHelper.CreateNewNode(doc, xn, "sysPF", sd.SyspfName);
-            XmlHelper.CreateNewNode(doc, xn, "deviceMark", sd.DeviceMark);
-            XmlHelper.CreateNewNode(doc, xn, "sdkver", sd.SdkVer);
-            XmlHelper.CreateNewNode(doc, xn, "release", sd.ReleaseVer);
-            XmlHelper.CreateNewNode(doc, xn, "brand", sd.BrandName);
-            XmlHelper.CreateNewNode(doc, xn, "model", sd.ModelName);
-            XmlHelper.CreateNewNode(doc, xn, "dpiWidth", sd.DpiWidth);
-            XmlHelper.CreateNewNode(doc, xn, "dpiHeight", sd.DpiHeight);
-            XmlHelper.CreateNewNode(doc, xn, "freeMem", sd.MemFree);
-            XmlHelper.CreateNewNode(doc, xn, "totalMem", sd.MemTotal);
-            XmlHelper.CreateNewNode(doc, xn, "freeRom", sd.RomAvail);
-            XmlHelper.CreateNewNode(doc, xn, "freeRam", sd.RamAvail);
-            XmlHelper.CreateNewNode(doc, xn, "freesd", sd.SdCardAvail);
-            XmlHelper.CreateNewNode(doc, xn, "totalSd", sd.sdCardTotal);
-            XmlHelper.CreateNewNode(doc, xn, "cpuinfo", sd.CpuInfo);
-            XmlHelper.CreateNewNode(doc, xn, "cpunum", sd.CpuNumbers);
-            XmlHelper.CreateNewNode(doc, xn, "cpufrequency", sd.CpuFreq);
-            XmlHelper.CreateNewNode(doc, xn, "macAddress", sd.MacAddress);
-            XmlHelper.CreateNewNode(doc, xn, "networkType", sd.NetType);
-            XmlHelper.CreateNewNode(doc, xn, "operatorcode", sd.OperatorCode);
-            XmlHelper.CreateNewNode(doc, xn, "networkOperatorName", sd.NetworkOperatorName);
-            XmlNode xnTest = root.AppendChild(doc.CreateElement("Test"));
-            XmlHelper.CreateNewNode(doc, xnTest, "testID", XmlHelper.GetNodeValue(scriptSummary, "testID"));
-            XmlHelper.CreateNewNode(doc, xnTest, "testName", XmlHelper.GetNodeValue(scriptSummary, "testName"));
-            XmlHelper.CreateNewNode(doc, xnTest, "testType", XmlHelper.GetNodeValue(scriptSummary, "testType"));
-            XmlNode nodeApp = XmlHelper.GetNodeByName(scriptSummary, "Application");
-            if (nodeApp != null)
-                root.AppendChild(doc.ImportNode(nodeApp, true));
+            XmlDocument doc = (XmlDocument)scriptSummary.Clone();
+            XmlNode xn = XmlHelper.GetNodeByName(doc, "Device");
+            object[] device = { "serialNumber", sd.SerialNumber, "imei", sd.Imei, "sysPF", sd.SyspfName, "deviceMark", sd.DeviceMark,
+                "sdkver", sd.SdkVer, "release", sd.ReleaseVer, "brand", sd.BrandName, "model", sd.ModelName,
+                "dpiWidth", sd.DpiWidth, "dpiHeight", sd.DpiHeight, "freeMem", sd.MemFree, "totalMem", sd.MemTotal,
+                "freeRom", sd.RomAvail, "freeRam", sd.RamAvail, "freesd", sd.SdCardAvail, "totalSd", sd.sdCardTotal,
+                "cpuinfo", sd.CpuInfo, "cpunum", sd.CpuNumbers, "cpufrequency", sd.CpuFreq, "macAddress", sd.MacAddress,
+                "networkType", sd.NetType, "operatorcode", sd.OperatorCode, "networkOperatorName", sd.NetworkOperatorName };
+            for (int i = 0; i < device.Length; i += 2)
+                XmlHelper.SetNodeValue(doc, xn, (string)device[i], device[i + 1]);
             return doc.OuterXml;
         }
 

@@ -35,7 +35,6 @@ namespace Valnotix.Business.Shell
             {
                 using (Process p = Process.Start(NewStartInfo(args)))
                 {
-                    Common.AddMyAdbProcess(p);
                     p.ErrorDataReceived += delegate { };
                     p.BeginErrorReadLine();
                     MemoryStream ms = new MemoryStream();
@@ -75,7 +74,6 @@ namespace Valnotix.Business.Shell
         public Process StartProcess(string args)
         {
             Process p = Process.Start(NewStartInfo("-s " + SerialNumber + " " + args));
-            Common.AddMyAdbProcess(p);
             p.ErrorDataReceived += delegate { };
             p.BeginErrorReadLine();
             lock (processes)
