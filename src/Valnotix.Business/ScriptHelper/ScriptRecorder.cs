@@ -101,14 +101,12 @@ namespace Valnotix.Business.ScriptHelper
                 AddLog("录制出错：" + ex.Message, 2);
                 SendMessage(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_DEVICE, null);
             }
-            finally
-            {
-                // 出错后等到页面结束录制（Stop）；设备已拔出则自行结束，由页面的提示框恢复界面
-                while (!IsStopRecord && DeviceController.DevicesManager.Instance.GetDevicesList().Contains(deviceInfo))
-                    Thread.Sleep(100);
-                if (timer != null)
-                    timer.Dispose();
-            }
+            if (timer != null)
+                timer.Dispose();
+            // 出错后等到页面结束录制（Stop）；设备已拔出则自行结束，由页面的提示框恢复界面
+            // 不在finally中等待：程序退出时Mono要中止后台线程，finally中的线程中止不了
+            while (!IsStopRecord && DeviceController.DevicesManager.Instance.GetDevicesList().Contains(deviceInfo))
+                Thread.Sleep(100);
             if (!IsStopRecord)
             {
                 Stop();
