@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Valnotix.Business.Global;
 
 namespace Valnotix.Business.Shell
 {
