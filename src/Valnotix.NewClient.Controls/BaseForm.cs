@@ -36,15 +36,17 @@ namespace Valnotix.NewClient.Controls
             this.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.Padding = new Padding(6);
 
-            btnMin = NewCaptionButton();
+            btnMin = NewCaptionButton(Resources.btn_min_dialog);
             btnMin.Click += delegate { this.WindowState = FormWindowState.Minimized; };
-            btnClose = NewCaptionButton();
+            btnClose = NewCaptionButton(Resources.btn_close_dialog);
             btnClose.Click += delegate { this.Close(); };
         }
 
-        private ValnotixButtonCaption NewCaptionButton()
+        private ValnotixButtonCaption NewCaptionButton(Bitmap image)
         {
             ValnotixButtonCaption btn = new ValnotixButtonCaption();
+            btn.BackImage = image;
+            btn.Size = new Size(image.Width / 3, image.Height);
             btn.TabStop = false;
             btn.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.Controls.Add(btn);
@@ -94,8 +96,6 @@ namespace Valnotix.NewClient.Controls
         /// </summary>
         private void LayoutCaption()
         {
-            SetButtonImage(btnClose, Resources.btn_close_dialog);
-            SetButtonImage(btnMin, Resources.btn_min_dialog);
             btnClose.Visible = this.ControlBox;
             btnMin.Visible = this.ControlBox && this.MinimizeBox;
 
@@ -107,14 +107,6 @@ namespace Valnotix.NewClient.Controls
                 btn.Location = new Point(right - btn.Width, 1);
                 right = btn.Left;
             }
-        }
-
-        private void SetButtonImage(ValnotixButtonCaption btn, Bitmap image)
-        {
-            if (btn.BackImage != null)
-                return;
-            btn.BackImage = image;
-            btn.Size = new Size(image.Width / 3, image.Height);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

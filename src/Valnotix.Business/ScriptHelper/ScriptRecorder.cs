@@ -107,12 +107,10 @@ namespace Valnotix.Business.ScriptHelper
             // 不在finally中等待：程序退出时Mono要中止后台线程，finally中的线程中止不了
             while (!IsStopRecord && DeviceController.DevicesManager.Instance.GetDevicesList().Contains(deviceInfo))
                 Thread.Sleep(100);
-            if (!IsStopRecord)
-            {
-                Stop();
-                return;
-            }
+            bool unplugged = !IsStopRecord;
             Stop();
+            if (unplugged)
+                return;
             deviceInfo.SummaryRequire.RecordTimeLen = (int)watch.ElapsedMilliseconds;
             AddLog("录制结束", 0);
             SendMessage(Const.MSG_RECORD_SHOT_ENABLE, 1, null);
