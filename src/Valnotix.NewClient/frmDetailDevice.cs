@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Valnotix.Business.Entitys;
 using Valnotix.NewClient.Controls;
@@ -13,7 +12,6 @@ namespace Valnotix.NewClient
         private ListView lvDevice;
         private ColumnHeader chName;
         private ColumnHeader chValue;
-        private Button btnExit;
 
         public frmDetailDevice(SummaryDevice summaryDevice)
         {
@@ -43,17 +41,11 @@ namespace Valnotix.NewClient
             lvDevice.Items.Add(new ListViewItem(new string[] { name, value }));
         }
 
-        private void btnExit_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.lvDevice = new System.Windows.Forms.ListView();
             this.chName = new System.Windows.Forms.ColumnHeader();
             this.chValue = new System.Windows.Forms.ColumnHeader();
-            this.btnExit = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // lvDevice
@@ -77,21 +69,11 @@ namespace Valnotix.NewClient
             // 
             this.chValue.Width = 330;
             // 
-            // btnExit
-            // 
-            this.btnExit.Location = new System.Drawing.Point(382, 350);
-            this.btnExit.Name = "btnExit";
-            this.btnExit.Size = new System.Drawing.Size(93, 30);
-            this.btnExit.TabIndex = 1;
-            this.btnExit.Text = "关闭";
-            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
-            // 
             // frmDetailDevice
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(490, 392);
-            this.Controls.Add(this.btnExit);
+            this.ClientSize = new System.Drawing.Size(490, 355);
             this.Controls.Add(this.lvDevice);
             this.Name = "frmDetailDevice";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -99,7 +81,6 @@ namespace Valnotix.NewClient
             this.Title = "设备详情";
             this.TitleColor = System.Drawing.Color.DimGray;
             this.Controls.SetChildIndex(this.lvDevice, 0);
-            this.Controls.SetChildIndex(this.btnExit, 0);
             this.ResumeLayout(false);
         }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Valnotix.NewClient.Controls;
 
@@ -10,7 +9,6 @@ namespace Valnotix.NewClient
     public class frmShowLogs : BaseForm
     {
         private ListBox lbLogs;
-        private Button btnExit;
 
         public frmShowLogs(string[] logs, string syspfName)
         {
@@ -19,15 +17,9 @@ namespace Valnotix.NewClient
                 lbLogs.Items.AddRange(logs);
         }
 
-        private void btnExit_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.lbLogs = new System.Windows.Forms.ListBox();
-            this.btnExit = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // lbLogs
@@ -40,21 +32,11 @@ namespace Valnotix.NewClient
             this.lbLogs.Size = new System.Drawing.Size(660, 400);
             this.lbLogs.TabIndex = 0;
             // 
-            // btnExit
-            // 
-            this.btnExit.Location = new System.Drawing.Point(582, 450);
-            this.btnExit.Name = "btnExit";
-            this.btnExit.Size = new System.Drawing.Size(93, 30);
-            this.btnExit.TabIndex = 1;
-            this.btnExit.Text = "关闭";
-            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
-            // 
             // frmShowLogs
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(690, 492);
-            this.Controls.Add(this.btnExit);
+            this.ClientSize = new System.Drawing.Size(690, 455);
             this.Controls.Add(this.lbLogs);
             this.Name = "frmShowLogs";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -62,7 +44,6 @@ namespace Valnotix.NewClient
             this.Title = "日志";
             this.TitleColor = System.Drawing.Color.DimGray;
             this.Controls.SetChildIndex(this.lbLogs, 0);
-            this.Controls.SetChildIndex(this.btnExit, 0);
             this.ResumeLayout(false);
         }
     }

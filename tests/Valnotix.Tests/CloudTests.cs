@@ -186,7 +186,7 @@ namespace Valnotix.Tests
         public void TermsAreAgreedOnceAndKeptBesideTheOtherSettings()
         {
             string config = Path.Combine(Common.GetConfigDirPath(), "data.config");
-            File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?><valnotix><ParaCommon><CommonShow>1</CommonShow></ParaCommon><ParaNet><ServerUrl>" + cloud.Url + "</ServerUrl></ParaNet></valnotix>");
+            File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?><valnotix><ParaCommon><CommonShow>1</CommonShow></ParaCommon></valnotix>");
             var page = new ValnotixCloud();
             var link = (Control)typeof(ValnotixCloud).GetField("btnCloudTest", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
             string answer = "btnDisagree_Click";
@@ -212,9 +212,10 @@ namespace Valnotix.Tests
 
             GlobalVars.m_sys_config = new SysConfig { FileAppPath = GlobalVars.m_sys_config.FileAppPath };
             GlobalVars.m_sys_config.ReadConfig();
+            GlobalVars.m_sys_config.ServerUrl = cloud.Url;
             page.CheckIsFirstUseCloud();
             timer.Dispose();
-            Assert.Equal(new object[] { 2, 0, true, 1, cloud.Url }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled, GlobalVars.m_sys_config.CommonHide, GlobalVars.m_sys_config.ServerUrl });
+            Assert.Equal(new object[] { 2, 0, true, 1 }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled, GlobalVars.m_sys_config.CommonHide });
         }
 
         [Fact]

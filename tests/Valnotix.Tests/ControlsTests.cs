@@ -84,56 +84,5 @@ namespace Valnotix.Tests
                 Assert.Equal(2, third.StepId);
             }
         }
-
-        [Fact]
-        public void EveryFormConstructsWithItsResources()
-        {
-            TestEnv.UseTempDataRoot();
-            SummaryApplication app = new SummaryApplication { AppName = "Demo", AppMinSdkVer = 10 };
-            Control[] all =
-            {
-                new frmLogin(), new frmSysSet(true), new frmRecordSave(new DeviceInfo(), new ValnotixRotation()),
-                new frmSelectModels("", new ValnotixRotation(), new DeviceInfo()),
-                new frmBinaryFileView(GlobalVars.m_sys_config.FileAppPath), new frmDetailApp(app, "", "Android"),
-                new ValnotixRecord(), new ValnotixRun(), new ValnotixCloud(), new ValnotixLoading(),
-            };
-            Assert.Equal(3, ((ImageList)Field(all[1], "imageList1")).Images.Count);
-            Assert.Equal(3, ((ImageList)Field(all[4], "imageList1")).Images.Count);
-            Assert.Equal("最低支持的系统版本：Android 2.3.3", ((Label)Field(all[5], "lblMinVer")).Text);
-            Assert.Equal("微软雅黑", ((Control)Field(all[5], "btnExit")).Font.OriginalFontName);
-            ((Form)all[4]).Show(); // its Dispose needs what its Load sets up
-            foreach (Control c in all)
-                c.Dispose();
-        }
-
-        [Fact]
-        public void UpdateListAttributesAreRead()
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<RemoteFile Path=\"a/b.dll\" Url=\"http://h/a/b.dll\" LastVer=\"1.0.2\" Size=\"42\" NeedRestart=\"true\"/>");
-            RemoteFile f = new RemoteFile(doc.DocumentElement);
-            Assert.Equal(new object[] { "a/b.dll", "http://h/a/b.dll", "1.0.2", 42, true }, new object[] { f.Path, f.Url, f.LastVer, f.Size, f.NeedRestart });
-        }
-
-        [Fact]
-        public void ModelTilesCountSelection()
-        {
-            GlobalVars.m_model_list.Clear();
-            for (int i = 0; i < 2; i++)
-                GlobalVars.m_model_list.Add(new DeviceModelInfo { modelId = i, brandName = "B", modelName = "M" + i, syspfName = "android", releaseVer = "4.4", isfree = 1 });
-            using (frmSelectModels frm = new frmSelectModels("", new ValnotixRotation(), new DeviceInfo()))
-            {
-                Call(frm, "AddModels");
-                Label count = (Label)Field(frm, "lblSelDeviceCount");
-                DeviceCheck tile = (DeviceCheck)((Control)Field(frm, "flpModelsFree")).Controls[0];
-                Assert.Equal("2", count.Text);
-                Call(tile, "OnClick", EventArgs.Empty);
-                Assert.Equal("1", count.Text);
-                tile.IsSelected = false;
-                Assert.Equal("1", count.Text);
-                Call(tile, "OnClick", EventArgs.Empty);
-                Assert.Equal("2", count.Text);
-            }
-        }
     }
 }

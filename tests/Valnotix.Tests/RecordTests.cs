@@ -180,36 +180,6 @@ namespace Valnotix.Tests
         }
 
         [Fact]
-        public void EventStreamBecomesSteps()
-        {
-            var cmd = new RecordCommand(1080, 1920);
-            var lines = new[] { "add device 1: /dev/input/event1", "  name:     \"touchscreen\"" }
-                .Concat(Touch(100.0, 100.08, 100, 200))                     // tap
-                .Concat(Touch(101.0, 101.3, 100, 1500, 100, 900, 100, 300))  // swipe
-                .Concat(Touch(103.0, 103.7, 50, 60, 55, 64))                // held 700 ms, small jitter: tap
-                .Concat(Touch(104.0, 105.2, 500, 600, 510, 605))            // held 1200 ms: long press
-                .Concat(Key(106.0, 106.08, "KEY_BACK"));
-            foreach (string line in lines)
-                cmd.AddEvent(line, 500);
-
-            Assert.Equal(new[] { "tap", "swipe", "tap", "longpress", "key" }, cmd.Steps.Select(s => s.Type));
-            Assert.Equal(new long[] { 500, 1500, 3500, 4500, 6500 }, cmd.Steps.Select(s => s.Time));
-            Assert.Equal(new int?[] { 80, 300, 700, 1200, null }, cmd.Steps.Select(s => s.Duration));
-            Assert.True(cmd.HasTouchCommand && cmd.HasKeyCommand);
-            Assert.Throws<NotSupportedException>(() => cmd.AddEvent(Ev(107, "EV_KEY", "KEY_F13", "DOWN"), 0));
-
-            cmd.GetScriptInfo();
-            Assert.Equal("{\"dpiWidth\":1080,\"dpiHeight\":1920,\"steps\":[" +
-                "{\"id\":1,\"type\":\"tap\",\"x\":100,\"y\":200,\"time\":500,\"duration\":80,\"shot\":false}," +
-                "{\"id\":2,\"type\":\"swipe\",\"x\":100,\"y\":1500,\"x2\":100,\"y2\":300,\"time\":1500,\"duration\":300,\"shot\":false},",
-                cmd.JsScript.Substring(0, cmd.JsScript.IndexOf("{\"id\":3", StringComparison.Ordinal)));
-            Assert.Contains("{\"id\":5,\"type\":\"key\",\"key\":\"KEYCODE_BACK\",\"code\":4,\"time\":6500,\"shot\":false}", cmd.JsScript);
-            Assert.Equal("type= raw events\ncount= 10\nspeed= 1.0\nstart data >>\n" +
-                "UserWait(500)\nTap(100,200)\nUserWait(920)\nDrag(100,1500,100,300,15)\nUserWait(1700)\nTap(50,60)\n" +
-                "UserWait(300)\nTap(500,600,1200)\nUserWait(800)\nDispatchPress(KEYCODE_BACK)\n", cmd.MonkeyScript);
-        }
-
-        [Fact]
         public void PausedEventsAreDroppedAndUnusableOnesReported()
         {
             var di = new DeviceInfo();

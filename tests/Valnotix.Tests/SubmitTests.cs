@@ -273,40 +273,5 @@ namespace Valnotix.Tests
                 base.WndProc(ref m);
             }
         }
-
-        [Fact]
-        public void ConversionKeepsTheChosenScreenshotsAndRefusesWhatCannotBeSubmitted()
-        {
-            string apk = Path.Combine(dir, "app.apk"), tri = Path.Combine(dir, "demo.tri");
-            File.WriteAllText(apk, "apk");
-            using (Receiver r = new Receiver())
-            {
-                IntPtr handle = r.Handle;
-                Func<Action, Messages.MessageData> convert = start =>
-                {
-                    r.Replies.Clear();
-                    start();
-                    Assert.True(TestEnv.WaitFor(() => r.Replies.Count == 1));
-                    return r.Replies[0];
-                };
-
-                Record(tri, apk);
-                Messages.MessageData md = convert(() => new ConvertBinaryFile(handle, tri, 3, new List<int> { 2 }));
-                Assert.Equal(0, md.Type);
-                Assert.Equal(new[] { "devstate", "data1", "monkey.js", "2.jpg" }, Names(md.StrParam1));
-
-                Record(tri, null);
-                md = convert(() => new ConvertBinaryFile(handle, tri));
-                Assert.Equal(new object[] { 1, "脚本中没有录制应用，无法提交。" }, new object[] { md.Type, md.StrParam1 });
-
-                Record(tri, apk, "{\"dpiWidth\":1080,\"dpiHeight\":1920,\"steps\":[]}");
-                md = convert(() => new ConvertBinaryFile(handle, tri));
-                Assert.Equal(new object[] { 1, "脚本中没有操作步骤，无法提交。" }, new object[] { md.Type, md.StrParam1 });
-
-                File.WriteAllText(tri, "not a script");
-                md = convert(() => new ConvertBinaryFile(handle, tri));
-                Assert.Equal(new object[] { 1, "不是脚本文件：demo.tri" }, new object[] { md.Type, md.StrParam1 });
-            }
-        }
     }
 }

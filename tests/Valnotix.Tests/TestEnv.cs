@@ -3,8 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Reflection;
 using System.Windows.Forms;
 using Valnotix.Business.Global;
+using Valnotix.Client.CheckUpdate;
+using Valnotix.NewClient;
+using Valnotix.NewClient.Controls;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -50,7 +54,10 @@ namespace Valnotix.Tests
             return dir;
         }
 
-        /// <summary>Puts stubs/adb on PATH with a fresh phones folder holding a copy of the example phone(s); returns that folder.</summary>
+        /// <summary>
+        /// Puts stubs/adb on PATH with a fresh phones folder holding a copy of the example phone(s), the client's phone list emptied;
+        /// returns that folder.
+        /// </summary>
         public static string UseAdbStub(params string[] serials)
         {
             string home = NewTempDir();
@@ -63,6 +70,9 @@ namespace Valnotix.Tests
             string path = Environment.GetEnvironmentVariable("PATH") ?? "";
             if (!path.StartsWith(StubsDir + Path.PathSeparator))
                 Environment.SetEnvironmentVariable("PATH", StubsDir + Path.PathSeparator + path);
+            Common.KillMyAdbProcess();
+            lock (GlobalVars.m_device_list)
+                GlobalVars.m_device_list.Clear();
             return home;
         }
 
@@ -90,6 +100,63 @@ namespace Valnotix.Tests
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>Calls an event handler of a form or control as its click would.</summary>
+        public static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The main window as Program starts it, with no phone listed yet: its Load lists the phones and checks for updates
+        /// (asking this machine only); returns once the record page has a phone, unless told not to wait.
+        /// </summary>
+        public static frmMain ShowMain(bool waitForPhone = true)
+        {
+            string autoup = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "autoup.xml");
+            if (!File.Exists(autoup))
+            {
+                new AutoUpdater();
+                Config config = Config.LoadConfig(autoup);
+                config.ServerUrl = "http://127.0.0.1:9/update/list.xml";
+                config.SaveConfig(autoup);
+            }
+            var main = new frmMain();
+            GlobalVars.m_main_hwd = main.Handle;
+            lock (GlobalVars.m_device_list)
+                GlobalVars.m_device_list.Clear();
+            main.Show();
+            ValnotixRecord record = Field<ValnotixRecord>(main, "valnotixRecord");
+            if (waitForPhone && !WaitFor(() => record.DeviceInfo != null, 20000))
+                throw new TimeoutException("no phone in use");
+            return main;
+        }
+
+        /// <summary>
+        /// Answers each dialog of type T that opens while the returned object lives: the action sets its fields and presses its button.
+        /// </summary>
+        public static IDisposable AnswerDialog<T>(Action<T> answer) where T : Form
+        {
+            var answered = new List<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (!(f is T) || !f.Visible || answered.Contains(f))
+                        continue;
+                    answered.Add(f);
+                    answer((T)f);
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>

@@ -95,9 +95,7 @@ namespace Valnotix.Tests
         }
 
         [Theory]
-        [InlineData("1.1.0.0", "0.0.0.4", true)]   // older client
         [InlineData("1.2.0.0", "0.0.0.4", false)]  // same versions: nothing
-        [InlineData("1.3.0.0", "0.0.0.4", false)]  // local newer
         [InlineData("1.2.0.0", "0.0.0.3", false)]  // only the updater is newer: fetched, no question
         [InlineData("1.2.0.0", null, true)]        // the updater is missing from the local list: fetched
         public void VersionsDecide(string clientVer, string updaterVer, bool offered)

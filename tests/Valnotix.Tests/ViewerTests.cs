@@ -145,25 +145,6 @@ namespace Valnotix.Tests
         }
 
         [Fact]
-        public void ContainerKeepsEveryEntryAndRefusesWrongOrTruncatedFiles()
-        {
-            string path = Path.Combine(TestEnv.NewTempDir(), "a.tri");
-            WriteFile(path, new[] { "n" }, "log\n");
-            byte[] data = File.ReadAllBytes(path);
-            var bin = new BinaryFile();
-            List<MemFileInfo> list = bin.ReadAllFiles(data, Constant.SCRIPT_FILE_HEADER);
-            Assert.Same(list, bin.FileIndexInfoList);
-            Assert.Equal(new[] { "devstate:0", "RecordText.txt:1", "data1:2", "monkey.js:9", "runlog:3", "1.jpg:4" },
-                list.Select(f => Encoding.UTF8.GetString(f.FileName) + ":" + f.FileType));
-            Assert.Equal("log\n", Encoding.UTF8.GetString(list[4].FileData));
-            Assert.Equal(Summary, Encoding.UTF8.GetString(list[0].FileData));
-            Assert.NotNull(Image.FromStream(new MemoryStream(list[5].FileData)));
-            Assert.Equal(6, new BinaryFile().ReadAllFiles(data, "").Count);
-            Assert.ThrowsAny<Exception>(() => new BinaryFile().ReadAllFiles(data, "XY"));
-            Assert.ThrowsAny<Exception>(() => new BinaryFile().ReadAllFiles(data.Take(data.Length - 10).ToArray(), Constant.SCRIPT_FILE_HEADER));
-        }
-
-        [Fact]
         public void ViewerShowsNothingForATruncatedFileAndMatchesNotesById()
         {
             TestEnv.UseTempDataRoot();

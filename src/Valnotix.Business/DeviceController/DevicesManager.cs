@@ -166,7 +166,7 @@ namespace Valnotix.Business.DeviceController
         /// <summary>
         /// adb devices 的输出 -> 可用设备的序列号（offline、unauthorized 等状态的不算）
         /// </summary>
-        public static List<string> ParseDevices(string text)
+        private static List<string> ParseDevices(string text)
         {
             List<string> serials = new List<string>();
             foreach (string line in text.Split('\n'))
@@ -181,7 +181,7 @@ namespace Valnotix.Business.DeviceController
         /// <summary>
         /// getprop 的输出（[key]: [value]）
         /// </summary>
-        public static Dictionary<string, string> ParseProps(string text)
+        private static Dictionary<string, string> ParseProps(string text)
         {
             Dictionary<string, string> props = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(text, @"^\[(.+?)\]: \[(.*)\]\r*$", RegexOptions.Multiline))
@@ -192,7 +192,7 @@ namespace Valnotix.Business.DeviceController
         /// <summary>
         /// wm size 的输出（Physical size: 1080x1920）
         /// </summary>
-        public static Size ParseScreenSize(string text)
+        private static Size ParseScreenSize(string text)
         {
             Match m = Regex.Match(text, @"Physical size:\s*(\d+)x(\d+)");
             return m.Success ? new Size(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value)) : Size.Empty;
@@ -201,7 +201,7 @@ namespace Valnotix.Business.DeviceController
         /// <summary>
         /// /proc/meminfo（KB）
         /// </summary>
-        public static Dictionary<string, int> ParseMemInfo(string text)
+        private static Dictionary<string, int> ParseMemInfo(string text)
         {
             Dictionary<string, int> mem = new Dictionary<string, int>();
             foreach (Match m in Regex.Matches(text, @"^(\w+):\s+(\d+)", RegexOptions.Multiline))
@@ -216,7 +216,7 @@ namespace Valnotix.Business.DeviceController
         /// <summary>
         /// df 的输出：总大小与可用大小（MB）。大小带单位（4.0G、512M、100K），不带单位的是KB
         /// </summary>
-        public static void ParseDf(string text, out int totalMb, out int freeMb)
+        private static void ParseDf(string text, out int totalMb, out int freeMb)
         {
             totalMb = freeMb = 0;
             string[] lines = text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
@@ -249,7 +249,7 @@ namespace Valnotix.Business.DeviceController
         /// <summary>
         /// dumpsys connectivity 中已连接的网络：wifi、mobile…；没有时为none
         /// </summary>
-        public static string ParseNetType(string text)
+        private static string ParseNetType(string text)
         {
             Match m = Regex.Match(text, @"type: (\w+)[^\n]*state: CONNECTED/");
             return m.Success ? m.Groups[1].Value.ToLower() : "none";

@@ -66,7 +66,7 @@ namespace Valnotix.Business.Global
         public string NetPassword = string.Empty;
         public string NetDomain = string.Empty;
         /// <summary>
-        /// 云平台地址（程序配置文件的ServerUrl，data.config的ParaNet/ServerUrl优先）
+        /// 云平台地址（程序配置文件的ServerUrl）
         /// </summary>
         public string ServerUrl = ConfigurationManager.AppSettings["ServerUrl"] ?? "http://www.cloudtest.example";
         /// <summary>
@@ -111,12 +111,6 @@ namespace Valnotix.Business.Global
                 NetUserName = XmlHelper.GetNodeValue(doc, "NetProxyUserName");
                 NetPassword = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, XmlHelper.GetNodeValue(doc, "NetProxyPassword"));
                 NetDomain = XmlHelper.GetNodeValue(doc, "NetProxyDomain");
-                string server = XmlHelper.GetNodeValue(doc, "ServerUrl");
-                if (!string.IsNullOrEmpty(server))
-                    ServerUrl = server;
-                string smtp = XmlHelper.GetNodeValue(doc, "SmtpServer");
-                if (!string.IsNullOrEmpty(smtp))
-                    SmtpServer = smtp;
             }
             catch (Exception ex)
             {

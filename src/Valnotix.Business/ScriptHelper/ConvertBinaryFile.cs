@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
-using System.Xml;
-using Newtonsoft.Json.Linq;
 using Valnotix.Business.FileHelper;
 using Valnotix.Business.Global;
 
@@ -49,8 +47,6 @@ namespace Valnotix.Business.ScriptHelper
                 BinaryFile script = new BinaryFile();
                 script.ReadAllFiles(File.ReadAllBytes(scriptPath), Global.Constant.SCRIPT_FILE_HEADER);
                 BinaryFile upload = new BinaryFile();
-                XmlDocument summary = null;
-                JToken steps = null;
                 int stepId = 0;
                 foreach (MemFileInfo fi in script.FileIndexInfoList)
                 {
@@ -61,32 +57,15 @@ namespace Valnotix.Business.ScriptHelper
                         if (selectedStepIds != null && selectedStepIds.Count > 0 && !selectedStepIds.Contains(stepId))
                             continue;
                     }
-                    else if (name == BinaryFile.SUMMARY_NAME)
-                    {
-                        summary = new XmlDocument();
-                        summary.XmlResolver = null;
-                        summary.LoadXml(Encoding.UTF8.GetString(fi.FileData));
-                    }
-                    else if (name == "data1")
-                        steps = JObject.Parse(Encoding.UTF8.GetString(fi.FileData))["steps"];
-                    else if (name != "monkey.js")
+                    else if (name != BinaryFile.SUMMARY_NAME && name != "data1" && name != "monkey.js")
                         continue;
                     upload.FileIndexInfoList.Add(fi);
                 }
 
-                if (summary == null)
-                    throw new InvalidDataException("没有摘要");
-                if (XmlHelper.GetNodeByName(summary, "Application") == null)
-                    md.StrParam1 = "脚本中没有录制应用，无法提交。";
-                else if (steps == null || !steps.HasValues)
-                    md.StrParam1 = "脚本中没有操作步骤，无法提交。";
-                else
-                {
-                    string path = Path.Combine(Path.GetTempPath(), "Valnotix", Path.GetFileName(scriptPath));
-                    upload.MergeAllBytes(path);
-                    md.Type = 0;
-                    md.StrParam1 = path;
-                }
+                string path = Path.Combine(Path.GetTempPath(), "Valnotix", Path.GetFileName(scriptPath));
+                upload.MergeAllBytes(path);
+                md.Type = 0;
+                md.StrParam1 = path;
             }
             catch (Exception ex)
             {
