@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Valnotix.Client.CheckUpdate;
 using Xunit;
@@ -65,32 +64,33 @@ namespace Valnotix.Tests
             return f == null ? null : f.LastVer;
         }
 
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         [Fact]
-        public void NewerClientIsOfferedWithItsVersionAndUpdateStartsTheUpdater()
+        public void NewerClientIsOfferedAtStartAndUpdateStartsTheUpdaterAndEndsTheProgram()
         {
             using (new AppDirScope())
             using (var cloud = CloudOffering("1.2.0.0", "3.0.0.0"))
             {
+                TestEnv.UseAdbStub();
                 new AutoUpdater();
                 File.WriteAllText(Autoup, File.ReadAllText(Autoup).Replace(Valnotix.Core.Constants.SERVERCONFIG_URL, cloud.Url + "/update/list.xml"));
-
-                Assert.True(new AutoUpdater().Update());
-
-                Assert.Equal("updater 3.0.0.0", File.ReadAllText(Updater));
-                Assert.Equal("3.0.0.0", LocalVer("Data/Update/Updater.exe"));
-                File.WriteAllText(Updater, "echo started > \"$(dirname \"$0\")/updater.log\"\n");
-                using (var frm = new frmUpdateConfirm())
+                string version = null, downloaded = null;
+                using (TestEnv.AnswerDialog<frmUpdateConfirm>(frm =>
                 {
-                    Assert.Equal("最新版本：1.2.0.0", Field<Control>(frm, "lblVersion").Text);
-                    frm.GetType().GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
-                    Assert.Equal(DialogResult.OK, frm.DialogResult);
-                    Assert.True(TestEnv.WaitFor(() => File.Exists(Path.Combine(Path.GetDirectoryName(Updater), "updater.log"))));
+                    version = TestEnv.Field<Control>(frm, "lblVersion").Text;
+                    downloaded = File.ReadAllText(Updater);
+                    File.WriteAllText(Updater, "echo started > \"$(dirname \"$0\")/updater.log\"\n");
+                    TestEnv.Click(frm, "btnOk_Click");
+                }))
+                using (var main = TestEnv.ShowMain(false))
+                {
+                    Assert.True(TestEnv.WaitFor(() => main.IsDisposed, 30000));
+                    // the quit that Application.Exit posts ends here, not in a later dialog
+                    Application.DoEvents();
                 }
+                Assert.Equal("最新版本：1.2.0.0", version);
+                Assert.Equal("updater 3.0.0.0", downloaded);
+                Assert.Equal("3.0.0.0", LocalVer("Data/Update/Updater.exe"));
+                Assert.True(TestEnv.WaitFor(() => File.Exists(Path.Combine(Path.GetDirectoryName(Updater), "updater.log"))));
             }
         }
 
