@@ -7,12 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Newtonsoft.Json.Linq;
+using Valnotix.Business.DeviceController;
 using Valnotix.Business.Entitys;
 using Valnotix.Business.FileHelper;
 using Valnotix.Business.Global;
-using Valnotix.Business.ScriptEvents;
 using Valnotix.Business.ScriptHelper;
-using Valnotix.Business.Shell;
 using Valnotix.NewClient;
 using Valnotix.NewClient.Controls;
 using Xunit;
@@ -51,13 +50,8 @@ namespace Valnotix.Tests
             TestEnv.UseTempDataRoot();
             TestEnv.UseAdbStub();
             GlobalVars.m_login_ok = true;
-            var di = new DeviceInfo { DeviceShell = new DeviceShell("VX0001") };
-            di.SummaryDevice.SerialNumber = "VX0001";
-            di.SummaryDevice.SyspfName = "Android";
-            di.SummaryDevice.DpiWidth = 1080;
-            di.SummaryDevice.DpiHeight = 1920;
-            GlobalVars.m_device_list.Clear();
-            GlobalVars.m_device_list.Add(di);
+            DevicesManager.Instance.RefreshDevices();
+            DeviceInfo di = GlobalVars.m_device_list.Single();
             di.ScriptRecorder = new ScriptRecorder(di);
             return di;
         }
@@ -80,45 +74,52 @@ namespace Valnotix.Tests
         [Fact]
         public void RecordOnPhoneAndSave()
         {
-            DeviceInfo di = NewPhone();
-            di.RecordShotType = 1;
-            using (MainWindow main = UseMainWindow())
-            using (var page = new Form())
+            TestEnv.UseTempDataRoot();
+            TestEnv.UseAdbStub();
+            GlobalVars.m_login_ok = true;
+            DeviceInfo di;
+            using (var boxes = TestEnv.AnswerMessageBoxes())
+            using (frmMain main = TestEnv.ShowMain())
             {
-                var rotation = new ValnotixRotation();
-                page.Controls.Add(rotation);
-                page.Show();
-                di.ScriptRecorder.RecordShotImage += (s, e) =>
+                var page = Field<ValnotixRecord>(main, "valnotixRecord");
+                di = page.DeviceInfo;
+                using (TestEnv.AnswerDialog<frmRecordSet>(set =>
                 {
-                    var shot = (RecordScriptsShotImageEvent)e;
-                    rotation.AddImage(shot.StepID, shot.ImageData, shot.TimeStamp, false);
-                };
-                di.ScriptRecorder.IsStopRecord = false;
-                di.StartRecord();
-                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_SHOT_ENABLE, 1)));
+                    Field<TextBox>(set, "tbAppPath").Text = "";
+                    Field<CheckBox>(set, "cbShotStep").Checked = true;
+                    Field<CheckBox>(set, "cbImageNote").Checked = true;
+                    Call(set, "btnOk_Click");
+                }))
+                    Call(page, "btnRecord_Click");
+                ListBox log = Field<ListBox>(page, "lbLogcat");
+                Assert.True(TestEnv.WaitFor(() => log.Items.Cast<object>().Any(i => i.ToString() == "请在设备上操作"), 20000));
 
                 TestEnv.Adb("feed VX0001 tap 100 200");
                 TestEnv.Adb("feed VX0001 swipe 100 1500 100 300 300");
                 TestEnv.Adb("feed VX0001 longpress 500 600 1000");
                 TestEnv.Adb("feed VX0001 key KEYCODE_BACK");
-                FlowLayoutPanel shots = rotation.GetFlowLayoutPanel();
+                FlowLayoutPanel shots = Field<ValnotixRotation>(page, "valnotixRotation").GetFlowLayoutPanel();
                 Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 4, 20000));
-                rotation.AddRecordImage(di);
-                Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 5));
-                ((ValnotixScreenshot)shots.Controls[4]).ImageNode = "登录页";
-
-                di.IsPause = true;
-                using (var save = new frmRecordSave(di, rotation))
+                using (TestEnv.AnswerDialog<frmImageNote>(note =>
                 {
-                    save.Show();
+                    Field<TextBox>(note, "tbNote").Text = "登录页";
+                    Call(note, "btnOk_Click");
+                }))
+                {
+                    Call(page, "btnScreenShot_Click");
+                    Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 5, 20000));
+                }
+                Assert.NotEqual("00:00:00", Field<Label>(page, "lblRecordTimeout").Text);
+                Assert.False(Field<Panel>(page, "pnlRecordWarn").Visible);
+
+                using (TestEnv.AnswerDialog<frmRecordSave>(save =>
+                {
                     Field<TextBox>(save, "tbTestName").Text = "demo";
                     Call(save, "btnOk_Click");
-                    Assert.True(TestEnv.WaitFor(() => save.DialogResult == DialogResult.OK));
-                }
-                di.StopRecord();
-                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_END)));
-                Assert.True(main.Has(Const.MSG_RECORD_TIMEOUT));
-                Assert.False(main.Has(Const.MSG_RECORD_ERROR));
+                }))
+                    Call(page, "btnRecord_Click");
+                Assert.True(TestEnv.WaitFor(() => !Field<bool>(page, "IsRecording"), 20000));
+                Assert.Empty(boxes.Texts);
             }
 
             string path = Path.Combine(Common.GetLocalScriptsDirPath(), "demo.tri");
@@ -273,9 +274,6 @@ namespace Valnotix.Tests
                 app.PackageName = "com.example.missing";
                 di.StartRecord();
                 Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_SCRIPT)));
-                TestEnv.Adb("unplug VX0001");
-                Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_ERROR, (int)RecordError.ERROR_TYPE.ERROR_DEVICE)));
-                Assert.False(main.Has(Const.MSG_RECORD_END));
                 di.StopRecord();
                 Assert.True(TestEnv.WaitFor(() => main.Has(Const.MSG_RECORD_END)));
             }

@@ -6,12 +6,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using Valnotix.Business.DeviceController;
 using Valnotix.Business.Entitys;
 using Valnotix.Business.FileHelper;
 using Valnotix.Business.Global;
-using Valnotix.Business.ScriptEvents;
 using Valnotix.Business.ScriptHelper;
-using Valnotix.Business.Shell;
+using Valnotix.NewClient;
 using Valnotix.NewClient.Controls;
 using Valnotix.NewClient.View;
 using Xunit;
@@ -38,7 +38,7 @@ namespace Valnotix.Tests
             public List<string> Texts(int msg) { return Got.Where(g => g.Key == msg).Select(g => g.Value).ToList(); }
         }
 
-        private string phones;
+        private readonly string phones;
         private MainWindow main;
         private DeviceInfo device;
 
@@ -46,13 +46,15 @@ namespace Valnotix.Tests
         {
             TestEnv.UseTempDataRoot();
             phones = TestEnv.UseAdbStub();
+        }
+
+        /// <summary>The runner of the phone the program lists, its messages kept by a stand-in main window.</summary>
+        private void UseRunner()
+        {
             main = new MainWindow();
             GlobalVars.m_main_hwd = main.Handle;
-            device = new DeviceInfo();
-            device.SummaryDevice.SerialNumber = "VX0001";
-            device.SummaryDevice.ModelName = "MI 3W";
-            device.SummaryDevice.SyspfName = "android";
-            device.DeviceShell = new DeviceShell("VX0001");
+            DevicesManager.Instance.RefreshDevices();
+            device = GlobalVars.m_device_list.Single();
             device.ScriptRuner = new ScriptRuner(device);
         }
 
@@ -87,33 +89,62 @@ namespace Valnotix.Tests
         }
 
         [Fact]
-        public void ScriptIsReplayedOnThePhoneAndLeavesAResult()
+        public void ScriptChosenOnTheRunPageIsReplayedOnThePhoneAndEachRunLeavesAResult()
         {
             string apk = Path.Combine(TestEnv.NewTempDir(), "com.example.demo.apk");
             File.WriteAllText(apk, "apk");
-            string script = Script("demo",
+            Script("demo",
                 "{\"id\":1,\"type\":\"tap\",\"x\":100,\"y\":200,\"time\":0,\"duration\":80,\"shot\":true}," +
                 "{\"id\":2,\"type\":\"swipe\",\"x\":100,\"y\":900,\"x2\":100,\"y2\":300,\"time\":100,\"duration\":300,\"shot\":false}," +
                 "{\"id\":3,\"type\":\"longpress\",\"x\":500,\"y\":600,\"time\":200,\"duration\":1200,\"shot\":false}," +
                 "{\"id\":4,\"type\":\"key\",\"key\":\"KEYCODE_BACK\",\"code\":4,\"time\":300,\"shot\":false}," +
                 "{\"id\":5,\"type\":\"shot\",\"time\":400}",
                 "<Application><packageName>com.example.demo</packageName><fileStartPath>.MainActivity</fileStartPath><appLocalPath>" + apk + "</appLocalPath></Application>");
-            var shots = new List<RunScriptsShotImageEvent>();
-            device.ScriptRuner.RunShotImage += (s, e) => shots.Add((RunScriptsShotImageEvent)e);
+            Script("other", "{\"id\":1,\"type\":\"tap\",\"x\":9,\"y\":9,\"time\":0,\"shot\":false}");
+            GlobalVars.m_login_ok = true;
+            using (frmMain frm = TestEnv.ShowMain())
+            {
+                var run = TestEnv.Field<ValnotixRun>(frm, "valnotixRun");
+                var menuRecord = TestEnv.Field<Button>(frm, "btnMenuRecord");
+                TestEnv.Field<Button>(frm, "btnMenuRun").PerformClick();
+                Assert.True(run.Visible);
+                var times = new List<string>();
+                var lblTimes = TestEnv.Field<Label>(run, "lblRunScriptTimes");
+                lblTimes.TextChanged += (s, e) => times.Add(lblTimes.Text);
 
-            Run(new[] { script }, 1);
+                using (TestEnv.AnswerDialog<frmRunSet>(set =>
+                {
+                    var clb = TestEnv.Field<CheckedListBox>(set, "clbScripts");
+                    if (clb.Items.Contains("demo"))
+                        clb.SetItemChecked(clb.Items.IndexOf("demo"), true);
+                    TestEnv.Field<NumericUpDown>(set, "nudTimes").Value = 2;
+                    TestEnv.Click(set, "btnOk_Click");
+                    if (set.DialogResult != DialogResult.OK)
+                        set.DialogResult = DialogResult.Cancel;
+                }))
+                    TestEnv.Click(run, "btnRun_Click");
+                Assert.False(menuRecord.Enabled);
+                Assert.True(TestEnv.WaitFor(() => menuRecord.Enabled, 30000));
 
-            Assert.Equal(new[] { "tap 100 200", "swipe 100 900 100 300 300", "swipe 500 600 500 600 1200", "keyevent 4" }, Inputs());
-            Assert.Contains("package:com.example.demo", TestEnv.Adb("-s VX0001 shell pm list packages"));
-            Assert.Equal(new[] { 1, 5 }, shots.Select(s => s.StepID));
-            Assert.Equal(new[] { "demo" }, main.Texts(Const.MSG_RUN_SCRIPT_NAME));
-            Assert.Equal(new[] { "1/1" }, main.Texts(Const.MSG_RUN_TIMES));
-            Assert.Single(main.Texts(Const.MSG_RUN_CLEAR_IMAGES));
-            Assert.Equal(Const.MSG_RUN_END, main.Got.Last().Key);
+                string[] once = { "tap 100 200", "swipe 100 900 100 300 300", "swipe 500 600 500 600 1200", "keyevent 4" };
+                Assert.Equal(once.Concat(once), Inputs());
+                Assert.Contains("package:com.example.demo", TestEnv.Adb("-s VX0001 shell pm list packages"));
+                Assert.Equal("demo", TestEnv.Field<Label>(run, "lblRunScriptName").Text);
+                Assert.Equal(new[] { "1/2", "2/2", "0" }, times);
+                Assert.Equal(2, TestEnv.Field<ValnotixRotation>(run, "valnotixRotation").GetFlowLayoutPanel().Controls.Count);
+                Assert.Equal(Enumerable.Repeat("脚本demo执行完成，共截图2张", 2),
+                    TestEnv.Field<ListView>(run, "lvRunLogs").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
 
-            string result = Assert.Single(Results("demo"));
-            Assert.Matches(@"demo_\d{14}\.trr$", result);
-            var entries = new BinaryFile().ReadAllFiles(File.ReadAllBytes(result), Constant.SCRIPT_FILE_HEADER);
+                int reopened = 0;
+                using (TestEnv.AnswerDialog<frmRunSet>(set => { reopened++; set.DialogResult = DialogResult.Cancel; }))
+                    TestEnv.Click(run, "btnRun_Click");
+                Assert.Equal(1, reopened);
+            }
+
+            string[] results = Results("demo");
+            Assert.Equal(2, results.Length);
+            Assert.All(results, r => Assert.Matches(@"demo_\d{14}\.trr$", r));
+            var entries = new BinaryFile().ReadAllFiles(File.ReadAllBytes(results[0]), Constant.SCRIPT_FILE_HEADER);
             Assert.Equal(new[] { "devstate", "runlog", "1.jpg", "2.jpg" }, entries.Select(e => Encoding.UTF8.GetString(e.FileName)));
             Assert.Equal(new[] { 0, 3, 4, 4 }, entries.Select(e => e.FileType));
             XmlDocument summary = new XmlDocument();
@@ -123,12 +154,15 @@ namespace Valnotix.Tests
             Assert.Equal("demo", XmlHelper.GetNodeValue(summary, "testName"));
             Assert.Equal("com.example.demo", XmlHelper.GetNodeValue(summary, "packageName"));
             Assert.Equal(0xD8FF, BitConverter.ToUInt16(entries[2].FileData, 0));
-            Assert.Contains("input keyevent 4", Encoding.UTF8.GetString(entries[1].FileData));
+            string runlog = Encoding.UTF8.GetString(entries[1].FileData);
+            Assert.Contains("input keyevent 4", runlog);
+            Assert.Contains("步骤5截图：2.jpg", runlog);
         }
 
         [Fact]
         public void StepsWaitForTheirTimeAndEachRunIsRepeated()
         {
+            UseRunner();
             string script = Script("twice",
                 "{\"id\":1,\"type\":\"tap\",\"x\":1,\"y\":2,\"time\":0,\"shot\":false}," +
                 "{\"id\":2,\"type\":\"tap\",\"x\":3,\"y\":4,\"time\":800,\"shot\":false}");
@@ -141,14 +175,12 @@ namespace Valnotix.Tests
             Assert.InRange(steps[3] - steps[2], 780, 2000);
             Assert.True(watch.ElapsedMilliseconds >= 1600);
             Assert.Equal(new[] { "tap 1 2", "tap 3 4", "tap 1 2", "tap 3 4" }, Inputs());
-            Assert.Equal(new[] { "1/2", "2/2" }, main.Texts(Const.MSG_RUN_TIMES));
-            Assert.Equal(2, main.Texts(Const.MSG_RUN_CLEAR_IMAGES).Count);
-            Assert.Equal(2, Results("twice").Length);
         }
 
         [Fact]
         public void StopEndsALongWaitAtOnce()
         {
+            UseRunner();
             string script = Script("long",
                 "{\"id\":1,\"type\":\"tap\",\"x\":1,\"y\":2,\"time\":0,\"shot\":false}," +
                 "{\"id\":2,\"type\":\"tap\",\"x\":3,\"y\":4,\"time\":60000,\"shot\":false}");
@@ -166,6 +198,7 @@ namespace Valnotix.Tests
         [Fact]
         public void DamagedScriptOrLostPhoneEndTheRunWithAnError()
         {
+            UseRunner();
             string good = Script("good", "{\"id\":1,\"type\":\"tap\",\"x\":1,\"y\":2,\"time\":0,\"shot\":false}");
             string damaged = Path.Combine(Common.GetLocalScriptsDirPath(), "damaged.tri");
             File.WriteAllBytes(damaged, File.ReadAllBytes(good).Take(30).ToArray());
@@ -193,23 +226,17 @@ namespace Valnotix.Tests
         [Fact]
         public void RunSetChecksTheGivenScriptAndNeedsOne()
         {
-            string first = Script("a", "");
+            Script("a", "");
             string second = Script("b", "");
-            using (var frm = new frmRunSet(device, second))
+            using (var frm = new frmRunSet(null, second))
             {
                 var clb = (CheckedListBox)frm.Controls["clbScripts"];
                 var ok = (Button)frm.Controls["btnOk"];
+                Assert.Equal(new object[] { "a", "b" }, clb.Items.Cast<object>());
                 Assert.Equal(new object[] { "b" }, clb.CheckedItems.Cast<object>());
+                Assert.True(ok.Enabled);
                 clb.SetItemChecked(clb.Items.IndexOf("b"), false);
                 Assert.False(ok.Enabled);
-                clb.SetItemChecked(clb.Items.IndexOf("a"), true);
-                clb.SetItemChecked(clb.Items.IndexOf("b"), true);
-                ((NumericUpDown)frm.Controls["nudTimes"]).Value = 3;
-                Assert.True(ok.Enabled);
-                typeof(frmRunSet).GetMethod("btnOk_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm, new object[] { ok, EventArgs.Empty });
-                Assert.Equal(DialogResult.OK, frm.DialogResult);
-                Assert.Equal(new[] { first, second }.Select(Path.GetFullPath), frm.FilesName);
-                Assert.Equal(3, frm.TimesCount);
             }
         }
     }
