@@ -16,7 +16,6 @@ using Valnotix.Business.FileHelper;
 using Valnotix.Business.Global;
 using Valnotix.Business.JSONHelper;
 using Valnotix.Business.JSONHelper.Entitys;
-using Valnotix.Business.ScriptHelper;
 using Valnotix.NewClient;
 using Valnotix.NewClient.Controls;
 using Xunit;
@@ -79,41 +78,56 @@ namespace Valnotix.Tests
             return apk;
         }
 
-        /// <summary>Saves a script as frmRecordSave.SaveData does (3 screenshots) and returns the phone and app as the viewer reads them.</summary>
-        private DeviceInfo Record(string tri, string apk, string steps = Steps)
+        /// <summary>
+        /// Saves a script as frmRecordSave.SaveData does (3 screenshots) where the viewer lists it, under a name of its own
+        /// (its conversion goes to the system temp folder under that name), and returns its path.
+        /// </summary>
+        private string Record(string apk)
         {
-            DeviceInfo di = new DeviceInfo();
-            di.SummaryDevice = new SummaryDevice { SerialNumber = "VX0001", SyspfName = "android", ModelName = "MI 6", DpiWidth = 1080, DpiHeight = 1920 };
-            di.SummaryRequire.TestId = "t1";
-            string app = "";
-            if (apk != null)
-            {
-                di.SummaryApplication = new SummaryApplication { AppLocalPath = apk, FileMd5Value = Md5(apk), AppName = "Demo", AppVersion = "1.0", AppFileSize = new FileInfo(apk).Length, AppMinSdkVer = 19 };
-                app = "<Application><packageName>com.example.demo</packageName><appLocalPath>" + apk + "</appLocalPath><appRemoteUrl></appRemoteUrl><fileMd5>" + di.SummaryApplication.FileMd5Value + "</fileMd5></Application>";
-            }
+            string tri = Path.Combine(Common.GetLocalScriptsDirPath(), Path.GetFileName(dir) + ".tri");
             BinaryFile bf = new BinaryFile();
-            bf.Summary2Bytes("<?xml version=\"1.0\" encoding=\"GBK\"?><Info><Device><serialNumber>VX0001</serialNumber><sysPF>android</sysPF><dpiWidth>1080</dpiWidth><dpiHeight>1920</dpiHeight></Device><Test><testID>t1</testID></Test>" + app + "</Info>");
+            bf.Summary2Bytes("<?xml version=\"1.0\" encoding=\"GBK\"?><Info><Device><serialNumber>VX0001</serialNumber><sysPF>android</sysPF><model>MI 6</model><dpiWidth>1080</dpiWidth><dpiHeight>1920</dpiHeight></Device><Test><testID>t1</testID></Test>" +
+                "<Application><packageName>com.example.demo</packageName><appLocalPath>" + apk + "</appLocalPath><appRemoteUrl></appRemoteUrl><fileMd5>" + Md5(apk) + "</fileMd5>" +
+                "<appName>Demo</appName><appVer>1.0</appVer><appSize>" + new FileInfo(apk).Length + "</appSize><minSdkVer>19</minSdkVer></Application></Info>");
             bf.Text2Bytes("<RecordInfo><SnapShots/></RecordInfo>", "RecordText.txt", 1);
-            bf.Text2Bytes(steps, "data1", 2);
+            bf.Text2Bytes(Steps, "data1", 2);
             bf.Text2Bytes("type= raw events\ncount= 1\nspeed= 1.0\nstart data >>\nTap(100,200)\n", "monkey.js", 9);
             bf.Text2Bytes("log", "runlog", 3);
             for (int i = 1; i <= 3; i++)
                 bf.Image2Bytes(Jpeg(), i + ".jpg", 4);
             bf.MergeAllBytes(tri);
-            return di;
+            return tri;
         }
 
-        /// <summary>Opens the dialog as the viewer does, with the script's screenshots, and waits for the models and the screenshots.</summary>
-        private static frmSelectModels Open(string tri, DeviceInfo di)
+        /// <summary>Whether the dialog has listed the models and shows the script's screenshots.</summary>
+        private static bool Listed(frmSelectModels frm)
         {
+            ValnotixRotation shots = (ValnotixRotation)Field(frm, "ucIR");
+            return Info(frm) == "已获取到机型列表。" && shots.GetFlowLayoutPanel().Controls.Count == 3 && !((Control)Field(shots, "pnlLoad")).Visible;
+        }
+
+        /// <summary>Opens the dialog as the viewer does, with the phone, app and screenshots it reads from the script, and waits until it is listed.</summary>
+        private static frmSelectModels Open(string tri, string apk)
+        {
+            DeviceInfo di = new DeviceInfo();
+            di.SummaryDevice = new SummaryDevice { SerialNumber = "VX0001", SyspfName = "android", ModelName = "MI 6", DpiWidth = 1080, DpiHeight = 1920 };
+            di.SummaryRequire.TestId = "t1";
+            di.SummaryApplication = new SummaryApplication { AppLocalPath = apk, FileMd5Value = Md5(apk), AppName = "Demo", AppVersion = "1.0", AppFileSize = new FileInfo(apk).Length, AppMinSdkVer = 19 };
             ValnotixRotation ir = new ValnotixRotation();
             for (int i = 0; i < 3; i++)
                 ir.ShowImage(new ScriptImageInfo { ShowImage = Jpeg() }, false);
             frmSelectModels frm = new frmSelectModels(tri, ir, di);
             frm.Show();
-            ValnotixRotation shots = (ValnotixRotation)Field(frm, "ucIR");
-            Assert.True(TestEnv.WaitFor(() => Info(frm) == "已获取到机型列表。" && shots.GetFlowLayoutPanel().Controls.Count == 3 && !((Control)Field(shots, "pnlLoad")).Visible));
+            Assert.True(TestEnv.WaitFor(() => Listed(frm), 30000));
             return frm;
+        }
+
+        /// <summary>Presses the viewer's submit button and waits until it is usable again (after the dialog it opens has closed).</summary>
+        private static void Submit(frmBinaryFileView viewer)
+        {
+            Button submit = (Button)Field(viewer, "btnSubmit");
+            TestEnv.Click(viewer, "btnSubmit_Click");
+            Assert.True(TestEnv.WaitFor(() => submit.Enabled, 30000));
         }
 
         private static List<string> Names(string file)
@@ -133,36 +147,63 @@ namespace Valnotix.Tests
             using (TestEnv.Cloud cloud = new TestEnv.Cloud())
             using (var boxes = TestEnv.AnswerMessageBoxes())
             {
-                string apk = BuildApk(), tri = Path.Combine(dir, "demo.tri");
-                DeviceInfo di = Record(tri, apk);
-                using (frmSelectModels frm = Open(tri, di))
+                string apk = BuildApk(), tri = Record(apk), md5 = Md5(apk);
+                var seen = new List<string>();
+                var viewer = new frmBinaryFileView(Common.GetLocalScriptsDirPath(), "", false);
+                using (TestEnv.AnswerDialog<frmSelectModels>(frm =>
                 {
-                    Assert.Equal(new[] { 101, 102, 103 }, GlobalVars.m_model_list.Select(m => m.modelId));
-                    Assert.Equal(new[] { "Xiaomi/MI 6", "Samsung/SM-G9350" }, FreeTiles(frm).Select(t => t.BrandModelName));
-                    Assert.Equal("2", ((Label)Field(frm, "lblSelDeviceCount")).Text);
+                    if (TestEnv.WaitFor(() => Listed(frm), 30000))
+                    {
+                        seen.Add(string.Join(" ", GlobalVars.m_model_list.Select(m => m.modelId)));
+                        seen.AddRange(FreeTiles(frm).Select(t => t.BrandModelName));
+                        seen.Add(((Label)Field(frm, "lblSelDeviceCount")).Text);
+                        Call(frm, "btnOK_Click", null, EventArgs.Empty);
+                        TestEnv.WaitFor(() => frm.DialogResult == DialogResult.OK, 30000);
+                    }
+                    seen.Add(frm.DialogResult == DialogResult.OK ? "OK" : Info(frm));
+                    if (frm.DialogResult != DialogResult.OK)
+                        frm.DialogResult = DialogResult.Cancel;
+                }))
+                try
+                {
+                    viewer.Show();
+                    TreeView tree = (TreeView)Field(viewer, "tvFiles");
+                    TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Name == tri);
+                    Call(viewer, "tvFiles_MouseDown", tree, new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2, 0));
+                    Control shots = ((ValnotixRotation)Field(viewer, "irRecord")).GetFlowLayoutPanel();
+                    Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 3 && ((Button)Field(viewer, "btnSubmit")).Enabled && viewer.Cursor == Cursors.Default, 30000));
 
-                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
-                    Assert.True(TestEnv.WaitFor(() => frm.DialogResult == DialogResult.OK, 30000), Info(frm));
+                    Submit(viewer);
+                    string[] answered = { "101 102 103", "Xiaomi/MI 6", "Samsung/SM-G9350", "2", "OK" };
+                    Assert.Equal(answered, seen);
+                    string appUrl = cloud.Url + "/files/apps/" + md5 + ".apk", stored = Path.Combine(cloud.DataDir, "uploads", "apps", md5 + ".apk");
+                    Assert.True(File.Exists(stored));
+                    string script = Directory.GetFiles(Path.Combine(cloud.DataDir, "uploads", "scripts")).Single();
+                    Assert.Equal(new[] { "devstate", "data1", "monkey.js", "1.jpg", "2.jpg", "3.jpg" }, Names(script));
+
+                    JArray tasks = Tasks(cloud);
+                    Assert.Equal(new[] { 101, 102 }, tasks.Select(t => (int)t["modelId"]));
+                    Assert.All(tasks, t => Assert.Equal(appUrl, (string)t["appUrl"]));
+                    Assert.All(tasks, t => Assert.EndsWith(Path.GetFileName(script), (string)t["scriptUrl"]));
+
+                    BinaryFile saved = new BinaryFile();
+                    saved.ReadAllFiles(File.ReadAllBytes(tri), "BA");
+                    Assert.Equal(8, saved.FileIndexInfoList.Count);
+                    XmlDocument summary = new XmlDocument();
+                    summary.LoadXml(Encoding.UTF8.GetString(saved.FileIndexInfoList[0].FileData));
+                    Assert.Equal(appUrl, XmlHelper.GetNodeValue(summary, "appRemoteUrl"));
+                    Assert.Equal("1080", XmlHelper.GetNodeValue(summary, "dpiWidth"));
+                    Assert.Single(boxes.Texts);
+
+                    File.WriteAllText(stored, "stored earlier");
+                    Submit(viewer);
+                    Assert.Equal(answered.Concat(answered), seen);
+                    Assert.Equal("stored earlier", File.ReadAllText(stored));
+                    Assert.Equal(2, Directory.GetFiles(Path.Combine(cloud.DataDir, "uploads", "scripts")).Length);
+                    Assert.Equal(new[] { 101, 102, 101, 102 }, Tasks(cloud).Select(t => (int)t["modelId"]));
+                    Assert.All(Tasks(cloud), t => Assert.Equal(appUrl, (string)t["appUrl"]));
                 }
-
-                string appUrl = cloud.Url + "/files/apps/" + di.SummaryApplication.FileMd5Value + ".apk";
-                Assert.True(File.Exists(Path.Combine(cloud.DataDir, "uploads", "apps", di.SummaryApplication.FileMd5Value + ".apk")));
-                string script = Directory.GetFiles(Path.Combine(cloud.DataDir, "uploads", "scripts")).Single();
-                Assert.Equal(new[] { "devstate", "data1", "monkey.js", "1.jpg", "2.jpg", "3.jpg" }, Names(script));
-
-                JArray tasks = Tasks(cloud);
-                Assert.Equal(new[] { 101, 102 }, tasks.Select(t => (int)t["modelId"]));
-                Assert.All(tasks, t => Assert.Equal(appUrl, (string)t["appUrl"]));
-                Assert.All(tasks, t => Assert.EndsWith(Path.GetFileName(script), (string)t["scriptUrl"]));
-
-                BinaryFile saved = new BinaryFile();
-                saved.ReadAllFiles(File.ReadAllBytes(tri), "BA");
-                Assert.Equal(8, saved.FileIndexInfoList.Count);
-                XmlDocument summary = new XmlDocument();
-                summary.LoadXml(Encoding.UTF8.GetString(saved.FileIndexInfoList[0].FileData));
-                Assert.Equal(appUrl, XmlHelper.GetNodeValue(summary, "appRemoteUrl"));
-                Assert.Equal("1080", XmlHelper.GetNodeValue(summary, "dpiWidth"));
-                Assert.Single(boxes.Texts);
+                finally { viewer.Close(); }
             }
         }
 
@@ -173,8 +214,8 @@ namespace Valnotix.Tests
             using (TestEnv.Cloud cloud = new TestEnv.Cloud())
             using (TestEnv.AnswerMessageBoxes())
             {
-                string apk = BuildApk(), tri = Path.Combine(dir, "demo.tri");
-                using (frmSelectModels frm = Open(tri, Record(tri, apk)))
+                string apk = BuildApk();
+                using (frmSelectModels frm = Open(Record(apk), apk))
                 {
                     ((RadioButton)Field(frm, "rdbNoFree")).Checked = true;
                     ((Control)Field(frm, "flpModelsNoFree")).Controls.Cast<DeviceCheck>().First().IsSelected = true;
@@ -227,50 +268,15 @@ namespace Valnotix.Tests
         {
             using (TestEnv.Cloud cloud = new TestEnv.Cloud())
             {
-                string apk = Path.Combine(dir, "empty.apk"), tri = Path.Combine(dir, "demo.tri");
+                string apk = Path.Combine(dir, "empty.apk");
                 File.WriteAllBytes(apk, new byte[0]);
-                using (frmSelectModels frm = Open(tri, Record(tri, apk)))
+                using (frmSelectModels frm = Open(Record(apk), apk))
                 {
                     Call(frm, "btnOK_Click", null, EventArgs.Empty);
-                    Assert.True(TestEnv.WaitFor(() => Info(frm) == "上传APP遭遇错误！", 20000), Info(frm));
+                    Assert.True(TestEnv.WaitFor(() => Info(frm) == "上传APP遭遇错误！", 30000), Info(frm));
                     Assert.True(((Button)Field(frm, "btnOK")).Enabled);
                     Assert.Empty(Tasks(cloud));
                 }
-            }
-        }
-
-        [Fact]
-        public void AppTheServerHasIsNotUploadedAgain()
-        {
-            using (TestEnv.Cloud cloud = new TestEnv.Cloud())
-            using (TestEnv.AnswerMessageBoxes())
-            {
-                string apk = BuildApk(), tri = Path.Combine(dir, "demo.tri");
-                DeviceInfo di = Record(tri, apk);
-                string stored = Path.Combine(cloud.DataDir, "uploads", "apps", di.SummaryApplication.FileMd5Value + ".apk");
-                Directory.CreateDirectory(Path.GetDirectoryName(stored));
-                File.WriteAllText(stored, "stored earlier");
-                using (frmSelectModels frm = Open(tri, di))
-                {
-                    Call(frm, "btnOK_Click", null, EventArgs.Empty);
-                    Assert.True(TestEnv.WaitFor(() => frm.DialogResult == DialogResult.OK, 30000), Info(frm));
-                }
-                Assert.Equal("stored earlier", File.ReadAllText(stored));
-                Assert.Single(Directory.GetFiles(Path.Combine(cloud.DataDir, "uploads", "scripts")));
-                Assert.Equal(2, Tasks(cloud).Count);
-            }
-        }
-
-        /// <summary>A window that keeps the conversion replies.</summary>
-        private class Receiver : Form
-        {
-            public readonly List<Messages.MessageData> Replies = new List<Messages.MessageData>();
-
-            protected override void WndProc(ref Message m)
-            {
-                if (m.Msg == 1251)
-                    Replies.Add(Messages.GetStruct4MsgParam(m.WParam));
-                base.WndProc(ref m);
             }
         }
     }
