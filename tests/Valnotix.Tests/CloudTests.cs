@@ -22,16 +22,12 @@ namespace Valnotix.Tests
 {
     public class CloudTests : IDisposable
     {
-        /// <summary>Stands in for the main window: keeps the cloud messages.</summary>
+        /// <summary>Stands in for the main window: counts the ends of the cloud job.</summary>
         private class MainWindow : Form
         {
-            public readonly List<string> Info = new List<string>();
-            public int TaskOk, End;
+            public int End;
             protected override void WndProc(ref Message m)
             {
-                if (m.Msg == Const.MSG_CLOUD_INFO)
-                    Info.Add(Messages.GetStruct4MsgParam(m.WParam).StrParam1);
-                TaskOk += m.Msg == Const.MSG_CLOUD_TASK_OK ? 1 : 0;
                 End += m.Msg == Const.MSG_CLOUD_END ? 1 : 0;
                 base.WndProc(ref m);
             }
@@ -40,38 +36,27 @@ namespace Valnotix.Tests
         private const string TAP = "{\"id\":1,\"type\":\"tap\",\"x\":100,\"y\":200,\"time\":0,\"shot\":true}";
         private readonly string phones;
         private readonly TestEnv.Cloud cloud;
-        private readonly MainWindow main = new MainWindow();
-        private bool started;
 
         public CloudTests()
         {
             TestEnv.UseTempDataRoot();
             phones = TestEnv.UseAdbStub();
             cloud = new TestEnv.Cloud();
-            GlobalVars.m_main_hwd = main.Handle;
-            DevicesManager.Instance.RefreshDevices();
-            GlobalVars.m_cloud_model = true;
         }
 
         public void Dispose()
         {
             TaskManager.GetInstance().Stop();
-            if (started)
-                TestEnv.WaitFor(() => main.End > 0, 30000);
-            GlobalVars.m_cloud_model = false;
-            GlobalVars.m_login_ok = false;
+            TestEnv.WaitFor(() => !JobRunning(), 30000);
+            GlobalVars.m_cloud_model = GlobalVars.m_cloud_form_show = GlobalVars.m_login_ok = false;
             GlobalVars.m_main_hwd = IntPtr.Zero;
-            foreach (DeviceInfo di in GlobalVars.m_device_list)
-                di.DeviceShell.Stop();
-            GlobalVars.m_device_list.Clear();
+            Common.KillMyAdbProcess();
             cloud.Dispose();
-            main.Dispose();
         }
 
-        private void Start()
+        private static bool JobRunning()
         {
-            started = true;
-            TaskManager.GetInstance().Start();
+            return TestEnv.Field<bool>(TaskManager.GetInstance(), "_working");
         }
 
         private string[] Inputs()
@@ -127,39 +112,59 @@ namespace Valnotix.Tests
         [Fact]
         public void TaskFromTheCloudIsRunOnThePhoneAndReported()
         {
-            Start();
-            Assert.True(TestEnv.WaitFor(() => main.Info.Contains("暂时没有任务，等待中")));
-            Assert.Empty(Inputs());
+            string json = Path.Combine(phones, "VX0001", "phone.json");
+            File.WriteAllText(json, File.ReadAllText(json).Replace("\"net\": \"wifi\"", "\"net\": \"none\""));
+            GlobalVars.m_login_ok = true;
+            using (frmMain form = TestEnv.ShowMain())
+            {
+                var page = TestEnv.Field<ValnotixCloud>(form, "valnotixCloud");
+                var net = TestEnv.Field<Label>(page, "lblCloudNet");
+                var info = TestEnv.Field<Label>(page, "lblCloudRunInfo");
+                var done = TestEnv.Field<Label>(page, "lblCloudTaskSuccess");
+                var menuRecord = TestEnv.Field<Control>(form, "btnMenuRecord");
+                var shown = new List<string>();
+                info.TextChanged += (s, e) => shown.Add(info.Text);
+                using (TestEnv.AnswerDialog<frmCloudProtocol>(f => TestEnv.Click(f, "btnAgree_Click")))
+                    typeof(frmMain).GetMethod("Menu_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { TestEnv.Field<Control>(form, "btnMenuCloud"), EventArgs.Empty });
+                Assert.True(page.Visible && TestEnv.Field<Control>(page, "btnCloudTest").Enabled);
 
-            int id = Adapt(Upload(1, "demo.apk", Apk()), Upload(2, "demo.tri", Script(TAP)));
-            DeviceInfo di = DevicesManager.Instance.GetDevicesList()[0];
-            Assert.True(TestEnv.WaitFor(() => main.TaskOk == 1 && !di.IsRunningTask(), 30000));
+                Assert.True(TestEnv.WaitFor(() => net.Text == "没有联网", 30000));
+                using (var boxes = TestEnv.AnswerMessageBoxes())
+                {
+                    TestEnv.Click(page, "btnLinkCloud_Click");
+                    Assert.Contains("没有联网", Assert.Single(boxes.Texts));
+                }
+                Assert.Equal(new object[] { "空闲", true }, new object[] { info.Text, menuRecord.Enabled });
 
-            Assert.Equal(new[] { "tap 100 200" }, Inputs());
-            Assert.Contains("package:com.example.cloud", TestEnv.Adb("-s VX0001 shell pm list packages"));
-            Assert.Equal("done", (string)Task(id)["status"]);
-            Assert.Equal("VX0001", (string)Task(id)["serial"]);
-            var entries = new BinaryFile().ReadAllFiles(File.ReadAllBytes(Path.Combine(cloud.DataDir, "results", id + ".trr")), Constant.SCRIPT_FILE_HEADER);
-            Assert.Equal(new[] { "devstate", "runlog", "1.jpg" }, entries.Select(e => Encoding.UTF8.GetString(e.FileName)));
-            Assert.Contains("<serialNumber>VX0001</serialNumber>", Encoding.UTF8.GetString(entries[0].FileData));
-            Assert.Contains("cmp=com.example.cloud/.MainActivity", Encoding.UTF8.GetString(entries[1].FileData));
-            Assert.Equal(new[] { "正在下载任务" + id, "正在执行任务" + id, "正在上报任务" + id + "的执行结果", "任务" + id + "执行完成" },
-                main.Info.SkipWhile(i => !i.StartsWith("正在下载")).Take(4));
-        }
+                File.WriteAllText(json, File.ReadAllText(json).Replace("\"net\": \"none\"", "\"net\": \"wifi\""));
+                Assert.True(TestEnv.WaitFor(() => net.Text == "WiFi", 30000));
+                TestEnv.Click(page, "btnLinkCloud_Click");
+                Assert.True(TestEnv.WaitFor(() => info.Text == "暂时没有任务，等待中", 30000));
+                Assert.Empty(Inputs());
+                string app = Upload(1, "demo.apk", Apk()), script = Upload(2, "demo.tri", Script(TAP));
+                int bad = Adapt(app, cloud.Url + "/files/scripts/missing.tri"), good = Adapt(app, script);
+                Assert.True(TestEnv.WaitFor(() => done.Text == "1" && !page.DeviceInfo.IsRunningTask(), 30000));
 
-        [Fact]
-        public void FailingTaskIsReportedFailedAndTheNextOneRuns()
-        {
-            string app = Upload(1, "demo.apk", Apk());
-            int bad = Adapt(app, cloud.Url + "/files/scripts/missing.tri");
-            int good = Adapt(app, Upload(2, "demo.tri", Script(TAP)));
-            Start();
-            Assert.True(TestEnv.WaitFor(() => main.TaskOk == 1, 30000));
+                Assert.Equal(new[] { "tap 100 200" }, Inputs());
+                Assert.Contains("package:com.example.cloud", TestEnv.Adb("-s VX0001 shell pm list packages"));
+                Assert.Equal(new[] { "failed", "done", "VX0001" }, new[] { (string)Task(bad)["status"], (string)Task(good)["status"], (string)Task(good)["serial"] });
+                var entries = new BinaryFile().ReadAllFiles(File.ReadAllBytes(Path.Combine(cloud.DataDir, "results", good + ".trr")), Constant.SCRIPT_FILE_HEADER);
+                Assert.Equal(new[] { "devstate", "runlog", "1.jpg" }, entries.Select(e => Encoding.UTF8.GetString(e.FileName)));
+                Assert.Contains("<serialNumber>VX0001</serialNumber>", Encoding.UTF8.GetString(entries[0].FileData));
+                Assert.Contains("cmp=com.example.cloud/.MainActivity", Encoding.UTF8.GetString(entries[1].FileData));
+                Assert.Contains("任务" + bad + "执行失败", shown);
+                Assert.Equal(new[] { "正在下载任务" + good, "正在执行任务" + good, "正在上报任务" + good + "的执行结果", "任务" + good + "执行完成" },
+                    shown.SkipWhile(i => i != "正在下载任务" + good).Take(4));
+                Assert.False(menuRecord.Enabled);
 
-            Assert.Equal("failed", (string)Task(bad)["status"]);
-            Assert.Equal("done", (string)Task(good)["status"]);
-            Assert.Contains("任务" + bad + "执行失败", main.Info);
-            Assert.Equal(new[] { "tap 100 200" }, Inputs());
+                using (var boxes = TestEnv.AnswerMessageBoxes())
+                {
+                    TestEnv.Click(page, "btnLinkCloud_Click");
+                    Assert.Contains("取消云测试", Assert.Single(boxes.Texts));
+                }
+                Assert.Equal(new object[] { "空闲", true, false }, new object[] { info.Text, menuRecord.Enabled, GlobalVars.m_cloud_model });
+                Assert.True(TestEnv.WaitFor(() => !JobRunning(), 30000));
+            }
         }
 
         [Fact]
@@ -168,13 +173,21 @@ namespace Valnotix.Tests
             string app = Upload(1, "demo.apk", Apk());
             string script = Upload(2, "long.tri", Script("{\"id\":1,\"type\":\"tap\",\"x\":1,\"y\":2,\"time\":0},{\"id\":2,\"type\":\"tap\",\"x\":3,\"y\":4,\"time\":1500}"));
             int first = Adapt(app, script), second = Adapt(app, script);
-            Start();
-            Assert.True(TestEnv.WaitFor(() => Inputs().Length == 1, 30000));
-            DeviceInfo di = DevicesManager.Instance.GetDevicesList()[0];
-            Assert.True(di.IsRunningTask());
+            DevicesManager.Instance.Start();
+            List<DeviceInfo> list = DevicesManager.Instance.GetDevicesList();
+            DeviceInfo di = null;
+            Assert.True(TestEnv.WaitFor(() => { lock (list) di = list.FirstOrDefault(); return di != null; }, 30000));
+            using (var main = new MainWindow())
+            {
+                GlobalVars.m_main_hwd = main.Handle;
+                GlobalVars.m_cloud_model = true;
+                TaskManager.GetInstance().Start();
+                Assert.True(TestEnv.WaitFor(() => Inputs().Length == 1, 30000));
+                Assert.True(di.IsRunningTask());
 
-            TaskManager.GetInstance().Stop();
-            Assert.True(TestEnv.WaitFor(() => main.End == 1));
+                TaskManager.GetInstance().Stop();
+                Assert.True(TestEnv.WaitFor(() => main.End == 1, 30000));
+            }
 
             Assert.Equal(new[] { "tap 1 2", "tap 3 4" }, Inputs());
             Assert.Equal("done", (string)Task(first)["status"]);
@@ -188,55 +201,24 @@ namespace Valnotix.Tests
             string config = Path.Combine(Common.GetConfigDirPath(), "data.config");
             File.WriteAllText(config, "<?xml version=\"1.0\" encoding=\"utf-8\"?><valnotix><ParaCommon><CommonShow>1</CommonShow></ParaCommon></valnotix>");
             var page = new ValnotixCloud();
-            var link = (Control)typeof(ValnotixCloud).GetField("btnCloudTest", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            var link = TestEnv.Field<Control>(page, "btnCloudTest");
             string answer = "btnDisagree_Click";
             int shown = 0;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            using (TestEnv.AnswerDialog<frmCloudProtocol>(f => { shown++; TestEnv.Click(f, answer); }))
             {
-                foreach (frmCloudProtocol frm in Application.OpenForms.OfType<frmCloudProtocol>().Where(f => f.Visible).ToList())
-                {
-                    shown++;
-                    typeof(frmCloudProtocol).GetMethod(answer, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, EventArgs.Empty });
-                }
-            };
-            timer.Start();
+                page.CheckIsFirstUseCloud();
+                Assert.Equal(new object[] { 1, 1, false }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled });
+                Assert.DoesNotContain("FirstUseCloud", File.ReadAllText(config));
 
-            page.CheckIsFirstUseCloud();
-            Assert.Equal(new object[] { 1, 1, false }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled });
-            Assert.DoesNotContain("FirstUseCloud", File.ReadAllText(config));
+                answer = "btnAgree_Click";
+                page.CheckIsFirstUseCloud();
+                Assert.Equal(new object[] { 2, 0, true }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled });
 
-            answer = "btnAgree_Click";
-            page.CheckIsFirstUseCloud();
-            Assert.Equal(new object[] { 2, 0, true }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled });
-
-            GlobalVars.m_sys_config = new SysConfig { FileAppPath = GlobalVars.m_sys_config.FileAppPath };
-            GlobalVars.m_sys_config.ReadConfig();
-            GlobalVars.m_sys_config.ServerUrl = cloud.Url;
-            page.CheckIsFirstUseCloud();
-            timer.Dispose();
-            Assert.Equal(new object[] { 2, 0, true, 1 }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled, GlobalVars.m_sys_config.CommonHide });
-        }
-
-        [Fact]
-        public void PhoneWithoutNetworkIsRefused()
-        {
-            string json = Path.Combine(phones, "VX0001", "phone.json");
-            File.WriteAllText(json, File.ReadAllText(json).Replace("\"net\": \"wifi\"", "\"net\": \"none\""));
-            DevicesManager.Instance.RefreshDevices();
-            GlobalVars.m_login_ok = true;
-            GlobalVars.m_cloud_model = false;
-            var page = new ValnotixCloud { DeviceInfo = DevicesManager.Instance.GetDevicesList()[0] };
-            Action<string> call = name => typeof(ValnotixCloud).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
-
-            call("tmCloud_Tick");
-            using (var boxes = TestEnv.AnswerMessageBoxes())
-            {
-                call("btnLinkCloud_Click");
-                Assert.Contains("没有联网", Assert.Single(boxes.Texts));
+                GlobalVars.m_sys_config.IsFirstUseCloud = 1;
+                GlobalVars.m_sys_config.ReadConfig();
+                page.CheckIsFirstUseCloud();
             }
-            Assert.False(GlobalVars.m_cloud_model);
-            Assert.False(page.tmCloud.Enabled);
+            Assert.Equal(new object[] { 2, 0, true, 1 }, new object[] { shown, GlobalVars.m_sys_config.IsFirstUseCloud, link.Enabled, GlobalVars.m_sys_config.CommonHide });
         }
     }
 }
