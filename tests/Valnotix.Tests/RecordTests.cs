@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -56,16 +55,6 @@ namespace Valnotix.Tests
             return di;
         }
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
         private static string Entry(List<MemFileInfo> entries, string name)
         {
             return Encoding.UTF8.GetString(entries.Single(e => Encoding.UTF8.GetString(e.FileName) == name).FileData);
@@ -81,44 +70,44 @@ namespace Valnotix.Tests
             using (var boxes = TestEnv.AnswerMessageBoxes())
             using (frmMain main = TestEnv.ShowMain())
             {
-                var page = Field<ValnotixRecord>(main, "valnotixRecord");
+                var page = TestEnv.Field<ValnotixRecord>(main, "valnotixRecord");
                 di = page.DeviceInfo;
                 using (TestEnv.AnswerDialog<frmRecordSet>(set =>
                 {
-                    Field<TextBox>(set, "tbAppPath").Text = "";
-                    Field<CheckBox>(set, "cbShotStep").Checked = true;
-                    Field<CheckBox>(set, "cbImageNote").Checked = true;
-                    Call(set, "btnOk_Click");
+                    TestEnv.Field<TextBox>(set, "tbAppPath").Text = "";
+                    TestEnv.Field<CheckBox>(set, "cbShotStep").Checked = true;
+                    TestEnv.Field<CheckBox>(set, "cbImageNote").Checked = true;
+                    TestEnv.Click(set, "btnOk_Click");
                 }))
-                    Call(page, "btnRecord_Click");
-                ListBox log = Field<ListBox>(page, "lbLogcat");
+                    TestEnv.Click(page, "btnRecord_Click");
+                ListBox log = TestEnv.Field<ListBox>(page, "lbLogcat");
                 Assert.True(TestEnv.WaitFor(() => log.Items.Cast<object>().Any(i => i.ToString() == "请在设备上操作"), 20000));
 
                 TestEnv.Adb("feed VX0001 tap 100 200");
                 TestEnv.Adb("feed VX0001 swipe 100 1500 100 300 300");
                 TestEnv.Adb("feed VX0001 longpress 500 600 1000");
                 TestEnv.Adb("feed VX0001 key KEYCODE_BACK");
-                FlowLayoutPanel shots = Field<ValnotixRotation>(page, "valnotixRotation").GetFlowLayoutPanel();
+                FlowLayoutPanel shots = TestEnv.Field<ValnotixRotation>(page, "valnotixRotation").GetFlowLayoutPanel();
                 Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 4, 20000));
                 using (TestEnv.AnswerDialog<frmImageNote>(note =>
                 {
-                    Field<TextBox>(note, "tbNote").Text = "登录页";
-                    Call(note, "btnOk_Click");
+                    TestEnv.Field<TextBox>(note, "tbNote").Text = "登录页";
+                    TestEnv.Click(note, "btnOk_Click");
                 }))
                 {
-                    Call(page, "btnScreenShot_Click");
+                    TestEnv.Click(page, "btnScreenShot_Click");
                     Assert.True(TestEnv.WaitFor(() => shots.Controls.Count == 5, 20000));
                 }
-                Assert.NotEqual("00:00:00", Field<Label>(page, "lblRecordTimeout").Text);
-                Assert.False(Field<Panel>(page, "pnlRecordWarn").Visible);
+                Assert.NotEqual("00:00:00", TestEnv.Field<Label>(page, "lblRecordTimeout").Text);
+                Assert.False(TestEnv.Field<Panel>(page, "pnlRecordWarn").Visible);
 
                 using (TestEnv.AnswerDialog<frmRecordSave>(save =>
                 {
-                    Field<TextBox>(save, "tbTestName").Text = "demo";
-                    Call(save, "btnOk_Click");
+                    TestEnv.Field<TextBox>(save, "tbTestName").Text = "demo";
+                    TestEnv.Click(save, "btnOk_Click");
                 }))
-                    Call(page, "btnRecord_Click");
-                Assert.True(TestEnv.WaitFor(() => !Field<bool>(page, "IsRecording"), 20000));
+                    TestEnv.Click(page, "btnRecord_Click");
+                Assert.True(TestEnv.WaitFor(() => !TestEnv.Field<bool>(page, "IsRecording"), 20000));
                 Assert.Empty(boxes.Texts);
             }
 
@@ -211,8 +200,8 @@ namespace Valnotix.Tests
             using (var save = new frmRecordSave(di, new ValnotixRotation()))
             {
                 save.Show();
-                Field<TextBox>(save, "tbTestName").Text = "empty";
-                Call(save, "btnOk_Click");
+                TestEnv.Field<TextBox>(save, "tbTestName").Text = "empty";
+                TestEnv.Click(save, "btnOk_Click");
                 Assert.True(TestEnv.WaitFor(() => w.Texts.Count == 1));
                 Assert.Contains("脚本中触控数防止为0", w.Texts[0]);
                 Assert.Equal(DialogResult.OK, save.DialogResult);
@@ -222,8 +211,8 @@ namespace Valnotix.Tests
             using (var save = new frmRecordSave(di, new ValnotixRotation()))
             {
                 save.Show();
-                Field<TextBox>(save, "tbTestName").Text = "  ";
-                Call(save, "btnOk_Click");
+                TestEnv.Field<TextBox>(save, "tbTestName").Text = "  ";
+                TestEnv.Click(save, "btnOk_Click");
                 Assert.True(TestEnv.WaitFor(() => w.Texts.Count == 1));
                 Assert.Equal("请先输入当前脚本名。", w.Texts[0]);
                 Assert.Equal(DialogResult.None, save.DialogResult);
@@ -251,9 +240,9 @@ namespace Valnotix.Tests
             using (var set = new frmRecordSet(di))
             {
                 set.Show();
-                Field<TextBox>(set, "tbAppPath").Text = apk;
-                Field<CheckBox>(set, "cbShotStep").Checked = true;
-                Call(set, "btnOk_Click");
+                TestEnv.Field<TextBox>(set, "tbAppPath").Text = apk;
+                TestEnv.Field<CheckBox>(set, "cbShotStep").Checked = true;
+                TestEnv.Click(set, "btnOk_Click");
                 Assert.Equal(DialogResult.OK, set.DialogResult);
             }
             SummaryApplication app = di.SummaryApplication;

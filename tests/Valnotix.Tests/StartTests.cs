@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Valnotix.Business.Entitys;
 using Valnotix.Business.FileHelper;
@@ -13,16 +12,6 @@ namespace Valnotix.Tests
 {
     public class StartTests
     {
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static void Call(object o, string name)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void SettingsAreSavedAndReadBack()
         {
@@ -34,14 +23,14 @@ namespace Valnotix.Tests
                 using (var form = new frmSysSet(true))
                 {
                     form.Show();
-                    Field<RadioButton>(form, "rbCommonHide").Checked = true;
-                    Field<CheckBox>(form, "cbCommonNotify").Checked = true;
-                    Field<ComboBox>(form, "cbNetProxy").SelectedIndex = 1;
-                    Field<TextBox>(form, "tbNetAddr").Text = "127.0.0.1";
-                    Field<TextBox>(form, "tbNetPort").Text = "3128";
-                    Field<TextBox>(form, "tbNetUName").Text = "proxyuser";
-                    Field<TextBox>(form, "tbNetPwd").Text = "proxypass";
-                    Call(form, "btnOk_Click");
+                    TestEnv.Field<RadioButton>(form, "rbCommonHide").Checked = true;
+                    TestEnv.Field<CheckBox>(form, "cbCommonNotify").Checked = true;
+                    TestEnv.Field<ComboBox>(form, "cbNetProxy").SelectedIndex = 1;
+                    TestEnv.Field<TextBox>(form, "tbNetAddr").Text = "127.0.0.1";
+                    TestEnv.Field<TextBox>(form, "tbNetPort").Text = "3128";
+                    TestEnv.Field<TextBox>(form, "tbNetUName").Text = "proxyuser";
+                    TestEnv.Field<TextBox>(form, "tbNetPwd").Text = "proxypass";
+                    TestEnv.Click(form, "btnOk_Click");
                 }
                 string file = Path.Combine(root, "Config", "data.config");
                 Assert.DoesNotContain("proxypass", File.ReadAllText(file));
@@ -61,9 +50,9 @@ namespace Valnotix.Tests
                 using (var form = new frmSysSet(true))
                 {
                     form.Show();
-                    Assert.Equal(1, Field<ComboBox>(form, "cbNetProxy").SelectedIndex);
-                    Assert.Equal("proxyuser", Field<TextBox>(form, "tbNetUName").Text);
-                    Assert.Equal(root.TrimEnd(Path.DirectorySeparatorChar), Field<TextBox>(form, "tbFileAppPath").Text);
+                    Assert.Equal(1, TestEnv.Field<ComboBox>(form, "cbNetProxy").SelectedIndex);
+                    Assert.Equal("proxyuser", TestEnv.Field<TextBox>(form, "tbNetUName").Text);
+                    Assert.Equal(root.TrimEnd(Path.DirectorySeparatorChar), TestEnv.Field<TextBox>(form, "tbFileAppPath").Text);
                 }
             }
             finally
@@ -80,9 +69,9 @@ namespace Valnotix.Tests
             using (var form = new frmSysSet(true))
             {
                 form.Show();
-                Field<ComboBox>(form, "cbNetProxy").SelectedIndex = 1;
-                Field<TextBox>(form, "tbNetAddr").Text = "";
-                Call(form, "btnOk_Click");
+                TestEnv.Field<ComboBox>(form, "cbNetProxy").SelectedIndex = 1;
+                TestEnv.Field<TextBox>(form, "tbNetAddr").Text = "";
+                TestEnv.Click(form, "btnOk_Click");
                 Assert.Contains("地址不能为空", boxes.Texts);
             }
             Assert.False(File.Exists(Path.Combine(root, "Config", "data.config")));
@@ -99,7 +88,7 @@ namespace Valnotix.Tests
             using (var viewer = new frmBinaryFileView("", file, true))
             {
                 viewer.Show();
-                var tree = Field<TreeView>(viewer, "tvFiles");
+                var tree = TestEnv.Field<TreeView>(viewer, "tvFiles");
                 Assert.Equal(file, tree.Nodes[0].Name);
             }
         }
@@ -111,14 +100,14 @@ namespace Valnotix.Tests
             TestEnv.UseAdbStub();
             using (frmMain main = TestEnv.ShowMain())
             {
-                var loading = Field<ValnotixLoading>(main, "valnotixLoading");
+                var loading = TestEnv.Field<ValnotixLoading>(main, "valnotixLoading");
                 Assert.Equal(main.Handle, GlobalVars.m_main_hwd);
-                Assert.True(Field<ValnotixRecord>(main, "valnotixRecord").Visible);
-                Assert.Equal("Xiaomi MI 3W", Field<Label>(main, "lblDevice").Text);
+                Assert.True(TestEnv.Field<ValnotixRecord>(main, "valnotixRecord").Visible);
+                Assert.Equal("Xiaomi MI 3W", TestEnv.Field<Label>(main, "lblDevice").Text);
 
                 TestEnv.Adb("unplug VX0001");
                 Assert.True(TestEnv.WaitFor(() => loading.Visible && loading.GetlblDeviceWaitText().Contains("连接手机")));
-                Assert.Equal("", Field<Label>(main, "lblDevice").Text);
+                Assert.Equal("", TestEnv.Field<Label>(main, "lblDevice").Text);
             }
         }
     }
