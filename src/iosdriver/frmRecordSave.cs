@@ -83,7 +83,7 @@ namespace Valnotix.NewClient
         {
             try
             {
-                using (frmSelectModels dlg = new frmSelectModels(tbLocalPath.Text.Trim(), imageRT, deviceInfo))
+                frmSelectModels dlg = new frmSelectModels(tbLocalPath.Text.Trim(), imageRT, deviceInfo);
                 if (dlg.ShowDialog() != DialogResult.OK)
                     return;
             }
