@@ -195,6 +195,11 @@ namespace Valnotix.NewClient
                             }
                         }
                     }
+                    if (!flag && this.cbRememberPwd.Checked)
+                    {
+                        this.tb0813.Text = string.Empty;
+                        this.cbRememberPwd.Checked = false;
+                    }
                 }
                 catch
                 {
@@ -229,9 +234,8 @@ namespace Valnotix.NewClient
                 }
                 else
                 {
-                    XmlReader reader = XmlReader.Create(this.filePath);
-                    doc.Load(reader);
-                    reader.Close();
+                    using (XmlReader reader = XmlReader.Create(this.filePath))
+                        doc.Load(reader);
                     XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
                     XmlHelper.SetNodeValue(doc, nodeByName, "user_email", this.tb1979.Text.Trim());
                     XmlHelper.SetNodeValue(doc, nodeByName, "auto_login", this.cbAutoLogin.Checked ? ((object)1) : ((object)0));
@@ -245,6 +249,7 @@ namespace Valnotix.NewClient
                                 if ((node4.Name == "email") && (node4.InnerText.ToLower() == this.tb1979.Text.Trim().ToLower()))
                                 {
                                     flag = true;
+                                    node4.InnerText = this.tb1979.Text.Trim();
                                 }
                                 if (node4.Name == "password")
                                 {
@@ -354,7 +359,8 @@ namespace Valnotix.NewClient
 
         private void btnSysSet_Click(object sender, EventArgs e)
         {
-            new frmSysSet(true, WindowsType.WIN_LOGIN).ShowDialog();
+            using (frmSysSet frm = new frmSysSet(true, WindowsType.WIN_LOGIN))
+                frm.ShowDialog();
         }
 
         public static bool autoLogin()

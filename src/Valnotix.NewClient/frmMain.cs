@@ -357,12 +357,14 @@ namespace Valnotix.NewClient
 
         private void lblLogin_Click(object sender, EventArgs e)
         {
-            new frmLogin().ShowDialog(this);
+            using (frmLogin frm = new frmLogin())
+                frm.ShowDialog(this);
         }
 
         private void lblSysSet_Click(object sender, EventArgs e)
         {
-            new frmSysSet(true).ShowDialog(this);
+            using (frmSysSet frm = new frmSysSet(true))
+                frm.ShowDialog(this);
         }
 
         private void lblScripts_Click(object sender, EventArgs e)
@@ -381,8 +383,10 @@ namespace Valnotix.NewClient
 
         private void menuExit_Click(object sender, EventArgs e)
         {
+            int hide = GlobalVars.m_sys_config.CommonHide;
             GlobalVars.m_sys_config.CommonHide = 0;
             Close();
+            GlobalVars.m_sys_config.CommonHide = hide; //取消退出时恢复
         }
 
         /// <summary>

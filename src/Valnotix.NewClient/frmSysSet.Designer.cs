@@ -330,7 +330,6 @@ namespace Valnotix.NewClient
             // tbNetPwd
             // 
             this.tbNetPwd.Location = new System.Drawing.Point(114, 202);
-            this.tbNetPwd.Multiline = true;
             this.tbNetPwd.Name = "tbNetPwd";
             this.tbNetPwd.PasswordChar = '*';
             this.tbNetPwd.Size = new System.Drawing.Size(211, 23);

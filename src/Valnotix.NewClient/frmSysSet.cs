@@ -136,6 +136,7 @@ namespace Valnotix.NewClient
                         sPath += Path.DirectorySeparatorChar;
                     tbFileAppPath.Text = sPath;
                 }
+                m.Dispose();
             }
             catch { }
         }
@@ -259,6 +260,12 @@ namespace Valnotix.NewClient
                 }
                 catch
                 { }
+                int port;
+                if (!String.IsNullOrEmpty(tbNetPort.Text.Trim()) && !Int32.TryParse(tbNetPort.Text.Trim(), out port))
+                {
+                    Functions.MsgBox("端口必须是数字", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return b;
+                }
 
                 //定义配置文件
                 String sXmlPath = Path.Combine(Common.GetConfigDirPath(), "data.config");
@@ -302,7 +309,7 @@ namespace Valnotix.NewClient
                 pNode = XmlHelper.GetNodeByName(doc, "ParaFile");
                 if (pNode == null)
                     pNode = XmlHelper.CreateNewNode(doc, rootNode, "ParaFile", null);
-                XmlHelper.SetNodeValue(doc, pNode, "AppPath", tbFileAppPath.Text.Trim() + Path.DirectorySeparatorChar);
+                XmlHelper.SetNodeValue(doc, pNode, "AppPath", tbFileAppPath.Text.Trim().TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                 XmlHelper.SetNodeValue(doc, pNode, "ScriptPath", Path.Combine(tbFileAppPath.Text.Trim(), "UnitData", "UnitScripts"));
                 XmlHelper.SetNodeValue(doc, pNode, "RunPath", Path.Combine(tbFileAppPath.Text.Trim(), "RunScript"));
 
@@ -337,7 +344,7 @@ namespace Valnotix.NewClient
                 else
                     GlobalVars.m_sys_config.CommonExitNotify = 0;
                 //设置文件配置
-                GlobalVars.m_sys_config.FileAppPath = tbFileAppPath.Text.Trim() + Path.DirectorySeparatorChar;
+                GlobalVars.m_sys_config.FileAppPath = tbFileAppPath.Text.Trim().TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 GlobalVars.m_sys_config.FileScriptPath = Path.Combine(tbFileAppPath.Text.Trim(), "UnitData", "UnitScripts");
                 GlobalVars.m_sys_config.FileRunPath = Path.Combine(tbFileAppPath.Text.Trim(), "RunScript");
                 //设置网络配置

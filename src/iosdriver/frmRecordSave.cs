@@ -87,8 +87,9 @@ namespace Valnotix.NewClient
                 if (dlg.ShowDialog() != DialogResult.OK)
                     return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Functions.MsgBox(ex.Message, "上传脚本", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -271,7 +272,7 @@ namespace Valnotix.NewClient
         }
 
         private delegate void CallbackSaveOk(int result);
-        private delegate void DelegateSaveData();
+        private delegate void DelegateSaveData(string path);
 
         private void frmRecordSave_Load(object sender, EventArgs e)
         {
@@ -338,8 +339,9 @@ namespace Valnotix.NewClient
             }
             try
             {
+                btnOk.Enabled = false;
                 DelegateSaveData saveData = new DelegateSaveData(SaveData);
-                saveData.BeginInvoke(null, null);
+                saveData.BeginInvoke(tbLocalPath.Text.Trim(), null, null);
             }
             catch (Exception err)
             {
@@ -347,7 +349,7 @@ namespace Valnotix.NewClient
             }
         }
 
-        private void SaveData()
+        private void SaveData(string path)
         {
             int rc = 1;
             try
@@ -367,7 +369,7 @@ namespace Valnotix.NewClient
                     binFile.Image2Bytes(Common.ImageToBytes(image.BgImage, System.Drawing.Imaging.ImageFormat.Jpeg), fileId.ToString()+".jpg", 4);
                     fileId++;
                 }
-                binFile.MergeAllBytes(tbLocalPath.Text.Trim());
+                binFile.MergeAllBytes(path);
             }
             catch (Exception)
             {
@@ -396,7 +398,7 @@ namespace Valnotix.NewClient
                             ConvertBinaryFile converTest = new ConvertBinaryFile(this.Handle, tbLocalPath.Text);
                         }
                     }
-                    if (cbUpload.Checked)
+                    if (deviceInfo.SummaryApplication != null && cbUpload.Enabled && cbUpload.Checked)
                     {
                         return;
                     }
@@ -407,6 +409,7 @@ namespace Valnotix.NewClient
                 else
                 {
                     Functions.MsgBox("存储脚本文件失败!", "录制文件", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    btnOk.Enabled = true;
                 }
             }
         }

@@ -136,6 +136,7 @@ namespace Valnotix.Tests
                 Get<CheckBox>(first, "cbRememberPwd").Checked = true;
                 Call(first, "SaveUserInfo");
             }
+            Assert.DoesNotContain(TestEnv.UnderProgramKey("free123"), System.IO.File.ReadAllText(System.IO.Path.Combine(Common.GetUsersDirPath(), Strings.userscfg)));
             using (frmLogin second = Fill("tester@valnotix.example", "secret123"))
             {
                 Get<CheckBox>(second, "cbAutoLogin").Checked = true;

@@ -30,10 +30,12 @@ namespace Valnotix.Tests
                     TestEnv.Field<TextBox>(form, "tbNetPort").Text = "3128";
                     TestEnv.Field<TextBox>(form, "tbNetUName").Text = "proxyuser";
                     TestEnv.Field<TextBox>(form, "tbNetPwd").Text = "proxypass";
+                    Assert.False(TestEnv.Field<TextBox>(form, "tbNetPwd").Multiline); // a multi-line box shows the password unmasked
                     TestEnv.Click(form, "btnOk_Click");
                 }
                 string file = Path.Combine(root, "Config", "data.config");
                 Assert.DoesNotContain("proxypass", File.ReadAllText(file));
+                Assert.DoesNotContain(TestEnv.UnderProgramKey("proxypass"), File.ReadAllText(file));
 
                 // restart: a fresh configuration read from the data root
                 var config = new SysConfig { FileAppPath = root };

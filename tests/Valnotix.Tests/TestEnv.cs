@@ -102,6 +102,17 @@ namespace Valnotix.Tests
             return true;
         }
 
+        /// <summary>The text enciphered with the program's built-in key alone: no password may be stored in this form.</summary>
+        public static string UnderProgramKey(string plain)
+        {
+            using (var des = new System.Security.Cryptography.DESCryptoServiceProvider())
+            {
+                byte[] key = System.Text.Encoding.ASCII.GetBytes(Encrypt.LOGIN_KEY);
+                byte[] data = System.Text.Encoding.UTF8.GetBytes(plain);
+                return Convert.ToBase64String(des.CreateEncryptor(key, key).TransformFinalBlock(data, 0, data.Length));
+            }
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);

@@ -140,6 +140,12 @@ namespace Valnotix.Tests
                 Click(frm, tree.Nodes[1].Nodes[0], "irRun", 2, "btnRunLogsView");
                 Click(frm, tree.Nodes[0], "irRecord", 3, "btnRecordLogsView");
                 Click(frm, tree.Nodes[0].Nodes[0], "irRun", 1, "btnRunLogsView");
+
+                // another script chosen while the first is still being read: only its own screenshots show
+                Call(frm, "tvFiles_MouseDown", tree, new MouseEventArgs(MouseButtons.Left, 1, tree.Nodes[1].Bounds.X + 5, tree.Nodes[1].Bounds.Y + 2, 0));
+                Click(frm, tree.Nodes[0], "irRecord", 3, "btnRecordLogsView");
+                TestEnv.WaitFor(() => false, 1500);
+                Assert.Equal(new[] { "登录页", "", "结果页" }, shots.Cast<ValnotixScreenshot>().Select(s => s.ImageNode));
             }
             finally { CloseWhenIdle(frm); }
         }
@@ -153,11 +159,15 @@ namespace Valnotix.Tests
             byte[] data = File.ReadAllBytes(path);
             File.WriteAllBytes(path, data.Take(data.Length / 2).ToArray());
             var frm = new frmBinaryFileView(Common.GetLocalScriptsDirPath());
+            var boxes = TestEnv.AnswerMessageBoxes();
             frm.Show();
             try
             {
-                frm.GetType().GetField("nowScriptFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, path);
-                Call(frm, "ParseDataFile", 1);
+                // read as the viewer reads a chosen script: on a worker thread
+                frm.runNodeOption.recordString = path;
+                var parse = new System.Threading.Thread(() => Call(frm, "ParseDataFile", 1, path));
+                parse.Start();
+                Assert.True(TestEnv.WaitFor(() => !parse.IsAlive));
                 Assert.Empty(((ValnotixRotation)Get(frm, "irRecord")).GetFlowLayoutPanel().Controls);
                 Assert.Equal("", Text(frm, "lblBrandName1"));
                 Assert.False(((Control)Get(frm, "btnRecordLogsView")).Enabled);
@@ -168,7 +178,7 @@ namespace Valnotix.Tests
                 var notes = new[] { "1.jpg", "2.jpg", "3.jpg" }.Select(n => frm.GetType().GetMethod("GetImageNote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { files, n }));
                 Assert.Equal(new object[] { "一", "二", "" }, notes);
             }
-            finally { CloseWhenIdle(frm); }
+            finally { CloseWhenIdle(frm); boxes.Dispose(); }
         }
 
         [Fact]

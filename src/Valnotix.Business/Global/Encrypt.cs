@@ -6,7 +6,7 @@ using System.Text;
 namespace Valnotix.Business.Global
 {
     /// <summary>
-    /// DES加解密
+    /// 本机保存的密码加解密：按当前用户加密（DPAPI），key作附加熵；旧版DES密文仍可解密
     /// </summary>
     public static class Encrypt
     {
@@ -16,15 +16,8 @@ namespace Valnotix.Business.Global
         {
             if (string.IsNullOrEmpty(plain))
                 return string.Empty;
-            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
-            {
-                byte[] k = Encoding.ASCII.GetBytes(key.Substring(0, 8));
-                using (ICryptoTransform t = des.CreateEncryptor(k, k))
-                {
-                    byte[] data = Encoding.UTF8.GetBytes(plain);
-                    return Convert.ToBase64String(t.TransformFinalBlock(data, 0, data.Length));
-                }
-            }
+            byte[] data = Encoding.UTF8.GetBytes(plain);
+            return Convert.ToBase64String(ProtectedData.Protect(data, Encoding.ASCII.GetBytes(key), DataProtectionScope.CurrentUser));
         }
 
         /// <summary>
@@ -34,12 +27,20 @@ namespace Valnotix.Business.Global
         {
             try
             {
+                byte[] data = Convert.FromBase64String(cipher);
+                try
+                {
+                    return Encoding.UTF8.GetString(ProtectedData.Unprotect(data, Encoding.ASCII.GetBytes(key), DataProtectionScope.CurrentUser));
+                }
+                catch (CryptographicException)
+                {
+                    // 旧版本保存的DES密文
+                }
                 using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
                 {
                     byte[] k = Encoding.ASCII.GetBytes(key.Substring(0, 8));
                     using (ICryptoTransform t = des.CreateDecryptor(k, k))
                     {
-                        byte[] data = Convert.FromBase64String(cipher);
                         return Encoding.UTF8.GetString(t.TransformFinalBlock(data, 0, data.Length));
                     }
                 }

@@ -204,7 +204,7 @@ namespace Valnotix.NewClient
                     }
                     else
                     {
-                        SetInfoText(md.StrParam1, 0);
+                        SetInfoText(md.StrParam1, 2);
                         this.btnOK.Enabled = true;
                     }
                     break;
@@ -234,7 +234,7 @@ namespace Valnotix.NewClient
                         try
                         {
                             //打开网页
-                            Process.Start("http://tasks.example/autoTaskList?authtoken=" + GlobalVars.m_web_authtoken);
+                            Process.Start("https://tasks.example/autoTaskList?authtoken=" + GlobalVars.m_web_authtoken);
                         }
                         catch
                         { }

@@ -732,7 +732,12 @@ namespace Valnotix.NewClient
             }
         }
 
-        private delegate void DelegateParseDataFile(int flag);
+        private delegate void DelegateParseDataFile(int flag, string path);
+
+        /// <summary>
+        /// 解析文件依次进行
+        /// </summary>
+        private readonly object parseLock = new object();
 
         /// <summary>
         /// 显示脚本操作界面
@@ -750,7 +755,7 @@ namespace Valnotix.NewClient
             if (InitInfos(flag, node)) return;
 
             DelegateParseDataFile m = new DelegateParseDataFile(ParseDataFile);
-            m.BeginInvoke(flag, null, null);
+            m.BeginInvoke(flag, nowScriptFilePath, null, null);
         }
 
         /// <summary>
@@ -873,7 +878,7 @@ namespace Valnotix.NewClient
         private void ShowAppInfo(DeviceInfo di, int flag)
         {
             SetLabelEnabled(lblDetailApp, di.SummaryApplication != null);
-            
+            if (di.SummaryApplication == null) return;
             SetLabelText(lblAppName, di.SummaryApplication.AppName);
             SetLabelText(lblPackageName, di.SummaryApplication.PackageName);
             try
@@ -961,11 +966,14 @@ namespace Valnotix.NewClient
         /// <summary>
         /// 解析文件
         /// </summary>
-        private  void ParseDataFile(int flag)
+        private  void ParseDataFile(int flag, string path)
         {
-                      
+            System.Threading.Monitor.Enter(parseLock);
             try
             {
+                //已选中其它文件
+                if (path != (flag == 1 ? runNodeOption.recordString : runNodeOption.runString))
+                    return;
                 SetCursor(Cursors.WaitCursor);
                 if (flag == 1)
                     HasRecordScript = false;
@@ -973,7 +981,7 @@ namespace Valnotix.NewClient
                 {
                     BinaryFile binFile = new BinaryFile();
 
-                    FileStream fs = new FileStream(nowScriptFilePath, FileMode.Open, FileAccess.Read);
+                    FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                     byte[] bs = new byte[fs.Length];
                     fs.Read(bs, 0, (int) fs.Length);
                     fs.Close();
@@ -1000,6 +1008,9 @@ namespace Valnotix.NewClient
                         RunLogs = null;
                     foreach (MemFileInfo fileIndexInfo in binFile.FileIndexInfoList)
                     {
+                        //已选中其它文件
+                        if (path != (flag == 1 ? runNodeOption.recordString : runNodeOption.runString))
+                            break;
                         fileName = Encoding.Default.GetString(fileIndexInfo.FileName).Trim();
                         fileName = fileName.Replace(Constant.FILE_NAME_EXTENSION, "");
 
@@ -1033,8 +1044,9 @@ namespace Valnotix.NewClient
                     SetLabelEnabled();
 
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
+                    this.Invoke(new MethodInvoker(() => Functions.MsgBox("读取文件发生错误:" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error)));
                 }
 
                 if (flag == 1)
@@ -1044,7 +1056,10 @@ namespace Valnotix.NewClient
             catch (Exception)
             {
             }
-             
+            finally
+            {
+                System.Threading.Monitor.Exit(parseLock);
+            }
         }
 
         /// <summary>
