@@ -675,8 +675,9 @@ namespace Valnotix.NewClient.Controls
                 else
                     valnotixRotation.AddNormalImage(deviceInfo);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Valnotix.Business.Log4.LogError("btnScreenShot_Click", ex);
                 return;
             }
         }
@@ -695,7 +696,7 @@ namespace Valnotix.NewClient.Controls
         {
             try
             {
-                Process.Start("http://www.devicecloud.example/tester.html#/device?current=byOperation&authtoken=" + GlobalVars.m_web_authtoken + "&utm_source=xuniji_pingmuchicun");
+                Process.Start("https://www.devicecloud.example/tester.html#/device?current=byOperation&authtoken=" + GlobalVars.m_web_authtoken + "&utm_source=xuniji_pingmuchicun");
             }
             catch { }
         }
