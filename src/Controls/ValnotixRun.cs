@@ -437,6 +437,7 @@ namespace Valnotix.NewClient.Controls
                         {
                             frm = new frmRunSet(DeviceInfo, scriptPath);
                         }
+                        using (frm)
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             string[] fileList = frm.FilesName;
@@ -488,7 +489,10 @@ namespace Valnotix.NewClient.Controls
                     IsRuning = false;
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                Valnotix.Business.Log4.LogError("CallRunScript", ex);
+            }
         }
 
         public void InitRunState()
@@ -545,8 +549,9 @@ namespace Valnotix.NewClient.Controls
                 frmBinaryFileView frm = new frmBinaryFileView(scriptpath, "", false);
                 frm.ShowDialog();
             }
-            catch
+            catch (Exception ex)
             {
+                Functions.MsgBox(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -559,13 +564,13 @@ namespace Valnotix.NewClient.Controls
         {
             try
             {
-                if (lblRunScriptName.CreateGraphics().MeasureString(tempScriptName, lblRunScriptName.Font).Width > lblRunScriptName.Width)
+                if (e.Graphics.MeasureString(tempScriptName, lblRunScriptName.Font).Width > lblRunScriptName.Width)
                 {
                     string tempstr = string.Empty;
                     for (int i = 0; i < tempScriptName.Length; i++)
                     {
                         tempstr += tempScriptName[i];
-                        if (lblRunScriptName.CreateGraphics().MeasureString(tempstr, lblRunScriptName.Font).Width > lblRunScriptName.Width - 30)
+                        if (e.Graphics.MeasureString(tempstr, lblRunScriptName.Font).Width > lblRunScriptName.Width - 30)
                         {
                             lblRunScriptName.Text = string.Format("{0}...", tempstr);
                             break;
