@@ -41,6 +41,9 @@ namespace Valnotix.Tests
                 }))
                     TestEnv.Click(first, "showToolStripMenuItem_Click");
                 Assert.Equal(new object[] { first.BgImage, second.BgImage, false }, seen);
+
+                TestEnv.Field<ValnotixRotation>(page, "valnotixRotation").Clear();
+                Assert.Equal(new[] { true, true }, new[] { first.IsDisposed, second.IsDisposed });
             }
         }
     }

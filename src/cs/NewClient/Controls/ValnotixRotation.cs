@@ -169,7 +169,7 @@ namespace Valnotix.NewClient.Controls
         /// <param name="e"></param>
         private void ValnotixRotation_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics g = CreateGraphics())
+            Graphics g = e.Graphics;
             using (Pen gray = new Pen(Color.Silver, 1.0f))
             {
                 g.DrawLine(gray, 0, 0, Width, 0);
@@ -404,7 +404,7 @@ namespace Valnotix.NewClient.Controls
         /// </summary>
         public void Clear()
         {
-            foreach (ValnotixScreenshot ig in valnotixFlowLayoutPanel.Controls)
+            foreach (ValnotixScreenshot ig in new System.Collections.ArrayList(valnotixFlowLayoutPanel.Controls))
             {
                 try
                 {
@@ -484,8 +484,9 @@ namespace Valnotix.NewClient.Controls
                     valnotixFlowLayoutPanel.Invoke(delegateControl, new object[] { ts });
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Valnotix.Business.Log4.LogError(Properties.Resources.ErrorAddImage, ex);
             }
         }
 
@@ -526,8 +527,9 @@ namespace Valnotix.NewClient.Controls
                     valnotixFlowLayoutPanel.Invoke(delegateControl, new object[] { ts });
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Valnotix.Business.Log4.LogError(Properties.Resources.ErrorAddImage, ex);
             }
         }
         #endregion
