@@ -46,5 +46,19 @@ namespace Valnotix.Tests
                 Assert.Equal(new[] { true, true }, new[] { first.IsDisposed, second.IsDisposed });
             }
         }
+
+        [Fact]
+        public void DeletingACheckedScreenshotLowersTheSelectedCount()
+        {
+            using (var strip = new ValnotixRotation { ShowCheckBox = true })
+            {
+                strip.ShowImage(new Bitmap(8, 8), "", true, 1);
+                var shot = (ValnotixScreenshot)strip.GetFlowLayoutPanel().Controls[0];
+                shot.cbSelected.Checked = true;
+                Assert.Equal(1, strip.SelectImageCount);
+                TestEnv.Click(shot, "removeToolStripMenuItem_Click_1");
+                Assert.Equal(0, strip.SelectImageCount);
+            }
+        }
     }
 }

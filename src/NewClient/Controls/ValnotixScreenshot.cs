@@ -231,11 +231,14 @@ namespace Valnotix.NewClient.Controls {
             gc.DrawLine(p, this.Width - 1, 0, this.Width - 1, this.Height - 1);
             gc.DrawLine(p, 0, this.Height - 1, this.Width, this.Height - 1);
             gc.DrawLine(p, 0, 0, 1, this.Height);
+            p.Dispose();
             p = new Pen(Color.FromArgb(148, 193, 71), 1);
             gc.DrawLine(p, 0, 0, this.Width, 0);
             gc.DrawLine(p, this.Width - 1, 0, this.Width - 1, this.Height - 1);
             gc.DrawLine(p, 0, this.Height - 1, this.Width, this.Height - 1);
             gc.DrawLine(p, 0, 0, 0, this.Height);
+            p.Dispose();
+            gc.Dispose();
         }
         private void DrawSelected(ValnotixScreenshot si) {
             Graphics gc = si.CreateGraphics();
@@ -244,6 +247,8 @@ namespace Valnotix.NewClient.Controls {
             gc.DrawLine(p, this.Width - 1, 0, this.Width - 1, this.Height - 1);
             gc.DrawLine(p, 0, this.Height - 1, this.Width, this.Height - 1);
             gc.DrawLine(p, 0, 0, 1, this.Height);
+            p.Dispose();
+            gc.Dispose();
         }
         private void SelectMe() {
             IsSelected = true;
@@ -315,6 +320,7 @@ namespace Valnotix.NewClient.Controls {
             }
             catch (Exception ex) {
                 Logger.LogError(typeof(ValnotixScreenshot), ex.Message, ex);
+                Util.Functions.MsgBox("保存截图失败!\n" + ex.Message, "保存", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -338,10 +344,12 @@ namespace Valnotix.NewClient.Controls {
             try {
                 //删除操作
                 FlowLayoutPanel fp = (FlowLayoutPanel)this.Parent;
+                cbSelected.Checked = false;
                 fp.Controls.Remove(this);
                 for (int i = 0; i < fp.Controls.Count; i++) {
                     ((ValnotixScreenshot)fp.Controls[i]).StepId = i + 1;
                 }
+                this.Dispose();
             }
             catch { }
         }
