@@ -102,7 +102,7 @@ namespace Valnotix.NewClient.Controls
             int right = this.ClientSize.Width - 1;
             foreach (ValnotixButtonCaption btn in new ValnotixButtonCaption[] { btnClose, btnMin })
             {
-                if (!btn.Visible)
+                if (!this.ControlBox || (btn == btnMin && !this.MinimizeBox))
                     continue;
                 btn.Location = new Point(right - btn.Width, 1);
                 right = btn.Left;

@@ -60,5 +60,12 @@ namespace Valnotix.Tests
                 Assert.Equal(0, strip.SelectImageCount);
             }
         }
+
+        [Fact]
+        public void CaptionButtonsSitAtTheRightEvenIfLaidOutBeforeTheFormIsVisible()
+        {
+            using (var form = new BaseForm { ClientSize = new Size(300, 200) })
+                Assert.Equal(299, TestEnv.Field<ValnotixButtonCaption>(form, "btnClose").Right);
+        }
     }
 }
