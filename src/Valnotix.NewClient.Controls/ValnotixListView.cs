@@ -23,10 +23,11 @@ namespace Valnotix.NewClient.Controls
 
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(178, 226, 248)), e.Bounds);
-            e.Graphics.DrawLine(new Pen(Color.Silver), e.Bounds.X, 0, e.Bounds.X + e.Bounds.Width - 2, 0);
-            e.Graphics.DrawLine(new Pen(Color.Silver), e.Bounds.X + 1, e.Bounds.Height - 2, e.Bounds.X + e.Bounds.Width - 2, e.Bounds.Height - 2);
-            e.Graphics.DrawLine(new Pen(Color.Silver), e.Bounds.X + e.Bounds.Width - 2, 1, e.Bounds.X + e.Bounds.Width - 2, e.Bounds.Height - 2);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(178, 226, 248)))
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            e.Graphics.DrawLine(Pens.Silver, e.Bounds.X, 0, e.Bounds.X + e.Bounds.Width - 2, 0);
+            e.Graphics.DrawLine(Pens.Silver, e.Bounds.X + 1, e.Bounds.Height - 2, e.Bounds.X + e.Bounds.Width - 2, e.Bounds.Height - 2);
+            e.Graphics.DrawLine(Pens.Silver, e.Bounds.X + e.Bounds.Width - 2, 1, e.Bounds.X + e.Bounds.Width - 2, e.Bounds.Height - 2);
             Font drawFont = new Font("宋体", 9, FontStyle.Regular);
             try
             {
@@ -172,7 +173,7 @@ namespace Valnotix.NewClient.Controls
                     iMethodStart = sLog.IndexOf("  -  ");
                     if (iMethodStart > iClassStart)
                     {
-                        logMethod = sLog.Substring(iClassStart + 1, iMethodStart - iClassStart - 1);
+                        logMethod = sLog.Substring(iClassStart + 2, iMethodStart - iClassStart - 2);
                         logMethod = logMethod.Replace(" ", "");
                     }
                     sLog = sLog.Replace(sLogDate, "");
@@ -226,6 +227,7 @@ namespace Valnotix.NewClient.Controls
                 this.EndUpdate();
                 if (Items.Count > 0)
                 {
+                    SelectedItems.Clear();
                     Items[Items.Count - 1].Selected = true;
                     Items[Items.Count - 1].EnsureVisible();
                 }

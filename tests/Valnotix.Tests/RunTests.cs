@@ -215,6 +215,10 @@ namespace Valnotix.Tests
             ListViewItem error = Assert.Single(list.Items.Cast<ListViewItem>());
             Assert.StartsWith("脚本文件已损坏", error.SubItems[2].Text);
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$", error.SubItems[4].Text);
+            list.CreateControl();
+            foreach (string line in main.Texts(Const.MSG_RUN_LOG))
+                list.AddItem(line, 4);
+            Assert.Same(list.Items[1], Assert.Single(list.SelectedItems.Cast<ListViewItem>()));
 
             main.Got.Clear();
             TestEnv.Adb("unplug VX0001");
