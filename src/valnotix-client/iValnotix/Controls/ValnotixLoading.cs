@@ -39,81 +39,97 @@ namespace Valnotix.NewClient.Controls
                     case 0:
                         this.valnotixPictureBox5.Image.Dispose();
                         this.valnotixPictureBox5.Image = Resources.loading1;
+                        this.valnotixPictureBox6.Image.Dispose();
                         this.valnotixPictureBox6.Image = Resources.loading2;
                         break;
                     case 1:
                         this.valnotixPictureBox6.Image.Dispose();
                         this.valnotixPictureBox6.Image = Resources.loading1;
+                        this.valnotixPictureBox7.Image.Dispose();
                         this.valnotixPictureBox7.Image = Resources.loading2;
                         break;
                     case 2:
                         this.valnotixPictureBox7.Image.Dispose();
                         this.valnotixPictureBox7.Image = Resources.loading1;
+                        this.valnotixPictureBox8.Image.Dispose();
                         this.valnotixPictureBox8.Image = Resources.loading2;
                         break;
                     case 3:
                         this.valnotixPictureBox8.Image.Dispose();
                         this.valnotixPictureBox8.Image = Resources.loading1;
+                        this.valnotixPictureBox9.Image.Dispose();
                         this.valnotixPictureBox9.Image = Resources.loading2;
                         break;
                     case 4:
                         this.valnotixPictureBox9.Image.Dispose();
                         this.valnotixPictureBox9.Image = Resources.loading1;
+                        this.valnotixPictureBox10.Image.Dispose();
                         this.valnotixPictureBox10.Image = Resources.loading2;
                         break;
                     case 5:
                         this.valnotixPictureBox10.Image.Dispose();
                         this.valnotixPictureBox10.Image = Resources.loading1;
+                        this.valnotixPictureBox11.Image.Dispose();
                         this.valnotixPictureBox11.Image = Resources.loading2;
                         break;
                     case 6:
                         this.valnotixPictureBox11.Image.Dispose();
                         this.valnotixPictureBox11.Image = Resources.loading1;
+                        this.valnotixPictureBox12.Image.Dispose();
                         this.valnotixPictureBox12.Image = Resources.loading2;
                         break;
                     case 7:
                         this.valnotixPictureBox12.Image.Dispose();
                         this.valnotixPictureBox12.Image = Resources.loading1;
+                        this.valnotixPictureBox13.Image.Dispose();
                         this.valnotixPictureBox13.Image = Resources.loading2;
                         break;
                     case 8:
                         this.valnotixPictureBox13.Image.Dispose();
                         this.valnotixPictureBox13.Image = Resources.loading1;
+                        this.valnotixPictureBox14.Image.Dispose();
                         this.valnotixPictureBox14.Image = Resources.loading2;
                         break;
                     case 9:
                         this.valnotixPictureBox14.Image.Dispose();
                         this.valnotixPictureBox14.Image = Resources.loading1;
+                        this.valnotixPictureBox15.Image.Dispose();
                         this.valnotixPictureBox15.Image = Resources.loading2;
                         break;
                     case 10:
                         this.valnotixPictureBox15.Image.Dispose();
                         this.valnotixPictureBox15.Image = Resources.loading1;
+                        this.valnotixPictureBox16.Image.Dispose();
                         this.valnotixPictureBox16.Image = Resources.loading2;
                         break;
                     case 11:
                         this.valnotixPictureBox16.Image.Dispose();
                         this.valnotixPictureBox16.Image = Resources.loading1;
+                        this.valnotixPictureBox17.Image.Dispose();
                         this.valnotixPictureBox17.Image = Resources.loading2;
                         break;
                     case 12:
                         this.valnotixPictureBox17.Image.Dispose();
                         this.valnotixPictureBox17.Image = Resources.loading1;
+                        this.valnotixPictureBox18.Image.Dispose();
                         this.valnotixPictureBox18.Image = Resources.loading2;
                         break;
                     case 13:
                         this.valnotixPictureBox18.Image.Dispose();
                         this.valnotixPictureBox18.Image = Resources.loading1;
+                        this.valnotixPictureBox19.Image.Dispose();
                         this.valnotixPictureBox19.Image = Resources.loading2;
                         break;
                     case 14:
                         this.valnotixPictureBox19.Image.Dispose();
                         this.valnotixPictureBox19.Image = Resources.loading1;
+                        this.valnotixPictureBox20.Image.Dispose();
                         this.valnotixPictureBox20.Image = Resources.loading2;
                         break;
                     case 15:
                         this.valnotixPictureBox20.Image.Dispose();
                         this.valnotixPictureBox20.Image = Resources.loading1;
+                        this.valnotixPictureBox5.Image.Dispose();
                         this.valnotixPictureBox5.Image = Resources.loading2;
                         break;
 
