@@ -244,8 +244,8 @@ namespace Valnotix.NewClient.Controls
             if (_startCloudTime == 0) return;
 
             long ticks = DateTime.Now.Ticks - _startCloudTime;
-            DateTime time = new DateTime(ticks);
-            string ts = string.Format("{0}小时{1}分钟{2}秒", time.Hour, time.Minute, time.Second);
+            TimeSpan time = new TimeSpan(ticks);
+            string ts = string.Format("{0}小时{1}分钟{2}秒", (int)time.TotalHours, time.Minutes, time.Seconds);
             lblCloudTimeout.Text = ts;
         }
 
@@ -268,8 +268,8 @@ namespace Valnotix.NewClient.Controls
             btnCloudTest.Enabled = GlobalVars.m_sys_config.IsFirstUseCloud == 0 ? true : false;
             if (GlobalVars.m_sys_config.IsFirstUseCloud == 1)
             {
-                frmCloudProtocol frm = new frmCloudProtocol();
-                frm.ShowDialog();
+                using (frmCloudProtocol frm = new frmCloudProtocol())
+                    frm.ShowDialog();
                 btnCloudTest.Enabled = GlobalVars.m_sys_config.IsFirstUseCloud == 0 ? true : false;
             }
         }
