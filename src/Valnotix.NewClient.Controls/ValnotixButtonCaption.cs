@@ -166,6 +166,7 @@ namespace Valnotix.NewClient.Controls
             _brush = new System.Drawing.SolidBrush(this.ForeColor);
             g.DrawString(this.Text, this.Font, _brush, iconRect, sff);
             _brush.Dispose();
+            sff.Dispose();
         }
         protected override void Dispose(bool disposing)
         {

@@ -212,6 +212,7 @@ namespace Valnotix.NewClient.Controls
             _brush = new SolidBrush(ForeColor);
             g.DrawString(Text, Font, _brush, fontRectPosition, sf);
             _brush.Dispose();
+            sf.Dispose();
             #endregion
         }
         protected override void Dispose(bool disposing)
