@@ -41,7 +41,31 @@ namespace Valnotix.Tests
                 }))
                     TestEnv.Click(first, "showToolStripMenuItem_Click");
                 Assert.Equal(new object[] { first.BgImage, second.BgImage, false }, seen);
+
+                TestEnv.Field<ValnotixRotation>(page, "valnotixRotation").Clear();
+                Assert.Equal(new[] { true, true }, new[] { first.IsDisposed, second.IsDisposed });
             }
+        }
+
+        [Fact]
+        public void DeletingACheckedScreenshotLowersTheSelectedCount()
+        {
+            using (var strip = new ValnotixRotation { ShowCheckBox = true })
+            {
+                strip.ShowImage(new Bitmap(8, 8), "", true, 1);
+                var shot = (ValnotixScreenshot)strip.GetFlowLayoutPanel().Controls[0];
+                shot.cbSelected.Checked = true;
+                Assert.Equal(1, strip.SelectImageCount);
+                TestEnv.Click(shot, "removeToolStripMenuItem_Click_1");
+                Assert.Equal(0, strip.SelectImageCount);
+            }
+        }
+
+        [Fact]
+        public void CaptionButtonsSitAtTheRightEvenIfLaidOutBeforeTheFormIsVisible()
+        {
+            using (var form = new BaseForm { ClientSize = new Size(300, 200) })
+                Assert.Equal(299, TestEnv.Field<ValnotixButtonCaption>(form, "btnClose").Right);
         }
     }
 }
