@@ -196,6 +196,26 @@ namespace Valnotix.Tests
         }
 
         [Fact]
+        public void AppWhoseAddressNamesItsFolderEncodedIsDownloadedAndRun()
+        {
+            // a storage address may carry the file's folder percent-encoded in its last segment: apps%2Fname.apk
+            int task = Adapt(Upload(1, "demo.apk", Apk()).Replace("/files/apps/", "/files/apps%2F"), Upload(2, "demo.tri", Script(TAP)));
+            DevicesManager.Instance.Start();
+            using (var main = new MainWindow())
+            {
+                GlobalVars.m_main_hwd = main.Handle;
+                GlobalVars.m_cloud_model = true;
+                TaskManager.GetInstance().Start();
+                Assert.True(TestEnv.WaitFor(() => (string)Task(task)["status"] == "done" || (string)Task(task)["status"] == "failed", 30000));
+                TaskManager.GetInstance().Stop();
+                Assert.True(TestEnv.WaitFor(() => main.End == 1, 30000));
+            }
+
+            Assert.Equal("done", (string)Task(task)["status"]);
+            Assert.Equal(new[] { "tap 100 200" }, Inputs());
+        }
+
+        [Fact]
         public void TermsAreAgreedOnceAndKeptBesideTheOtherSettings()
         {
             string config = Path.Combine(Common.GetConfigDirPath(), "data.config");

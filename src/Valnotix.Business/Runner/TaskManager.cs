@@ -197,7 +197,7 @@ namespace Valnotix.Business.ScriptHelper.Runner
 
         private static string UrlFileName(string url)
         {
-            return Uri.UnescapeDataString(Path.GetFileName(new Uri(url).AbsolutePath));
+            return Path.GetFileName(Uri.UnescapeDataString(new Uri(url).AbsolutePath));
         }
 
         /// <summary>
