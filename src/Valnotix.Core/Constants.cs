@@ -5,7 +5,7 @@ namespace Valnotix.Core
         /// <summary>
         /// 更新服务器的文件列表
         /// </summary>
-        public const string SERVERCONFIG_URL = "http://www.cloudtest.example/update/list.xml";
+        public const string SERVERCONFIG_URL = "https://www.cloudtest.example/update/list.xml";
 
         /// <summary>
         /// 更新程序（与autoup.xml中Path比较时为大写）

@@ -72,6 +72,7 @@ namespace Valnotix.Tests
             {
                 TestEnv.UseAdbStub();
                 new AutoUpdater();
+                Assert.StartsWith("https://", Config.LoadConfig(Autoup).ServerUrl);
                 File.WriteAllText(Autoup, File.ReadAllText(Autoup).Replace(Valnotix.Core.Constants.SERVERCONFIG_URL, cloud.Url + "/update/list.xml"));
                 string version = null, downloaded = null;
                 using (TestEnv.AnswerDialog<frmUpdateConfirm>(frm =>
