@@ -13,10 +13,8 @@ namespace Valnotix.Client.CheckUpdate
         {
             XmlSerializer xmlser = new XmlSerializer(typeof(Config));
 
-            StreamReader reader = new StreamReader(file);
-            Config config = xmlser.Deserialize(reader) as Config;
-            reader.Close();
-            return config;
+            using (StreamReader reader = new StreamReader(file))
+                return xmlser.Deserialize(reader) as Config;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
