@@ -151,23 +151,25 @@ namespace Valnotix.Client.CheckUpdate
                 //Downloader Code
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(remoteFile.Url);
                 JsonProxy.ProxySetting(request);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                Stream getStream = response.GetResponseStream();
-                if (!Directory.Exists(Path.GetDirectoryName(tempName)))
-                    Directory.CreateDirectory(Path.GetDirectoryName(tempName));
-                FileStream fStream = new FileStream(tempName, FileMode.Create);
-                byte[] data = new byte[1024];
-                long curSize = 0;
-                int size = getStream.Read(data, 0, data.Length);
-                while (size > 0)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (Stream getStream = response.GetResponseStream())
                 {
-                    curSize = size + curSize;
-                    fStream.Write(data, 0, size);
-                    size = getStream.Read(data, 0, data.Length);
-                    System.Threading.Thread.Sleep(5);
+                    if (!Directory.Exists(Path.GetDirectoryName(tempName)))
+                        Directory.CreateDirectory(Path.GetDirectoryName(tempName));
+                    using (FileStream fStream = new FileStream(tempName, FileMode.Create))
+                    {
+                        byte[] data = new byte[1024];
+                        long curSize = 0;
+                        int size = getStream.Read(data, 0, data.Length);
+                        while (size > 0)
+                        {
+                            curSize = size + curSize;
+                            fStream.Write(data, 0, size);
+                            size = getStream.Read(data, 0, data.Length);
+                            System.Threading.Thread.Sleep(5);
+                        }
+                    }
                 }
-                fStream.Close();
-                getStream.Close();
                 //正式更新开始（非CMD更新）
                 //Updater Code
                 if (File.Exists(srcName))
@@ -178,23 +180,25 @@ namespace Valnotix.Client.CheckUpdate
                     File.Delete(srcName);
                 }
                 FileInfo fiRead = new FileInfo(tempName);
-                FileStream fsRead = fiRead.OpenRead();
-                Directory.CreateDirectory(Path.GetDirectoryName(srcName));
-                FileStream fsWrite = File.Create(srcName);
-                long totalBytes = fiRead.Length;
-                int bytes = 0;
-                byte[] buffer = new byte[1024];
-                while (true)
+                using (FileStream fsRead = fiRead.OpenRead())
                 {
-                    bytes = fsRead.Read(buffer, 0, 1024);
-                    if (bytes == 0)
-                        break;
-                    fsWrite.Write(buffer, 0, bytes);
-                    fsWrite.Flush();
-                    System.Threading.Thread.Sleep(10);
+                    Directory.CreateDirectory(Path.GetDirectoryName(srcName));
+                    using (FileStream fsWrite = File.Create(srcName))
+                    {
+                        long totalBytes = fiRead.Length;
+                        int bytes = 0;
+                        byte[] buffer = new byte[1024];
+                        while (true)
+                        {
+                            bytes = fsRead.Read(buffer, 0, 1024);
+                            if (bytes == 0)
+                                break;
+                            fsWrite.Write(buffer, 0, bytes);
+                            fsWrite.Flush();
+                            System.Threading.Thread.Sleep(10);
+                        }
+                    }
                 }
-                fsRead.Close();
-                fsWrite.Close();
                 System.Threading.Thread.Sleep(1000);
                 //成功下载完成
                 if (File.Exists(baseDir))
