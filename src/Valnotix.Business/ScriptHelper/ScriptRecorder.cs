@@ -109,6 +109,8 @@ namespace Valnotix.Business.ScriptHelper
                 Thread.Sleep(100);
             bool unplugged = !IsStopRecord;
             Stop();
+            if (process != null)
+                process.Dispose();
             if (unplugged)
                 return;
             deviceInfo.SummaryRequire.RecordTimeLen = (int)watch.ElapsedMilliseconds;
