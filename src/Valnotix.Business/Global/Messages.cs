@@ -87,10 +87,19 @@ namespace Valnotix.Business.Global
         public static void SendMessageToOpenForms(int msg, MessageData data)
         {
             List<Form> forms = new List<Form>();
-            try
+            // 窗体在主窗口的界面线程上打开、关闭：在该线程上取打开的窗体，取时集合不会改变
+            Control main = GlobalVars.m_main_hwd == IntPtr.Zero ? null : Control.FromHandle(GlobalVars.m_main_hwd);
+            Action copy = delegate
             {
                 foreach (Form f in Application.OpenForms)
                     forms.Add(f);
+            };
+            try
+            {
+                if (main != null && main.InvokeRequired)
+                    main.Invoke(copy);
+                else
+                    copy();
             }
             catch (InvalidOperationException)
             {
