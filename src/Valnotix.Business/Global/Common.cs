@@ -101,7 +101,8 @@ namespace Valnotix.Business.Global
             try
             {
                 using (MemoryStream ms = new MemoryStream(data))
-                    return new Bitmap(Image.FromStream(ms));
+                using (Image image = Image.FromStream(ms))
+                    return new Bitmap(image);
             }
             catch
             {
