@@ -98,7 +98,7 @@ namespace Valnotix.Tests
         [Theory]
         [InlineData("1.2.0.0", "0.0.0.4", false)]  // same versions: nothing
         [InlineData("1.2.0.0", "0.0.0.3", false)]  // only the updater is newer: fetched, no question
-        [InlineData("1.2.0.0", null, true)]        // the updater is missing from the local list: fetched
+        [InlineData("1.2.0.0", null, false)]       // the updater is missing from the local list: fetched, no question
         public void VersionsDecide(string clientVer, string updaterVer, bool offered)
         {
             using (new AppDirScope())

@@ -122,8 +122,8 @@ namespace Valnotix.Client.CheckUpdate
                         if (configFileIsNew)//第一次安装运行程序
                             bDownload = true;
                     }
-                    //新增文件，直接下载
-                    bDownload = true;
+                    else //新增文件，直接下载
+                        bDownload = true;
                 }
 
                 #endregion
