@@ -740,6 +740,14 @@ namespace Valnotix.NewClient
         private readonly object parseLock = new object();
 
         /// <summary>
+        /// 解析期间是否已选中其它脚本（flag=1）或报告（flag=2）
+        /// </summary>
+        private bool IsOtherFileChosen(int flag, string path)
+        {
+            return path != (flag == 1 ? runNodeOption.recordString : runNodeOption.runString);
+        }
+
+        /// <summary>
         /// 显示脚本操作界面
         /// </summary>
         private void ShowTestFileInfo(TreeNode node)
@@ -971,8 +979,7 @@ namespace Valnotix.NewClient
             System.Threading.Monitor.Enter(parseLock);
             try
             {
-                //已选中其它文件
-                if (path != (flag == 1 ? runNodeOption.recordString : runNodeOption.runString))
+                if (IsOtherFileChosen(flag, path))
                     return;
                 SetCursor(Cursors.WaitCursor);
                 if (flag == 1)
@@ -1008,8 +1015,7 @@ namespace Valnotix.NewClient
                         RunLogs = null;
                     foreach (MemFileInfo fileIndexInfo in binFile.FileIndexInfoList)
                     {
-                        //已选中其它文件
-                        if (path != (flag == 1 ? runNodeOption.recordString : runNodeOption.runString))
+                        if (IsOtherFileChosen(flag, path))
                             break;
                         fileName = Encoding.Default.GetString(fileIndexInfo.FileName).Trim();
                         fileName = fileName.Replace(Constant.FILE_NAME_EXTENSION, "");
