@@ -17,10 +17,12 @@ namespace Valnotix.Tests
     {
         public SignInTests()
         {
+            // an answer to an earlier test's sign-in must not reach this test's dialog
+            JsonProxy.Instance.Start();
+            TestEnv.WaitForCloudRequests();
             TestEnv.UseTempDataRoot();
             GlobalVars.m_login_ok = false;
             GlobalVars.m_user_email = string.Empty;
-            JsonProxy.Instance.Start();
         }
 
         private static T Get<T>(frmLogin form, string field)

@@ -102,6 +102,14 @@ namespace Valnotix.Tests
             return true;
         }
 
+        /// <summary>Pumps window messages until the requests already queued to the cloud have run and their answers reached the open windows.</summary>
+        public static bool WaitForCloudRequests()
+        {
+            bool done = false;
+            typeof(Valnotix.Business.JSONHelper.JsonProxy).GetMethod("Queue", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { (Action)(() => done = true) });
+            return WaitFor(() => done);
+        }
+
         /// <summary>The text enciphered with the program's built-in key alone: no password may be stored in this form.</summary>
         public static string UnderProgramKey(string plain)
         {
