@@ -260,7 +260,7 @@ namespace Valnotix.NewClient
                 }
                 catch
                 { }
-                int port;
+                int port = 0;
                 if (!String.IsNullOrEmpty(tbNetPort.Text.Trim()) && !Int32.TryParse(tbNetPort.Text.Trim(), out port))
                 {
                     Functions.MsgBox("端口必须是数字", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -351,7 +351,7 @@ namespace Valnotix.NewClient
                 GlobalVars.m_sys_config.NetUseProxy = cbNetProxy.SelectedIndex;
                 GlobalVars.m_sys_config.NetAddress = tbNetAddr.Text.Trim();
                 if (!String.IsNullOrEmpty(tbNetPort.Text.Trim()))
-                    GlobalVars.m_sys_config.NetPort = Int32.Parse(tbNetPort.Text.Trim());
+                    GlobalVars.m_sys_config.NetPort = port;
                 else
                     GlobalVars.m_sys_config.NetPort = 0;
                 GlobalVars.m_sys_config.NetUserName = tbNetUName.Text.Trim();

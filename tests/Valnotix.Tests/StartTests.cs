@@ -36,6 +36,7 @@ namespace Valnotix.Tests
                 string file = Path.Combine(root, "Config", "data.config");
                 Assert.DoesNotContain("proxypass", File.ReadAllText(file));
                 Assert.DoesNotContain(TestEnv.UnderProgramKey("proxypass"), File.ReadAllText(file));
+                Assert.Equal(3128, GlobalVars.m_sys_config.NetPort);
 
                 // restart: a fresh configuration read from the data root
                 var config = new SysConfig { FileAppPath = root };
