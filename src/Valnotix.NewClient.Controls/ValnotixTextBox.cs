@@ -12,7 +12,7 @@ namespace Valnotix.NewClient.Controls
             this.SuspendLayout();
             // ValnotixTextBox
             //
-            this.Font = new System.Drawing.Font(aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44808), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new System.Drawing.Font(StringTable.Get(44808), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 
             this.ResumeLayout(false);
         }

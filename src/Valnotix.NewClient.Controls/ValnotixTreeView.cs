@@ -19,7 +19,7 @@ namespace Valnotix.NewClient.Controls
             this.SuspendLayout();
             // ValnotixTreeView
             //
-            this.Font = new System.Drawing.Font(aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44898), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new System.Drawing.Font(StringTable.Get(44898), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 
             this.ResumeLayout(false);
         }

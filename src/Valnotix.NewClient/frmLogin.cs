@@ -24,8 +24,8 @@ namespace Valnotix.NewClient
         private ValnotixCheckBox cbAutoLogin;
         private ValnotixCheckBox cbRememberPwd;
         private ValnotixLabel lblInfo;
-        private TextBox tb0813;
-        private TextBox tb1979;
+        private TextBox tbPassword;
+        private TextBox tbEmail;
         private ValnotixLabel label35;
         private ValnotixLabel label36;
         private ValnotixButtonDefault btnOk;
@@ -83,7 +83,7 @@ namespace Valnotix.NewClient
                         {
                             this.lblInfo.Text = data2.StrParam1;
                         }
-                        this.tb1979.Focus();
+                        this.tbEmail.Focus();
                         this.btnOk.Enabled = true;
                         this.btnCancel.Enabled = true;
                         break;
@@ -101,7 +101,7 @@ namespace Valnotix.NewClient
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(this.filePath);
-                    this.tb1979.Text = XmlHelper.GetNodeValue(doc, "user_email");
+                    this.tbEmail.Text = XmlHelper.GetNodeValue(doc, "user_email");
                     string str = XmlHelper.GetNodeValue(doc, "auto_login");
                     if (str.Equals("1"))
                     {
@@ -115,7 +115,7 @@ namespace Valnotix.NewClient
                         {
                             foreach (XmlNode node3 in node2.ChildNodes)
                             {
-                                if ((node3.Name == "email") && (node3.InnerText == this.tb1979.Text.Trim()))
+                                if ((node3.Name == "email") && (node3.InnerText == this.tbEmail.Text.Trim()))
                                 {
                                     flag = true;
                                 }
@@ -132,7 +132,7 @@ namespace Valnotix.NewClient
                                         else
                                         {
                                             this.cbRememberPwd.Checked = true;
-                                            this.tb0813.Text = str2;
+                                            this.tbPassword.Text = str2;
                                         }
                                     }
                                 }
@@ -184,7 +184,7 @@ namespace Valnotix.NewClient
                                         else
                                         {
                                             this.cbRememberPwd.Checked = true;
-                                            this.tb0813.Text = str2;
+                                            this.tbPassword.Text = str2;
                                         }
                                     }
                                 }
@@ -197,7 +197,7 @@ namespace Valnotix.NewClient
                     }
                     if (!flag && this.cbRememberPwd.Checked)
                     {
-                        this.tb0813.Text = string.Empty;
+                        this.tbPassword.Text = string.Empty;
                         this.cbRememberPwd.Checked = false;
                     }
                 }
@@ -218,13 +218,13 @@ namespace Valnotix.NewClient
                     doc.AppendChild(newChild);
                     XmlNode node2 = doc.CreateElement("root");
                     doc.AppendChild(node2);
-                    XmlHelper.CreateNewNode(doc, node2, "user_email", this.tb1979.Text.Trim());
+                    XmlHelper.CreateNewNode(doc, node2, "user_email", this.tbEmail.Text.Trim());
                     XmlHelper.CreateNewNode(doc, node2, "auto_login", this.cbAutoLogin.Checked ? ((object)1) : ((object)0));
                     XmlNode node3 = XmlHelper.CreateNewNode(doc, node2, "users", "");
-                    XmlHelper.CreateNewNode(doc, node3, "email", this.tb1979.Text.Trim());
+                    XmlHelper.CreateNewNode(doc, node3, "email", this.tbEmail.Text.Trim());
                     if (this.cbRememberPwd.Checked)
                     {
-                        XmlHelper.CreateNewNode(doc, node3, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tb0813.Text.Trim()));
+                        XmlHelper.CreateNewNode(doc, node3, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim()));
                     }
                     else
                     {
@@ -237,7 +237,7 @@ namespace Valnotix.NewClient
                     using (XmlReader reader = XmlReader.Create(this.filePath))
                         doc.Load(reader);
                     XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
-                    XmlHelper.SetNodeValue(doc, nodeByName, "user_email", this.tb1979.Text.Trim());
+                    XmlHelper.SetNodeValue(doc, nodeByName, "user_email", this.tbEmail.Text.Trim());
                     XmlHelper.SetNodeValue(doc, nodeByName, "auto_login", this.cbAutoLogin.Checked ? ((object)1) : ((object)0));
                     bool flag = false;
                     foreach (XmlNode node3 in nodeByName.ChildNodes)
@@ -246,10 +246,10 @@ namespace Valnotix.NewClient
                         {
                             foreach (XmlNode node4 in node3.ChildNodes)
                             {
-                                if ((node4.Name == "email") && (node4.InnerText.ToLower() == this.tb1979.Text.Trim().ToLower()))
+                                if ((node4.Name == "email") && (node4.InnerText.ToLower() == this.tbEmail.Text.Trim().ToLower()))
                                 {
                                     flag = true;
-                                    node4.InnerText = this.tb1979.Text.Trim();
+                                    node4.InnerText = this.tbEmail.Text.Trim();
                                 }
                                 if (node4.Name == "password")
                                 {
@@ -257,7 +257,7 @@ namespace Valnotix.NewClient
                                     {
                                         if (this.cbRememberPwd.Checked)
                                         {
-                                            node4.InnerText = Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tb0813.Text.Trim());
+                                            node4.InnerText = Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim());
                                             break;
                                         }
                                         node4.InnerText = "";
@@ -274,10 +274,10 @@ namespace Valnotix.NewClient
                     if (!flag)
                     {
                         nodeByName = XmlHelper.CreateNewNode(doc, nodeByName, "users", "");
-                        XmlHelper.CreateNewNode(doc, nodeByName, "email", this.tb1979.Text.Trim());
+                        XmlHelper.CreateNewNode(doc, nodeByName, "email", this.tbEmail.Text.Trim());
                         if (this.cbRememberPwd.Checked)
                         {
-                            XmlHelper.CreateNewNode(doc, nodeByName, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tb0813.Text.Trim()));
+                            XmlHelper.CreateNewNode(doc, nodeByName, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim()));
                         }
                         else
                         {
@@ -292,9 +292,9 @@ namespace Valnotix.NewClient
             }
         }
 
-        private void tb1979_Leave(object sender, EventArgs e)
+        private void tbEmail_Leave(object sender, EventArgs e)
         {
-            this.readPwd4Code(this.tb1979.Text.Trim());
+            this.readPwd4Code(this.tbEmail.Text.Trim());
         }
 
         private void cbRememberPwd_CheckedChanged(object sender, EventArgs e)
@@ -313,7 +313,7 @@ namespace Valnotix.NewClient
             }
         }
 
-        private void tb1979_KeyPress(object sender, KeyPressEventArgs e)
+        private void tbEmail_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
             {
@@ -321,7 +321,7 @@ namespace Valnotix.NewClient
             }
         }
 
-        private void tb0813_KeyPress(object sender, KeyPressEventArgs e)
+        private void tbPassword_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
             {
@@ -331,7 +331,7 @@ namespace Valnotix.NewClient
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (GlobalVars.m_login_ok && GlobalVars.m_user_email.Equals(this.tb1979.Text.Trim()))
+            if (GlobalVars.m_login_ok && GlobalVars.m_user_email.Equals(this.tbEmail.Text.Trim()))
             {
                 Functions.MsgBox(Strings.LOGIN_SUCCESS, Strings.MSGBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, false, null, null);
                 base.DialogResult = DialogResult.OK;
@@ -345,7 +345,7 @@ namespace Valnotix.NewClient
                 this.lblInfo.ForeColor = Color.FromArgb(0xff, 0x94, 0xc1, 0x47);
                 this.lblInfo.Text = Strings.LOGIN_LOGINNING;
                 this.lblInfo.Visible = true;
-                JsonProxy.Login(this.tb1979.Text.Trim(), this.tb0813.Text.Trim());
+                JsonProxy.Login(this.tbEmail.Text.Trim(), this.tbPassword.Text.Trim());
                 this.btnOk.Enabled = false;
                 this.btnCancel.Enabled = false;
             }
@@ -466,8 +466,8 @@ namespace Valnotix.NewClient
             this.cbAutoLogin = new ValnotixCheckBox();
             this.cbRememberPwd = new ValnotixCheckBox();
             this.lblInfo = new ValnotixLabel();
-            this.tb0813 = new TextBox();
-            this.tb1979 = new TextBox();
+            this.tbPassword = new TextBox();
+            this.tbEmail = new TextBox();
             this.label35 = new ValnotixLabel();
             this.label36 = new ValnotixLabel();
             this.valnotixLabel2 = new ValnotixLabel();
@@ -538,18 +538,18 @@ namespace Valnotix.NewClient
             this.lblInfo.Text = "邮箱或密码填写错误";
             this.lblInfo.TextAlign = ContentAlignment.MiddleLeft;
             this.lblInfo.Visible = false;
-            this.tb0813.Location = new Point(160, 0x69);
-            this.tb0813.Name = "tb0813";
-            this.tb0813.PasswordChar = '*';
-            this.tb0813.Size = new Size(0xc9, 0x17);
-            this.tb0813.TabIndex = 1;
-            this.tb0813.KeyPress += new KeyPressEventHandler(this.tb0813_KeyPress);
-            this.tb1979.Location = new Point(160, 0x4b);
-            this.tb1979.Name = "tb1979";
-            this.tb1979.Size = new Size(0xc9, 0x17);
-            this.tb1979.TabIndex = 0;
-            this.tb1979.KeyPress += new KeyPressEventHandler(this.tb1979_KeyPress);
-            this.tb1979.Leave += new EventHandler(this.tb1979_Leave);
+            this.tbPassword.Location = new Point(160, 0x69);
+            this.tbPassword.Name = "tbPassword";
+            this.tbPassword.PasswordChar = '*';
+            this.tbPassword.Size = new Size(0xc9, 0x17);
+            this.tbPassword.TabIndex = 1;
+            this.tbPassword.KeyPress += new KeyPressEventHandler(this.tbPassword_KeyPress);
+            this.tbEmail.Location = new Point(160, 0x4b);
+            this.tbEmail.Name = "tbEmail";
+            this.tbEmail.Size = new Size(0xc9, 0x17);
+            this.tbEmail.TabIndex = 0;
+            this.tbEmail.KeyPress += new KeyPressEventHandler(this.tbEmail_KeyPress);
+            this.tbEmail.Leave += new EventHandler(this.tbEmail_Leave);
             this.label35.AutoSize = true;
             this.label35.BackColor = Color.Transparent;
             this.label35.Cursor = Cursors.Hand;
@@ -630,8 +630,8 @@ namespace Valnotix.NewClient
             base.Controls.Add(this.cbAutoLogin);
             base.Controls.Add(this.cbRememberPwd);
             base.Controls.Add(this.lblInfo);
-            base.Controls.Add(this.tb0813);
-            base.Controls.Add(this.tb1979);
+            base.Controls.Add(this.tbPassword);
+            base.Controls.Add(this.tbEmail);
             base.Controls.Add(this.label36);
             base.Controls.Add(this.label35);
             base.MaximumSize = new Size(0x18b, 0x119);
@@ -643,8 +643,8 @@ namespace Valnotix.NewClient
             base.Load += new EventHandler(this.frmLogin_Load);
             base.Controls.SetChildIndex(this.label35, 0);
             base.Controls.SetChildIndex(this.label36, 0);
-            base.Controls.SetChildIndex(this.tb1979, 0);
-            base.Controls.SetChildIndex(this.tb0813, 0);
+            base.Controls.SetChildIndex(this.tbEmail, 0);
+            base.Controls.SetChildIndex(this.tbPassword, 0);
             base.Controls.SetChildIndex(this.lblInfo, 0);
             base.Controls.SetChildIndex(this.cbRememberPwd, 0);
             base.Controls.SetChildIndex(this.cbAutoLogin, 0);

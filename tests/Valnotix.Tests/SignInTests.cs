@@ -39,8 +39,8 @@ namespace Valnotix.Tests
         private static frmLogin Fill(string email, string password)
         {
             frmLogin form = new frmLogin();
-            Get<TextBox>(form, "tb1979").Text = email;
-            Get<TextBox>(form, "tb0813").Text = password;
+            Get<TextBox>(form, "tbEmail").Text = email;
+            Get<TextBox>(form, "tbPassword").Text = password;
             return form;
         }
 
@@ -80,8 +80,8 @@ namespace Valnotix.Tests
             using (frmLogin form = Fill("nobody@valnotix.example", "free123"))
             {
                 Assert.Equal(Strings.LOGIN_FAILT_USER_UNEXIST, SignIn(form));
-                Get<TextBox>(form, "tb1979").Text = "free@valnotix.example";
-                Get<TextBox>(form, "tb0813").Text = "wrong";
+                Get<TextBox>(form, "tbEmail").Text = "free@valnotix.example";
+                Get<TextBox>(form, "tbPassword").Text = "wrong";
                 Assert.Equal(Strings.LOGIN_FAILT_PWD_ERR, SignIn(form));
                 Assert.False(GlobalVars.m_login_ok);
             }
@@ -147,14 +147,14 @@ namespace Valnotix.Tests
             using (frmLogin form = new frmLogin())
             {
                 Call(form, "readUserInfo");
-                Assert.Equal("tester@valnotix.example", Get<TextBox>(form, "tb1979").Text);
-                Assert.Equal("secret123", Get<TextBox>(form, "tb0813").Text);
+                Assert.Equal("tester@valnotix.example", Get<TextBox>(form, "tbEmail").Text);
+                Assert.Equal("secret123", Get<TextBox>(form, "tbPassword").Text);
                 Assert.True(Get<CheckBox>(form, "cbRememberPwd").Checked);
                 Assert.True(Get<CheckBox>(form, "cbAutoLogin").Checked);
                 // typing the other remembered email and leaving the box fills its password
-                Get<TextBox>(form, "tb1979").Text = "free@valnotix.example";
-                Call(form, "tb1979_Leave");
-                Assert.Equal("free123", Get<TextBox>(form, "tb0813").Text);
+                Get<TextBox>(form, "tbEmail").Text = "free@valnotix.example";
+                Call(form, "tbEmail_Leave");
+                Assert.Equal("free123", Get<TextBox>(form, "tbPassword").Text);
             }
             using (new TestEnv.Cloud())
             {

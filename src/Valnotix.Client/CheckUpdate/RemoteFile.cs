@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Runtime.CompilerServices;
+using Valnotix.NewClient;
 namespace Valnotix.Client.CheckUpdate
 {
     public class RemoteFile
@@ -17,11 +18,11 @@ namespace Valnotix.Client.CheckUpdate
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RemoteFile(XmlNode node)
         {
-            path = node.Attributes[aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44820)].Value;
-            url = node.Attributes[aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44832)].Value;
-            lastver = node.Attributes[aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44842)].Value;
-            size = Convert.ToInt32(node.Attributes[aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44860)].Value);
-            needRestart = Convert.ToBoolean(node.Attributes[aQSS7fFi4R2sm6MPls.rmoCFk73NInM98RqPB.HBd7lfG1g(44872)].Value);
+            path = node.Attributes[StringTable.Get(44820)].Value;
+            url = node.Attributes[StringTable.Get(44832)].Value;
+            lastver = node.Attributes[StringTable.Get(44842)].Value;
+            size = Convert.ToInt32(node.Attributes[StringTable.Get(44860)].Value);
+            needRestart = Convert.ToBoolean(node.Attributes[StringTable.Get(44872)].Value);
         }
 
         public string Path

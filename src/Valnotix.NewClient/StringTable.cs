@@ -1,11 +1,11 @@
-namespace aQSS7fFi4R2sm6MPls
+namespace Valnotix.NewClient
 {
     /// <summary>
     /// 字符串表：编号为字符串在表中的偏移
     /// </summary>
-    public static class rmoCFk73NInM98RqPB
+    public static class StringTable
     {
-        public static string HBd7lfG1g(int id)
+        public static string Get(int id)
         {
             switch (id)
             {
