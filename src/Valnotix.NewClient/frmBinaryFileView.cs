@@ -153,21 +153,21 @@ namespace Valnotix.NewClient
             switch (m.Msg)
             {
                 case 1286:  // 转换脚本完成
-                    Messages.MessageData msg1 = Messages.GetStruct4MsgParam(m.WParam);
+                    Messages.GetStruct4MsgParam(m.WParam);
                     btnSubmit.Enabled = true;
                     break;
 
                 case 1287: // 转换脚本错误
-                    Messages.MessageData msg2 = Messages.GetStruct4MsgParam(m.WParam);
+                    Messages.GetStruct4MsgParam(m.WParam);
                     btnSubmit.Enabled = false;
                     break;
 
                 case 1251:
-                    Messages.MessageData msg3 = Messages.GetStruct4MsgParam(m.WParam);
-                    if (msg3.Type == 1)
-                        Functions.MsgBox(msg3.StrParam1, "错误", MessageBoxButtons.OK,
+                    Messages.MessageData convertResult = Messages.GetStruct4MsgParam(m.WParam);
+                    if (convertResult.Type == 1)
+                        Functions.MsgBox(convertResult.StrParam1, "错误", MessageBoxButtons.OK,
                         MessageBoxIcon.Error, false, null, null);
-                    else if (msg3.Type == 0)
+                    else if (convertResult.Type == 0)
                         SubmitFile();
                     btnSubmit.Enabled = true;
 
@@ -178,7 +178,7 @@ namespace Valnotix.NewClient
                 case 1289:
                 case 1290:
                 case 1292:
-                    Messages.MessageData msg6 = Messages.GetStruct4MsgParam(m.WParam);
+                    Messages.GetStruct4MsgParam(m.WParam);
                     break;
 
                 case 1291:
