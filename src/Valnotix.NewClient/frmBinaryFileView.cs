@@ -275,13 +275,10 @@ namespace Valnotix.NewClient
             try{
                 DirectoryInfo theFolder = new DirectoryInfo(dirPath);
 
-                string resultDir = string.Empty;
-
                 //先取出所有原始脚本
-                TreeNode rootNode;
                 foreach (FileInfo file in theFolder.GetFiles("*" + Constant.FILE_NAME_NEW_EXTENSION))
                 {
-                    rootNode = new TreeNode();
+                    TreeNode rootNode = new TreeNode();
                     rootNode.Text = Path.GetFileNameWithoutExtension(file.FullName);
                     rootNode.Name = file.FullName;
                     rootNode.Tag = 1;
@@ -290,15 +287,15 @@ namespace Valnotix.NewClient
 
                     tvFiles.Nodes.Add(rootNode);
 
-                    resultDir = Path.Combine(Common.GetRunResultDirPath(), rootNode.Text);
+                    string resultDir = Path.Combine(Common.GetRunResultDirPath(), rootNode.Text);
                     if (!Directory.Exists(resultDir)) continue;
 
                     DirectoryInfo dir = new DirectoryInfo(resultDir);
-                    foreach (FileInfo file2 in dir.GetFiles("*" + Constant.FILE_NAME_EXTENSION))
+                    foreach (FileInfo resultFile in dir.GetFiles("*" + Constant.FILE_NAME_EXTENSION))
                     {
                         TreeNode subNode = new TreeNode();
-                        subNode.Text = Path.GetFileNameWithoutExtension(file2.FullName);
-                        subNode.Name = file2.FullName;
+                        subNode.Text = Path.GetFileNameWithoutExtension(resultFile.FullName);
+                        subNode.Name = resultFile.FullName;
                         subNode.Tag = 2;
                         subNode.ImageIndex = 1;
                         subNode.SelectedImageIndex = 1;
@@ -321,8 +318,6 @@ namespace Valnotix.NewClient
             {
                 string fileDir = Path.GetDirectoryName(file);
 
-                string resultDir = string.Empty;
-
                 TreeNode rootNode;
 
                 if (GlobalVars.m_sys_config.FileScriptPath.IndexOf(fileDir) != -1)
@@ -336,7 +331,7 @@ namespace Valnotix.NewClient
 
                     tvFiles.Nodes.Add(rootNode);
 
-                    resultDir = Path.Combine(Common.GetRunResultDirPath(), rootNode.Text);
+                    string resultDir = Path.Combine(Common.GetRunResultDirPath(), rootNode.Text);
                     if (!Directory.Exists(resultDir)) return;
 
                     DirectoryInfo dir = new DirectoryInfo(resultDir);
