@@ -896,8 +896,8 @@ namespace Valnotix.NewClient
             {
                 string strSdkVer = SetVersionValue(di.SummaryApplication.AppMinSdkVer.ToString());
                 SetLabelText(lblMinVer, string.Format("V {0} 以上", strSdkVer));
-                bool islength = "android".Equals(di.SummaryDevice.SyspfName);
-                SetLabelVisible(lblMinVer, islength);
+                bool isAndroid = "android".Equals(di.SummaryDevice.SyspfName);
+                SetLabelVisible(lblMinVer, isAndroid);
             }
             catch
             {
@@ -991,7 +991,6 @@ namespace Valnotix.NewClient
 
                     binFile.ReadAllFiles(bs, Constant.SCRIPT_FILE_HEADER);
 
-                    Image image = null;
                     string fileName = string.Empty;
                     LogsClear(flag);
 
@@ -1017,7 +1016,7 @@ namespace Valnotix.NewClient
 
                         if (fileIndexInfo.FileType == 4)
                         {
-                            image = new Bitmap(new MemoryStream(fileIndexInfo.FileData));
+                            Image image = new Bitmap(new MemoryStream(fileIndexInfo.FileData));
                             string sNote = GetImageNote(binFile.FileIndexInfoList,
                                                             Encoding.UTF8.GetString(fileIndexInfo.FileName));
 
@@ -1089,10 +1088,10 @@ namespace Valnotix.NewClient
                 if (!string.IsNullOrEmpty(di.SummaryDevice.NetworkOperatorName))
                     SetLabelText(lblOperatorCode1, di.SummaryDevice.NetworkOperatorName);
 
-                bool islength = "android".Equals(di.SummaryDevice.SyspfName);
+                bool isAndroid = "android".Equals(di.SummaryDevice.SyspfName);
 
-                SetLabelVisible(label15, islength);
-                SetLabelVisible(lblSdCard1, islength);
+                SetLabelVisible(label15, isAndroid);
+                SetLabelVisible(lblSdCard1, isAndroid);
             }
             else if (flag == 2)
             {
@@ -1115,9 +1114,9 @@ namespace Valnotix.NewClient
                     if (!string.IsNullOrEmpty(di.SummaryDevice.NetworkOperatorName))
                         SetLabelText(lblOperatorCode2, di.SummaryDevice.NetworkOperatorName);
 
-                    bool islength = "android".Equals(di.SummaryDevice.SyspfName);
-                    SetLabelVisible(label38, islength);
-                    SetLabelVisible(lblSdCard2, islength);
+                    bool isAndroid = "android".Equals(di.SummaryDevice.SyspfName);
+                    SetLabelVisible(label38, isAndroid);
+                    SetLabelVisible(lblSdCard2, isAndroid);
                 }
                 catch(Exception)
                 {
