@@ -429,8 +429,8 @@ namespace Valnotix.NewClient
         /// <summary>
         /// 读取节点信息
         /// </summary>
-        /// <param name="flag">是录制还是执行1.录制2.执行</param>
-        private void ReadSummary(DeviceInfo di, MemFileInfo fi, int flag)
+        /// <param name="fileKind">是录制还是执行1.录制2.执行</param>
+        private void ReadSummary(DeviceInfo di, MemFileInfo fi, int fileKind)
         {
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -600,7 +600,7 @@ namespace Valnotix.NewClient
                     di.SummaryApplication = null;
                 }
 
-                ShowAppInfo(di, flag);
+                ShowAppInfo(di, fileKind);
 
                 #endregion
             }
@@ -608,7 +608,7 @@ namespace Valnotix.NewClient
             {
             }
 
-            ShowDeviceInfo(di, flag);
+            ShowDeviceInfo(di, fileKind);
         }
 
         /// <summary>
@@ -727,7 +727,7 @@ namespace Valnotix.NewClient
             }
         }
 
-        private delegate void DelegateParseDataFile(int flag, string path);
+        private delegate void DelegateParseDataFile(int fileKind, string path);
 
         /// <summary>
         /// 解析文件依次进行
@@ -735,11 +735,11 @@ namespace Valnotix.NewClient
         private readonly object parseLock = new object();
 
         /// <summary>
-        /// 解析期间是否已选中其它脚本（flag=1）或报告（flag=2）
+        /// 解析期间是否已选中其它脚本（fileKind=1）或报告（fileKind=2）
         /// </summary>
-        private bool IsOtherFileChosen(int flag, string path)
+        private bool IsOtherFileChosen(int fileKind, string path)
         {
-            return path != (flag == 1 ? runNodeOption.recordString : runNodeOption.runString);
+            return path != (fileKind == 1 ? runNodeOption.recordString : runNodeOption.runString);
         }
 
         /// <summary>
@@ -748,27 +748,27 @@ namespace Valnotix.NewClient
         private void ShowTestFileInfo(TreeNode node)
         {
             nowScriptFilePath = node.Name;
-            int flag = (int)node.Tag;
+            int fileKind = (int)node.Tag;
 
             if (GlobalVars.m_login_ok)
                 btnRun.Enabled = true;
             else
                 btnRun.Enabled = false;
 
-            if (InitInfos(flag, node)) return;
+            if (InitInfos(fileKind, node)) return;
 
             DelegateParseDataFile m = new DelegateParseDataFile(ParseDataFile);
-            m.BeginInvoke(flag, nowScriptFilePath, null, null);
+            m.BeginInvoke(fileKind, nowScriptFilePath, null, null);
         }
 
         /// <summary>
         /// 初始化
         /// </summary>
-        private bool InitInfos(int flag, TreeNode node)
+        private bool InitInfos(int fileKind, TreeNode node)
         {
             bool ret = false;
 
-            if (flag == 1)
+            if (fileKind == 1)
             {
                 if (node.Name == this.runNodeOption.recordString)
                 {
@@ -826,7 +826,7 @@ namespace Valnotix.NewClient
 
                 runNodeOption.recordString = node.Name;
             }
-            if (flag == 2)
+            if (fileKind == 2)
             {
                 if (node.Parent != null && node.Parent.Name != this.runNodeOption.recordString)
                 {
@@ -878,7 +878,7 @@ namespace Valnotix.NewClient
         /// <summary>
         /// 显示应用程序信息
         /// </summary>
-        private void ShowAppInfo(DeviceInfo di, int flag)
+        private void ShowAppInfo(DeviceInfo di, int fileKind)
         {
             SetLabelEnabled(lblDetailApp, di.SummaryApplication != null);
             if (di.SummaryApplication == null) return;
@@ -969,15 +969,15 @@ namespace Valnotix.NewClient
         /// <summary>
         /// 解析文件
         /// </summary>
-        private  void ParseDataFile(int flag, string path)
+        private  void ParseDataFile(int fileKind, string path)
         {
             System.Threading.Monitor.Enter(parseLock);
             try
             {
-                if (IsOtherFileChosen(flag, path))
+                if (IsOtherFileChosen(fileKind, path))
                     return;
                 SetCursor(Cursors.WaitCursor);
-                if (flag == 1)
+                if (fileKind == 1)
                     HasRecordScript = false;
                 try
                 {
@@ -992,7 +992,7 @@ namespace Valnotix.NewClient
                     binFile.ReadAllFiles(bs, Constant.SCRIPT_FILE_HEADER);
 
                     string fileName = string.Empty;
-                    LogsClear(flag);
+                    LogsClear(fileKind);
 
                     int imgCount = 0;
                     foreach (MemFileInfo fileIndexInfo in binFile.FileIndexInfoList)
@@ -1003,13 +1003,13 @@ namespace Valnotix.NewClient
                             imgCount++;
                     }
 
-                    if (flag == 1)
+                    if (fileKind == 1)
                         RecordLogs = null;
-                    else if (flag == 2)
+                    else if (fileKind == 2)
                         RunLogs = null;
                     foreach (MemFileInfo fileIndexInfo in binFile.FileIndexInfoList)
                     {
-                        if (IsOtherFileChosen(flag, path))
+                        if (IsOtherFileChosen(fileKind, path))
                             break;
                         fileName = Encoding.Default.GetString(fileIndexInfo.FileName).Trim();
                         fileName = fileName.Replace(Constant.FILE_NAME_EXTENSION, "");
@@ -1020,20 +1020,20 @@ namespace Valnotix.NewClient
                             string sNote = GetImageNote(binFile.FileIndexInfoList,
                                                             Encoding.UTF8.GetString(fileIndexInfo.FileName));
 
-                            AddImage(flag, image, sNote, imgCount);
+                            AddImage(fileKind, image, sNote, imgCount);
 
                         }
                         else if (fileName == "devstate")
                         {
-                            if (flag == 1)
-                                ReadSummary(RecordDeviceInfo, fileIndexInfo, flag);
-                            else if (flag == 2)
-                                ReadSummary(RunDeviceInfo, fileIndexInfo, flag);
+                            if (fileKind == 1)
+                                ReadSummary(RecordDeviceInfo, fileIndexInfo, fileKind);
+                            else if (fileKind == 2)
+                                ReadSummary(RunDeviceInfo, fileIndexInfo, fileKind);
                         }
                         else if (fileName == "runlog")
                         {
-                            GetLogs(flag, fileIndexInfo.FileData);
-                        }else if (fileName == "data1" && flag==1 )
+                            GetLogs(fileKind, fileIndexInfo.FileData);
+                        }else if (fileName == "data1" && fileKind==1 )
                         {
                             HasRecordScript = fileIndexInfo.FileData.Length > 0;
                         }
@@ -1049,7 +1049,7 @@ namespace Valnotix.NewClient
                     this.Invoke(new MethodInvoker(() => Functions.MsgBox("读取文件发生错误:" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error)));
                 }
 
-                if (flag == 1)
+                if (fileKind == 1)
                 SetButtonEnable();
                 SetCursor(Cursors.Default);
             }
@@ -1066,10 +1066,10 @@ namespace Valnotix.NewClient
         /// 显示设备信息
         /// </summary>
         /// <param name="di"></param>
-        /// <param name="flag"></param>
-        private void ShowDeviceInfo(DeviceInfo di, int flag)
+        /// <param name="fileKind"></param>
+        private void ShowDeviceInfo(DeviceInfo di, int fileKind)
         {
-            if (flag == 1)
+            if (fileKind == 1)
             {
                 SetLabelText(lblSdkVer1, di.SummaryDevice.ReleaseVer);
                 SetLabelText(lblBrandName1, di.SummaryDevice.BrandName + " " + di.SummaryDevice.ModelName);
@@ -1093,7 +1093,7 @@ namespace Valnotix.NewClient
                 SetLabelVisible(label15, isAndroid);
                 SetLabelVisible(lblSdCard1, isAndroid);
             }
-            else if (flag == 2)
+            else if (fileKind == 2)
             {
                 try
                 {
@@ -1128,39 +1128,39 @@ namespace Valnotix.NewClient
         /// <summary>
         /// 清除日志
         /// </summary>
-        private void LogsClear(int flag)
+        private void LogsClear(int fileKind)
         {
-            if (flag == 1)
+            if (fileKind == 1)
             {
                 RecordLogs = null;
             }
-            else if (flag == 2)
+            else if (fileKind == 2)
                 RunLogs = null;
         }
 
         /// <summary>
         /// 用日志填充数组
         /// </summary>
-        private void GetLogs(int flag, byte[] data)
+        private void GetLogs(int fileKind, byte[] data)
         {
-            if (flag == 1)
+            if (fileKind == 1)
             {
                 RecordLogs = Encoding.UTF8.GetString(data).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
-            else if (flag == 2)
+            else if (fileKind == 2)
                 RunLogs = Encoding.UTF8.GetString(data).Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>
         /// 添加图像
         /// </summary>
-        private void AddImage(int flag, Image image, string note, int imgCount)
+        private void AddImage(int fileKind, Image image, string note, int imgCount)
         {
-            if (flag == 1)
+            if (fileKind == 1)
             {
                 irRecord.ShowImage(image, note, true, imgCount);
             }
-            else if (flag == 2)
+            else if (fileKind == 2)
                 irRun.ShowImage(image, note, true, imgCount);
         }
 
