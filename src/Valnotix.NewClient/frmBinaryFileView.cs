@@ -411,12 +411,12 @@ namespace Valnotix.NewClient
         /// <summary>
         /// 设置版本值
         /// </summary>
-        private string SetVersionValue(string text)
+        private string SetVersionValue(string sdkVer)
         {
-            String resultString = text;
+            String resultString = sdkVer;
             for (int i = 0; i < _versionValues.Length / _versionValues.Rank; i++)
             {
-                if (_versionValues[i, 0] == text)
+                if (_versionValues[i, 0] == sdkVer)
                 {
                     resultString = _versionValues[i, 1];
                     break;
@@ -757,8 +757,8 @@ namespace Valnotix.NewClient
 
             if (InitInfos(fileKind, node)) return;
 
-            DelegateParseDataFile m = new DelegateParseDataFile(ParseDataFile);
-            m.BeginInvoke(fileKind, nowScriptFilePath, null, null);
+            DelegateParseDataFile parse = new DelegateParseDataFile(ParseDataFile);
+            parse.BeginInvoke(fileKind, nowScriptFilePath, null, null);
         }
 
         /// <summary>
