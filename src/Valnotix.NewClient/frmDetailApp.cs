@@ -37,7 +37,6 @@ namespace Valnotix.NewClient
 
 		public frmDetailApp(SummaryApplication apkInfo, string scriptPath, string sysName)
 		{
-			string e;
 			_versionValues = new string[16, 2] { { StringTable.Get(44244), StringTable.Get(44250) }, { StringTable.Get(44256), StringTable.Get(44262) }, { StringTable.Get(44288), StringTable.Get(44294) }, { StringTable.Get(44320), StringTable.Get(44326) }, { StringTable.Get(44352), StringTable.Get(44358) }, { StringTable.Get(44384), StringTable.Get(44390) }, { StringTable.Get(44416), StringTable.Get(44422) }, { StringTable.Get(44452), StringTable.Get(44458) }, { StringTable.Get(44484), StringTable.Get(44490) }, { StringTable.Get(44516), StringTable.Get(44522) }, { StringTable.Get(44548), StringTable.Get(44556) }, { StringTable.Get(44586), StringTable.Get(44594) }, { StringTable.Get(44620), StringTable.Get(44628) }, { StringTable.Get(44654), StringTable.Get(44662) }, { StringTable.Get(44688), StringTable.Get(44696) }, { StringTable.Get(44722), StringTable.Get(44730) } };
 			InitializeComponent();
 			valnotixPanel1.ShowBorder = true;
@@ -57,8 +56,8 @@ namespace Valnotix.NewClient
 			lblFileMd5.Text = apkInfo.FileMd5Value;
 			try
 			{
-				e = SetVersionValue(apkInfo.AppMinSdkVer.ToString());
-				lblMinVer.Text = string.Format(StringTable.Get(44760), (object)e);
+				string minVersion = SetVersionValue(apkInfo.AppMinSdkVer.ToString());
+				lblMinVer.Text = string.Format(StringTable.Get(44760), minVersion);
 				lblMinVer.Visible = StringTable.Get(44790).Equals(sysName);
 			}
 			catch
@@ -74,12 +73,12 @@ namespace Valnotix.NewClient
 			}
 		}
 
-		private string SetVersionValue(string text)
+		private string SetVersionValue(string sdkVersion)
 		{
-			string result = text;
+			string result = sdkVersion;
 			for (int i = 0; i < _versionValues.GetLength(0); i++)
 			{
-				if (_versionValues[i, 0] == text)
+				if (_versionValues[i, 0] == sdkVersion)
 				{
 					result = _versionValues[i, 1];
 					break;
