@@ -264,10 +264,9 @@ namespace Valnotix.NewClient
             {
                 int l = 0;
                 int cnt = GlobalVars.m_model_list.Count;
-                DeviceModelInfo model = null;
                 for (int i = 0; i < cnt; i++)
                 {
-                    model = GlobalVars.m_model_list[l];
+                    DeviceModelInfo model = GlobalVars.m_model_list[l];
                     //"android" Android设备只对应分辨率
                     if ("android".Equals(this.deviceInfo.SummaryDevice.SyspfName))
                     {
@@ -858,7 +857,6 @@ namespace Valnotix.NewClient
 
                 List<int> tmpModelList = new List<int>();
                 List<AddAdaptReq.AdaptModel> tmpAdaptModelList = new List<AddAdaptReq.AdaptModel>();
-                AddAdaptReq.AdaptModel tmpAdaptModel = null;
 
                 FlowLayoutPanel flpModels = null;
                 if (this.rdbFree.Enabled && this.rdbFree.Checked)
@@ -872,7 +870,7 @@ namespace Valnotix.NewClient
                     {
                         tmpModelList.Add(((DeviceModelInfo)(cb.Tag)).modelId);
 
-                        tmpAdaptModel = new AddAdaptReq.AdaptModel();
+                        AddAdaptReq.AdaptModel tmpAdaptModel = new AddAdaptReq.AdaptModel();
 
                         tmpAdaptModel.modelId = ((DeviceModelInfo)(cb.Tag)).modelId;
                         tmpAdaptModel.osVersion = ((DeviceModelInfo)(cb.Tag)).releaseVer;
@@ -941,11 +939,9 @@ namespace Valnotix.NewClient
                 List<MemFileInfo> memFileInfoList = binaryFile.ReadAllFiles(bytes, "BA");
                 bytes = null;
 
-                string fileName = null;
-                XmlNode node;
                 foreach (MemFileInfo info in memFileInfoList)
                 {
-                    fileName = Encoding.Default.GetString( info.FileName).Replace("../", "");
+                    string fileName = Encoding.Default.GetString( info.FileName).Replace("../", "");
 
                     if (fileName.Equals("devstate"))
                     {
@@ -953,9 +949,9 @@ namespace Valnotix.NewClient
                         document.XmlResolver = null;
                         document.InnerXml = Encoding.UTF8.GetString(info.FileData);
 
-                        node = XmlHelper.GetNodeByName(document, "Application");
+                        XmlNode applicationNode = XmlHelper.GetNodeByName(document, "Application");
 
-                        XmlHelper.SetNodeValue(document, node, "appRemoteUrl", url);
+                        XmlHelper.SetNodeValue(document, applicationNode, "appRemoteUrl", url);
                         break;
                     }
                 }
