@@ -641,15 +641,15 @@ namespace Valnotix.NewClient
                 if (this.deviceInfo.SummaryApplication != null)
                 {
                     //修改脚本对应的截图标记
-                    List<int> ll = new List<int>();
+                    List<int> selectedStepIds = new List<int>();
                     foreach (ValnotixScreenshot ts in this.ucIR.GetFlowLayoutPanel().Controls)
                     {
                         if (ts.cbSelected.Checked)
                         {
-                            ll.Add(ts.StepId);
+                            selectedStepIds.Add(ts.StepId);
                         }
                     }
-                    ConvertBinaryFile cbf = new ConvertBinaryFile(this.Handle, localScriptPath, this.ucIR.GetFlowLayoutPanel().Controls.Count, ll);
+                    ConvertBinaryFile cbf = new ConvertBinaryFile(this.Handle, localScriptPath, this.ucIR.GetFlowLayoutPanel().Controls.Count, selectedStepIds);
 
                     this.btnOK.Enabled = false;
                 }
