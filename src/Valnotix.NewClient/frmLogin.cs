@@ -63,10 +63,10 @@ namespace Valnotix.NewClient
                 case MSG_LOGIN_FAILT:
                     {
                         this.lblInfo.ForeColor = Color.Red;
-                        Messages.MessageData data2 = Messages.GetStruct4MsgParam(m.WParam);
-                        if (data2.Type == 0)
+                        Messages.MessageData msgData = Messages.GetStruct4MsgParam(m.WParam);
+                        if (msgData.Type == 0)
                         {
-                            if (string.IsNullOrEmpty(data2.StrParam1))
+                            if (string.IsNullOrEmpty(msgData.StrParam1))
                             {
                                 this.lblInfo.Text = Strings.LOGIN_FAILT_USER_UNEXIST;
                             }
@@ -75,13 +75,13 @@ namespace Valnotix.NewClient
                                 this.lblInfo.Text = Strings.LOGIN_FAILT_PWD_ERR;
                             }
                         }
-                        else if (data2.Type == 1)
+                        else if (msgData.Type == 1)
                         {
                             this.lblInfo.Text = Strings.LOGIN_VISIT_TO_MUCH_INVALID;
                         }
                         else
                         {
-                            this.lblInfo.Text = data2.StrParam1;
+                            this.lblInfo.Text = msgData.StrParam1;
                         }
                         this.tbEmail.Focus();
                         this.btnOk.Enabled = true;
@@ -102,42 +102,41 @@ namespace Valnotix.NewClient
                     doc.XmlResolver = null;
                     doc.Load(this.filePath);
                     this.tbEmail.Text = XmlHelper.GetNodeValue(doc, "user_email");
-                    string str = XmlHelper.GetNodeValue(doc, "auto_login");
-                    if (str.Equals("1"))
+                    string autoLoginValue = XmlHelper.GetNodeValue(doc, "auto_login");
+                    if (autoLoginValue.Equals("1"))
                     {
                         this.cbAutoLogin.Checked = true;
                     }
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
-                    bool flag = false;
-                    foreach (XmlNode node2 in nodeByName.ChildNodes)
+                    XmlNode rootNode = XmlHelper.GetNodeByName(doc, "root");
+                    bool emailFound = false;
+                    foreach (XmlNode userNode in rootNode.ChildNodes)
                     {
-                        if (node2.Name == "users")
+                        if (userNode.Name == "users")
                         {
-                            foreach (XmlNode node3 in node2.ChildNodes)
+                            foreach (XmlNode fieldNode in userNode.ChildNodes)
                             {
-                                if ((node3.Name == "email") && (node3.InnerText == this.tbEmail.Text.Trim()))
+                                if ((fieldNode.Name == "email") && (fieldNode.InnerText == this.tbEmail.Text.Trim()))
                                 {
-                                    flag = true;
+                                    emailFound = true;
                                 }
-                                if (node3.Name == "password")
+                                if (fieldNode.Name == "password")
                                 {
-                                    if (flag)
+                                    if (emailFound)
                                     {
-                                        string str2 = string.Empty;
-                                        str2 = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, node3.InnerText);
-                                        if (string.IsNullOrEmpty(str2))
+                                        string password = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, fieldNode.InnerText);
+                                        if (string.IsNullOrEmpty(password))
                                         {
                                             this.cbRememberPwd.Checked = false;
                                         }
                                         else
                                         {
                                             this.cbRememberPwd.Checked = true;
-                                            this.tbPassword.Text = str2;
+                                            this.tbPassword.Text = password;
                                         }
                                     }
                                 }
                             }
-                            if (flag)
+                            if (emailFound)
                             {
                                 break;
                             }
@@ -159,43 +158,42 @@ namespace Valnotix.NewClient
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(this.filePath);
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
-                    bool flag = false;
-                    foreach (XmlNode node2 in nodeByName.ChildNodes)
+                    XmlNode rootNode = XmlHelper.GetNodeByName(doc, "root");
+                    bool emailFound = false;
+                    foreach (XmlNode userNode in rootNode.ChildNodes)
                     {
-                        if (node2.Name == "users")
+                        if (userNode.Name == "users")
                         {
-                            foreach (XmlNode node3 in node2.ChildNodes)
+                            foreach (XmlNode fieldNode in userNode.ChildNodes)
                             {
-                                if ((node3.Name == "email") && (node3.InnerText == code))
+                                if ((fieldNode.Name == "email") && (fieldNode.InnerText == code))
                                 {
-                                    flag = true;
+                                    emailFound = true;
                                 }
-                                if (node3.Name == "password")
+                                if (fieldNode.Name == "password")
                                 {
-                                    if (flag)
+                                    if (emailFound)
                                     {
-                                        string str2 = string.Empty;
-                                        str2 = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, node3.InnerText);
-                                        if (string.IsNullOrEmpty(str2))
+                                        string password = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, fieldNode.InnerText);
+                                        if (string.IsNullOrEmpty(password))
                                         {
                                             this.cbRememberPwd.Checked = false;
                                         }
                                         else
                                         {
                                             this.cbRememberPwd.Checked = true;
-                                            this.tbPassword.Text = str2;
+                                            this.tbPassword.Text = password;
                                         }
                                     }
                                 }
                             }
-                            if (flag)
+                            if (emailFound)
                             {
                                 break;
                             }
                         }
                     }
-                    if (!flag && this.cbRememberPwd.Checked)
+                    if (!emailFound && this.cbRememberPwd.Checked)
                     {
                         this.tbPassword.Text = string.Empty;
                         this.cbRememberPwd.Checked = false;
@@ -214,21 +212,21 @@ namespace Valnotix.NewClient
                 XmlDocument doc = new XmlDocument();
                 if (!File.Exists(this.filePath))
                 {
-                    XmlNode newChild = doc.CreateXmlDeclaration("1.0", "gbk", null);
-                    doc.AppendChild(newChild);
-                    XmlNode node2 = doc.CreateElement("root");
-                    doc.AppendChild(node2);
-                    XmlHelper.CreateNewNode(doc, node2, "user_email", this.tbEmail.Text.Trim());
-                    XmlHelper.CreateNewNode(doc, node2, "auto_login", this.cbAutoLogin.Checked ? ((object)1) : ((object)0));
-                    XmlNode node3 = XmlHelper.CreateNewNode(doc, node2, "users", "");
-                    XmlHelper.CreateNewNode(doc, node3, "email", this.tbEmail.Text.Trim());
+                    XmlNode declaration = doc.CreateXmlDeclaration("1.0", "gbk", null);
+                    doc.AppendChild(declaration);
+                    XmlNode rootNode = doc.CreateElement("root");
+                    doc.AppendChild(rootNode);
+                    XmlHelper.CreateNewNode(doc, rootNode, "user_email", this.tbEmail.Text.Trim());
+                    XmlHelper.CreateNewNode(doc, rootNode, "auto_login", this.cbAutoLogin.Checked ? 1 : 0);
+                    XmlNode userNode = XmlHelper.CreateNewNode(doc, rootNode, "users", "");
+                    XmlHelper.CreateNewNode(doc, userNode, "email", this.tbEmail.Text.Trim());
                     if (this.cbRememberPwd.Checked)
                     {
-                        XmlHelper.CreateNewNode(doc, node3, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim()));
+                        XmlHelper.CreateNewNode(doc, userNode, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim()));
                     }
                     else
                     {
-                        XmlHelper.CreateNewNode(doc, node3, "password", "");
+                        XmlHelper.CreateNewNode(doc, userNode, "password", "");
                     }
                     doc.Save(this.filePath);
                 }
@@ -236,52 +234,52 @@ namespace Valnotix.NewClient
                 {
                     using (XmlReader reader = XmlReader.Create(this.filePath))
                         doc.Load(reader);
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
-                    XmlHelper.SetNodeValue(doc, nodeByName, "user_email", this.tbEmail.Text.Trim());
-                    XmlHelper.SetNodeValue(doc, nodeByName, "auto_login", this.cbAutoLogin.Checked ? ((object)1) : ((object)0));
-                    bool flag = false;
-                    foreach (XmlNode node3 in nodeByName.ChildNodes)
+                    XmlNode parentNode = XmlHelper.GetNodeByName(doc, "root");
+                    XmlHelper.SetNodeValue(doc, parentNode, "user_email", this.tbEmail.Text.Trim());
+                    XmlHelper.SetNodeValue(doc, parentNode, "auto_login", this.cbAutoLogin.Checked ? 1 : 0);
+                    bool emailFound = false;
+                    foreach (XmlNode userNode in parentNode.ChildNodes)
                     {
-                        if (node3.Name == "users")
+                        if (userNode.Name == "users")
                         {
-                            foreach (XmlNode node4 in node3.ChildNodes)
+                            foreach (XmlNode fieldNode in userNode.ChildNodes)
                             {
-                                if ((node4.Name == "email") && (node4.InnerText.ToLower() == this.tbEmail.Text.Trim().ToLower()))
+                                if ((fieldNode.Name == "email") && (fieldNode.InnerText.ToLower() == this.tbEmail.Text.Trim().ToLower()))
                                 {
-                                    flag = true;
-                                    node4.InnerText = this.tbEmail.Text.Trim();
+                                    emailFound = true;
+                                    fieldNode.InnerText = this.tbEmail.Text.Trim();
                                 }
-                                if (node4.Name == "password")
+                                if (fieldNode.Name == "password")
                                 {
-                                    if (flag)
+                                    if (emailFound)
                                     {
                                         if (this.cbRememberPwd.Checked)
                                         {
-                                            node4.InnerText = Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim());
+                                            fieldNode.InnerText = Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim());
                                             break;
                                         }
-                                        node4.InnerText = "";
+                                        fieldNode.InnerText = "";
                                         break;
                                     }
                                 }
                             }
-                            if (flag)
+                            if (emailFound)
                             {
                                 break;
                             }
                         }
                     }
-                    if (!flag)
+                    if (!emailFound)
                     {
-                        nodeByName = XmlHelper.CreateNewNode(doc, nodeByName, "users", "");
-                        XmlHelper.CreateNewNode(doc, nodeByName, "email", this.tbEmail.Text.Trim());
+                        parentNode = XmlHelper.CreateNewNode(doc, parentNode, "users", "");
+                        XmlHelper.CreateNewNode(doc, parentNode, "email", this.tbEmail.Text.Trim());
                         if (this.cbRememberPwd.Checked)
                         {
-                            XmlHelper.CreateNewNode(doc, nodeByName, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim()));
+                            XmlHelper.CreateNewNode(doc, parentNode, "password", Encrypt.DesEncrypt(Encrypt.LOGIN_KEY, this.tbPassword.Text.Trim()));
                         }
                         else
                         {
-                            XmlHelper.CreateNewNode(doc, nodeByName, "password", "");
+                            XmlHelper.CreateNewNode(doc, parentNode, "password", "");
                         }
                     }
                     doc.Save(this.filePath);
@@ -335,10 +333,10 @@ namespace Valnotix.NewClient
             {
                 Functions.MsgBox(Strings.LOGIN_SUCCESS, Strings.MSGBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, false, null, null);
                 base.DialogResult = DialogResult.OK;
-                Messages.MessageData str = new Messages.MessageData {
+                Messages.MessageData msgData = new Messages.MessageData {
                     Type = 0
                 };
-                Messages.SendMessage(GlobalVars.m_main_hwd, MSG_LOGIN_SUCCESS, str, "");
+                Messages.SendMessage(GlobalVars.m_main_hwd, MSG_LOGIN_SUCCESS, msgData, "");
             }
             else
             {
@@ -380,35 +378,34 @@ namespace Valnotix.NewClient
                 doc.XmlResolver = null;
                 doc.Load(path);
                 email = XmlHelper.GetNodeValue(doc, "user_email");
-                string str2 = XmlHelper.GetNodeValue(doc, "auto_login");
-                if (str2.Equals("1"))
+                string autoLoginValue = XmlHelper.GetNodeValue(doc, "auto_login");
+                if (autoLoginValue.Equals("1"))
                 {
-                    XmlNode nodeByName = XmlHelper.GetNodeByName(doc, "root");
-                    bool flag = false;
-                    foreach (XmlNode node2 in nodeByName.ChildNodes)
+                    XmlNode rootNode = XmlHelper.GetNodeByName(doc, "root");
+                    bool emailFound = false;
+                    foreach (XmlNode userNode in rootNode.ChildNodes)
                     {
-                        if (node2.Name == "users")
+                        if (userNode.Name == "users")
                         {
-                            foreach (XmlNode node3 in node2.ChildNodes)
+                            foreach (XmlNode fieldNode in userNode.ChildNodes)
                             {
-                                if ((node3.Name == "email") && (node3.InnerText == email))
+                                if ((fieldNode.Name == "email") && (fieldNode.InnerText == email))
                                 {
-                                    flag = true;
+                                    emailFound = true;
                                 }
-                                if (node3.Name == "password")
+                                if (fieldNode.Name == "password")
                                 {
-                                    if (flag)
+                                    if (emailFound)
                                     {
-                                        string str3 = string.Empty;
-                                        str3 = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, node3.InnerText);
-                                        if (!string.IsNullOrEmpty(str3))
+                                        string savedPassword = Encrypt.DesDecrypt(Encrypt.LOGIN_KEY, fieldNode.InnerText);
+                                        if (!string.IsNullOrEmpty(savedPassword))
                                         {
-                                            password = str3;
+                                            password = savedPassword;
                                         }
                                     }
                                 }
                             }
-                            if (flag)
+                            if (emailFound)
                             {
                                 break;
                             }
