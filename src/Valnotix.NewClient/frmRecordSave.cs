@@ -384,7 +384,7 @@ namespace Valnotix.NewClient
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(_CallbackSaveOk, (int)success);
+                this.Invoke(_CallbackSaveOk, success);
             }
             else
             {
