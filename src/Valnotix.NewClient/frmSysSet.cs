@@ -120,8 +120,7 @@ namespace Valnotix.NewClient
             try
             {
                 FolderBrowserDialog m = new FolderBrowserDialog();
-                String sCurPath = String.Empty;
-                sCurPath = tbFileAppPath.Text.Trim();
+                String sCurPath = tbFileAppPath.Text.Trim();
                 Common.CreateDir(sCurPath);
                 m.RootFolder = Environment.SpecialFolder.Desktop;
                 m.SelectedPath = sCurPath;
