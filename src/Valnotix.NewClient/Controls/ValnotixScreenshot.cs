@@ -298,18 +298,18 @@ namespace Valnotix.NewClient.Controls {
                     string extension = Path.GetExtension(saveFile.FileName);
                     switch (extension.ToLower()) {
                         case ".jpg":
-                            using (Bitmap bitmap1 = new Bitmap(BgImage)) {
-                                bitmap1.Save(saveFile.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            using (Bitmap bitmap = new Bitmap(BgImage)) {
+                                bitmap.Save(saveFile.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
                             break;
                         case ".png":
-                            using (Bitmap bitmap1 = new Bitmap(BgImage)) {
-                                bitmap1.Save(saveFile.FileName, System.Drawing.Imaging.ImageFormat.Png);
+                            using (Bitmap bitmap = new Bitmap(BgImage)) {
+                                bitmap.Save(saveFile.FileName, System.Drawing.Imaging.ImageFormat.Png);
                             }
                             break;
                         case ".bmp":
-                            using (Bitmap bitmap1 = new Bitmap(BgImage)) {
-                                bitmap1.Save(saveFile.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                            using (Bitmap bitmap = new Bitmap(BgImage)) {
+                                bitmap.Save(saveFile.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                             break;
                         default:
