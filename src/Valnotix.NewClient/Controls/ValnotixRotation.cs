@@ -263,7 +263,7 @@ namespace Valnotix.NewClient.Controls
                 else
                 {
                     ctlImage.ctlPb.Left = 4;
-                    ctlImage.ctlPb.Width = (int)MAX_W;
+                    ctlImage.ctlPb.Width = MAX_W;
                     ctlImage.ctlPb.Height = (int)(h / foldW);
                     ctlImage.ctlPb.Top = (MAX_H - ctlImage.ctlPb.Height) / 2 + 4;
                 }
@@ -327,13 +327,12 @@ namespace Valnotix.NewClient.Controls
             {
                 SetPanelState(true, 0);
                 System.Threading.Thread.Sleep(500);
-                ValnotixScreenshot img = null;
                 int count = 0;
                 foreach (ValnotixScreenshot timg in flp.Controls)
                 {
                     count++;
                     SetPanelState(true, (count * 100) / flp.Controls.Count);
-                    img = CreateOnUiThread(() => new ValnotixScreenshot(false));
+                    ValnotixScreenshot img = CreateOnUiThread(() => new ValnotixScreenshot(false));
                     img.ImageRotated = timg.ImageRotated;
                     img.BgImage = timg.BgImage;
                     img.IsSave = false;
@@ -453,9 +452,8 @@ namespace Valnotix.NewClient.Controls
             try
             {
                 int iRotateFlag = Business.Global.Const.IMAGE_RORATE_VERTICAL;
-                System.Drawing.Image bitmap = null;
-                byte[] puzzle = di.ScriptRecorder.GetImage(ref iRotateFlag);
-                bitmap = Business.Global.Common.BytesToImage(puzzle);
+                byte[] imageData = di.ScriptRecorder.GetImage(ref iRotateFlag);
+                System.Drawing.Image bitmap = Business.Global.Common.BytesToImage(imageData);
                 if (bitmap == null)
                 {
                     return;
@@ -504,9 +502,8 @@ namespace Valnotix.NewClient.Controls
         {
             try
             {
-                System.Drawing.Image bitmap = null;
-                byte[] puzzle = di.DeviceShell.ShotScreenImage(2);
-                bitmap = Business.Global.Common.BytesToImage(puzzle);
+                byte[] imageData = di.DeviceShell.ShotScreenImage(2);
+                System.Drawing.Image bitmap = Business.Global.Common.BytesToImage(imageData);
                 if (bitmap == null)
                 {
                     return;
@@ -514,7 +511,7 @@ namespace Valnotix.NewClient.Controls
 
                 ValnotixScreenshot ts = CreateOnUiThread(() => new ValnotixScreenshot(false));
 
-                ts.ImageRotated = 0;
+                ts.ImageRotated = Business.Global.Const.IMAGE_RORATE_VERTICAL;
                 ts.BgImage = bitmap;
                 ts.IsSave = false;
 
