@@ -572,7 +572,7 @@ namespace Valnotix.NewClient.Controls
             }
             lbLogcat.Items.Add(new ListBoxItem(msg, brush));
 
-            lbLogcat.TopIndex = lbLogcat.Items.Count - (int)(lbLogcat.Height / lbLogcat.ItemHeight);
+            lbLogcat.TopIndex = lbLogcat.Items.Count - lbLogcat.Height / lbLogcat.ItemHeight;
         }
 
         private void AddImageToForm(int stepid, byte[] imagedata, long timestamp)
@@ -634,9 +634,9 @@ namespace Valnotix.NewClient.Controls
 
 
         RecordError.ERROR_TYPE ErrorType;
-        public void ShowRecordCmdError(int flag)
+        public void ShowRecordCmdError(int errorCode)
         {
-            ErrorType = (RecordError.ERROR_TYPE)flag;
+            ErrorType = (RecordError.ERROR_TYPE)errorCode;
 
             switch (ErrorType)
             {
