@@ -254,9 +254,9 @@ namespace Valnotix.NewClient.Controls
             lblCloudTaskSuccess.Text = (int.Parse(lblCloudTaskSuccess.Text) + 1).ToString();
         }
 
-        public void SetCloudRunInfoText(string str)
+        public void SetCloudRunInfoText(string info)
         {
-            lblCloudRunInfo.Text = str;
+            lblCloudRunInfo.Text = info;
         }
 
         private void lblCloudRunInfo_MouseEnter(object sender, EventArgs e)
