@@ -11,7 +11,7 @@ namespace Valnotix.NewClient.Controls
     /// </summary>
     public partial class ValnotixLoading : UserControl
     {
-        private int flag = 0;
+        private int tickCount = 0;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ValnotixLoading()
@@ -34,7 +34,7 @@ namespace Valnotix.NewClient.Controls
         {
             try
             {
-                switch (flag % 16)
+                switch (tickCount % 16)
                 {
                     case 0:
                         this.valnotixPictureBox5.Image.Dispose();
@@ -134,7 +134,7 @@ namespace Valnotix.NewClient.Controls
                         break;
 
                 }
-                flag++;
+                tickCount++;
             }
             catch (Exception)
             {
