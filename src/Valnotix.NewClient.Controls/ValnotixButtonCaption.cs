@@ -121,7 +121,7 @@ namespace Valnotix.NewClient.Controls
             }
             catch { }
             Image image = null;
-            Size iconSize = Size.Empty;
+            Size textSize = Size.Empty;
             Size imageSize = Size.Empty;
             //draw image
             if (this.Image != null)
@@ -142,7 +142,7 @@ namespace Valnotix.NewClient.Controls
             {
                 sf.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
                 SizeF sizeF = g.MeasureString(this.Text, this.Font, new SizeF(rect.Width, rect.Height), sf);
-                iconSize = Size.Ceiling(sizeF);
+                textSize = Size.Ceiling(sizeF);
             }
             rect.Inflate(-4, -4);
             if (imageSize.Width * imageSize.Height != 0)
@@ -156,15 +156,15 @@ namespace Valnotix.NewClient.Controls
                     g.DrawImage(image, imageRect.Left, imageRect.Top, image.Width, image.Height);
             }
 
-            Rectangle iconRect = rect;
-            iconRect = ImageDrawRect.HAlignWithin(iconSize, iconRect, this.TextAlign);
-            iconRect = ImageDrawRect.VAlignWithin(iconSize, iconRect, this.TextAlign);
+            Rectangle textRect = rect;
+            textRect = ImageDrawRect.HAlignWithin(textSize, textRect, this.TextAlign);
+            textRect = ImageDrawRect.VAlignWithin(textSize, textRect, this.TextAlign);
             StringFormat sff = new StringFormat();
             sff.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
             if (this.RightToLeft == RightToLeft.Yes)
                 sff.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
             _brush = new System.Drawing.SolidBrush(this.ForeColor);
-            g.DrawString(this.Text, this.Font, _brush, iconRect, sff);
+            g.DrawString(this.Text, this.Font, _brush, textRect, sff);
             _brush.Dispose();
             sff.Dispose();
         }
