@@ -145,7 +145,7 @@ namespace Valnotix.Client.CheckUpdate
         {
             string tempName = Path.Combine(Common.GetAppDirPath(), "Count", remoteFile.Path);
             string srcName = Path.Combine(Common.GetAppDirPath(), remoteFile.Path);
-            string baseDir = string.Empty;
+            string backupName = string.Empty;
             try
             {
                 //Downloader Code
@@ -174,9 +174,9 @@ namespace Valnotix.Client.CheckUpdate
                 //Updater Code
                 if (File.Exists(srcName))
                 {
-                    baseDir = srcName + ".bak";
+                    backupName = srcName + ".bak";
                     File.SetAttributes(srcName, FileAttributes.Normal);
-                    File.Move(srcName, baseDir);
+                    File.Move(srcName, backupName);
                     File.Delete(srcName);
                 }
                 FileInfo fiRead = new FileInfo(tempName);
@@ -201,8 +201,8 @@ namespace Valnotix.Client.CheckUpdate
                 }
                 System.Threading.Thread.Sleep(1000);
                 //成功下载完成
-                if (File.Exists(baseDir))
-                    File.Delete(baseDir);
+                if (File.Exists(backupName))
+                    File.Delete(backupName);
                 if (File.Exists(tempName))
                     File.Delete(tempName);
 
@@ -213,11 +213,11 @@ namespace Valnotix.Client.CheckUpdate
             {
                 if (File.Exists(tempName))
                     File.Delete(tempName);
-                if (File.Exists(baseDir))
+                if (File.Exists(backupName))
                 {
                     if (File.Exists(srcName))
                         File.Delete(srcName);
-                    File.Move(baseDir, srcName);
+                    File.Move(backupName, srcName);
                 }
                 Logger.LogError(this,e.Message,e);
             }
