@@ -26,8 +26,7 @@ namespace Valnotix.NewClient
                 Valnotix.Business.Global.Win32Helper.GetProductName(builder);
                 Valnotix.Business.Global.GlobalVars.m_product_name = builder.ToString();
             }
-            catch (Exception ex) { 
-                string s = ex.Message;           
+            catch (Exception) { 
             }
           
             Valnotix.Business.Global.GlobalVars.m_cloud_model = false;

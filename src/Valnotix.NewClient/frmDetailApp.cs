@@ -73,12 +73,12 @@ namespace Valnotix.NewClient
 			}
 		}
 
-		private string SetVersionValue(string sdkVersion)
+		private string SetVersionValue(string sdkVer)
 		{
-			string result = sdkVersion;
+			string result = sdkVer;
 			for (int i = 0; i < _versionValues.GetLength(0); i++)
 			{
-				if (_versionValues[i, 0] == sdkVersion)
+				if (_versionValues[i, 0] == sdkVer)
 				{
 					result = _versionValues[i, 1];
 					break;

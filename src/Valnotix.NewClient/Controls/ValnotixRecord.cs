@@ -585,10 +585,10 @@ namespace Valnotix.NewClient.Controls
             if (StartedTime == 0)
                 return;
 
-            long Ticks = DateTime.Now.Ticks - StartedTime;
-            DateTime TimeSpan = new DateTime(Ticks);
+            long ticks = DateTime.Now.Ticks - StartedTime;
+            DateTime time = new DateTime(ticks);
 
-            string msg = string.Format("{0:D2}:{1:D2}:{2:D2}", TimeSpan.Hour, TimeSpan.Minute, TimeSpan.Second);
+            string msg = string.Format("{0:D2}:{1:D2}:{2:D2}", time.Hour, time.Minute, time.Second);
             lblRecordTimeout.Text = msg;
             StartedTime = 0;
         }
